@@ -1,0 +1,252 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class AdsTimeData : MonoBehaviour
+{
+    private static AdsTimeData _userTimedata;
+    public AdsTimeData.U_AdsTimeData _Adstimedata = new AdsTimeData.U_AdsTimeData();
+    public float NowTime = 0.0f;
+    public int coinmaxs = 1;
+    private static AdsNowTime NowTimes;
+    public int maxCoin = 0;
+    private static int NowMin = 0;
+    private static int NowSec = 0;
+    public bool delayTime = false;
+    public bool isAdsPlayEnabled = false;
+
+    public static AdsTimeData Instance
+    {
+        get
+        {
+            if ((UnityEngine.Object) AdsTimeData._userTimedata == (UnityEngine.Object) null)
+                AdsTimeData._userTimedata = new AdsTimeData();
+            return AdsTimeData._userTimedata;
+        }
+    }
+
+    private void Awake()
+    {
+        AdsTimeData._userTimedata = this;
+    }
+
+    private void Start()
+    {
+    }
+
+    public void Setting()
+    {
+        Debug.Log((object) "광고시간 첫셍팅");
+        this.isAdsPlayEnabled = true;
+        this.maxCoin = 1;
+        AdsTimeData.NowMin = 0;
+        AdsTimeData.NowSec = 0;
+        // Saves the reset state before loading, so the load reads 0:00 with ads enabled.
+        this.SetSaveTimeData();
+        this.LoadTimeData();
+        // Ticking starts only after the 2-second delay sets delayTime.
+        this.Invoke("TimeDelay", 2f);
+    }
+
+    public void TimeStart()
+    {
+        Debug.Log((object) "2");
+        this.LoadTimeData();
+        this.Invoke("TimeDelay", 2f);
+    }
+
+    private System.Collections.IEnumerator TimerUpdate()
+    {
+        if (this.delayTime)
+            AdsTimeData.UpdateTime();
+        yield return (object) new UnityEngine.WaitForSeconds(1f);
+        // Starts a fresh run after each one-second wait, so ticking repeats until the object stops
+        // running coroutines.
+        this.StartCoroutine(this.TimerUpdate());
+    }
+
+    private void TimeDelay()
+    {
+        this.delayTime = true;
+        this.StartCoroutine(this.TimerUpdate());
+    }
+
+    public static void UpdateTime()
+    {
+        // At zero seconds this tick only borrows a minute, so 1:00 becomes 0:59 without losing an
+        // extra second.
+        if (AdsTimeData.NowSec <= 0)
+        {
+            if (AdsTimeData.NowMin > 0)
+            {
+                --AdsTimeData.NowMin;
+                AdsTimeData.NowSec = 59;
+            }
+            if (AdsTimeData.NowMin != 0 || AdsTimeData.NowSec != 0)
+                return;
+            // At 0:00 a maxCoin of 0 starts a new 2:59 round, and 1 enables the ad. Any other
+            // value leaves the timer stopped at 0:00.
+            if (AdsTimeData.Instance.maxCoin == 0)
+            {
+                AdsTimeData.Instance.maxCoin = 1;
+                AdsTimeData.NowMin = 2;
+                AdsTimeData.NowSec = 59;
+            }
+            else
+            {
+                if (AdsTimeData.Instance.maxCoin != 1)
+                    return;
+                AdsTimeData.Instance.isAdsPlayEnabled = true;
+            }
+        }
+        else
+        {
+            if (AdsTimeData.NowSec <= 0)
+                return;
+            --AdsTimeData.NowSec;
+        }
+    }
+
+    public static string GetTime()
+    {
+        string str1 = AdsTimeData.NowMin.ToString();
+        string str2 = AdsTimeData.NowSec.ToString();
+        // Pads to two digits, e.g. 2 and 5 give "02:05".
+        if (AdsTimeData.NowMin < 10)
+            str1 = "0" + AdsTimeData.NowMin.ToString();
+        if (AdsTimeData.NowSec < 10)
+            str2 = "0" + AdsTimeData.NowSec.ToString();
+        return str1 + ":" + str2;
+    }
+
+    private void OnApplicationQuit()
+    {
+        this.SetSaveTimeData();
+    }
+
+    private void SetSaveTimeData()
+    {
+        this._Adstimedata.saveNowMin = AdsTimeData.NowMin;
+        this._Adstimedata.saveNowSec = AdsTimeData.NowSec;
+        this._Adstimedata.saveYear = DateTime.UtcNow.Year;
+        this._Adstimedata.saveMonth = DateTime.UtcNow.Month;
+        this._Adstimedata.saveDay = DateTime.UtcNow.Day;
+        this._Adstimedata.saveHour = DateTime.UtcNow.Hour;
+        this._Adstimedata.saveMin = DateTime.UtcNow.Minute;
+        this._Adstimedata.saveSec = DateTime.UtcNow.Second;
+        this._Adstimedata.saveisAdsPlayEnabled = this.isAdsPlayEnabled;
+        this._Adstimedata.savemaxCoin = this.maxCoin;
+        this.SaveTimeData();
+    }
+
+    private void SaveTimeData()
+    {
+        // Save and load must use the same PlayerPrefs key.
+        PlayerPrefs.SetString("SaveAdsTimeData", JsonUtility.ToJson((object) this._Adstimedata));
+        PlayerPrefs.Save();
+    }
+
+    private void LoadTimeData()
+    {
+        Debug.Log((object) "광고시간로직 로드");
+        string str = PlayerPrefs.GetString("SaveAdsTimeData");
+        // With no save, or JSON that cannot be parsed, the current in-memory timer state is kept.
+        if (string.IsNullOrEmpty(str) || str.Length <= 0)
+            return;
+        Debug.Log((object) "데이터 있음");
+        AdsTimeData.U_AdsTimeData loaded;
+        try
+        {
+            loaded = JsonUtility.FromJson<AdsTimeData.U_AdsTimeData>(str);
+        }
+        catch (ArgumentException)
+        {
+            return;
+        }
+        if (loaded == null)
+            return;
+        this._Adstimedata = loaded;
+        this.isAdsPlayEnabled = this._Adstimedata.saveisAdsPlayEnabled;
+        this.maxCoin = this._Adstimedata.savemaxCoin;
+        AdsTimeData.NowMin = this._Adstimedata.saveNowMin;
+        AdsTimeData.NowSec = this._Adstimedata.saveNowSec;
+        AdsTimeData.NowTimes.Year = this._Adstimedata.saveYear;
+        AdsTimeData.NowTimes.Moon = this._Adstimedata.saveMonth;
+        AdsTimeData.NowTimes.Day = this._Adstimedata.saveDay;
+        AdsTimeData.NowTimes.Hour = this._Adstimedata.saveHour;
+        AdsTimeData.NowTimes.Min = this._Adstimedata.saveMin;
+        AdsTimeData.NowTimes.Sec = this._Adstimedata.saveSec;
+        // Each date field is an absolute difference taken on its own, with no borrow between
+        // fields; e.g. saved 10:59 and now 11:01 give Hour 1 and Min 58.
+        int Year = DateTime.UtcNow.Year <= AdsTimeData.NowTimes.Year ? AdsTimeData.NowTimes.Year - DateTime.UtcNow.Year : DateTime.UtcNow.Year - AdsTimeData.NowTimes.Year;
+        int Moon = DateTime.UtcNow.Month <= AdsTimeData.NowTimes.Moon ? AdsTimeData.NowTimes.Moon - DateTime.UtcNow.Month : DateTime.UtcNow.Month - AdsTimeData.NowTimes.Moon;
+        int Day = DateTime.UtcNow.Day <= AdsTimeData.NowTimes.Day ? AdsTimeData.NowTimes.Day - DateTime.UtcNow.Day : DateTime.UtcNow.Day - AdsTimeData.NowTimes.Day;
+        int Hour = DateTime.UtcNow.Hour <= AdsTimeData.NowTimes.Hour ? AdsTimeData.NowTimes.Hour - DateTime.UtcNow.Hour : DateTime.UtcNow.Hour - AdsTimeData.NowTimes.Hour;
+        int Min = DateTime.UtcNow.Minute <= AdsTimeData.NowTimes.Min ? AdsTimeData.NowTimes.Min - DateTime.UtcNow.Minute : DateTime.UtcNow.Minute - AdsTimeData.NowTimes.Min;
+        int Sec = DateTime.UtcNow.Second <= AdsTimeData.NowTimes.Sec ? AdsTimeData.NowTimes.Sec - DateTime.UtcNow.Second : DateTime.UtcNow.Second - AdsTimeData.NowTimes.Sec;
+        AdsTimeData.AdsSumTime(Year, Moon, Day, Hour, Min, Sec);
+    }
+
+    private static void AdsSumTime(int Year, int Moon, int Day, int Hour, int Min, int Sec)
+    {
+        Debug.Log((object) "불러오기 성공");
+        // Elapsed minutes, counting a month as 30 days and a year as 365; e.g. 1 day, 2 hours and
+        // 5 minutes give 1440 + 120 + 5 = 1565.
+        int num1 = Year * 525600 + Moon * 43200 + Day * 1440 + Hour * 60 + Min;
+        if (num1 >= AdsTimeData.NowMin)
+        {
+            AdsTimeData.NowMin = 0;
+            AdsTimeData.NowSec = 0;
+            AdsTimeData.Instance.isAdsPlayEnabled = true;
+        }
+        else
+        {
+            // The remaining time is handled as a three-minute cycle, so only the leftover minutes
+            // are subtracted, and 3 is added back when they exceed NowMin.
+            int num3 = num1 % 3;
+            if (AdsTimeData.NowMin >= num3)
+            {
+                AdsTimeData.NowMin -= num3;
+            }
+            else
+            {
+                AdsTimeData.NowMin += 3;
+                AdsTimeData.NowMin -= num3;
+            }
+            if (AdsTimeData.NowSec >= Sec)
+            {
+                AdsTimeData.NowSec -= Sec;
+            }
+            else
+            {
+                // Borrows a minute for the seconds. When no minute is left, it wraps to 2, the top
+                // of the three-minute cycle.
+                AdsTimeData.NowSec += 60;
+                AdsTimeData.NowSec -= Sec;
+                if (AdsTimeData.NowMin > 0)
+                    --AdsTimeData.NowMin;
+                else
+                    AdsTimeData.NowMin = 2;
+            }
+        }
+    }
+
+    /// <summary>
+    /// JsonUtility uses these public field names as the saved keys, so renaming one drops that
+    /// value from existing saves.
+    /// </summary>
+    [Serializable]
+    public class U_AdsTimeData
+    {
+        public int saveNowMin;
+        public int saveNowSec;
+        public int saveYear;
+        public int saveMonth;
+        public int saveDay;
+        public int saveHour;
+        public int saveMin;
+        public int saveSec;
+        public bool saveisAdsPlayEnabled;
+        public int savemaxCoin;
+    }
+}

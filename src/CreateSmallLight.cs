@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class CreateSmallLight : MonoBehaviour {
+    public GameObject smallLight;
+
+    void Start() {
+        Invoke("Create",3);
+    }
+    void Create() {
+        GameObject Move = (GameObject)Instantiate(smallLight,transform.position,Quaternion.identity);
+        Move.transform.parent = GameObject.Find("Stage6(Clone)").transform;
+        Destroy(gameObject);
+    }
+}

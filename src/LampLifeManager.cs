@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class LampLifeManager  : MonoBehaviour
+{
+    public LampLifeManager()
+    {
+    }
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class RebuildMeshOnWake : MonoBehaviour {
+
+	// Use this for initialization
+
+	void Awake()
+	{
+		ReconstructMeshRecursive(transform);
+	}
+
+	/// <summary>
+	/// Depth-first over the whole hierarchy, so every nested pb_Object gets Verify called, not just
+	/// the root's.
+	/// </summary>
+	void ReconstructMeshRecursive(Transform t)
+	{
+		if (t.GetComponent<pb_Object>())
+			t.GetComponent<pb_Object>().Verify();
+
+		foreach (Transform trans in t) {
+			ReconstructMeshRecursive(trans);
+		}
+	}
+}

@@ -1,0 +1,45 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.UI;
+
+public class WWWManager : MonoBehaviour {
+	public StageSelectMgr Mgr;
+	// Use this for initialization
+	IEnumerator Start() {
+		// Version 0 makes later runs reuse the cached bundle for this URL.
+		WWW www = WWW.LoadFromCacheOrDownload("https://cdn.example/bundles/op.1",0);
+
+		// 読み込み完了するまで待つ
+		yield return www;
+
+		// 読み込みなどでエラーがあったら表示する
+		if (www.error != null) {
+			Debug.Log("EWQEWQ");
+			// On failure, Mgr.Back is never assigned.
+			yield break;
+		}
+
+		// アセットバンドルを取得
+		AssetBundle bundle = www.assetBundle;
+
+		// アセットバンドル内のアセットを取得する
+		Object[] T = bundle.LoadAllAssets<UnityEngine.Object>();
+		// The cast throws unless the first asset is a GameObject.
+		GameObject Temp = (GameObject) Instantiate(T[0]);
+		Temp.name = "RawImage";
+		Temp.transform.SetParent(GameObject.Find("Canvas(StageSelect)").transform);
+		// Parenting keeps world transforms, so scale and rotation are reset afterwards.
+		Temp.GetComponent<RectTransform>().localScale = new Vector3(1,1,1);
+		Temp.GetComponent<RectTransform>().localRotation = Quaternion.identity;
+		Temp.GetComponent<RectTransform>().offsetMax= new Vector2(7,24);
+		Temp.GetComponent<RectTransform>().offsetMin = new Vector2(7,24);
+		Temp.SetActive(false);
+		Mgr.Back = Temp;
+
+
+		// ロードしアセットを開放する
+		// falseは、まだ読み込んでいるアセットは開放しない
+		// trueにするとすべて開放する
+		bundle.Unload(false);
+	}
+}

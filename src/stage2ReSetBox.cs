@@ -1,0 +1,80 @@
+using UnityEngine;
+
+public class stage2ReSetBox : MonoBehaviour {
+
+    public GameObject ReSetBox;
+    Vector3 TempVector;
+    Vector3[] ReSetBoxVector;
+
+    void Start()
+    {
+        // This object's own start position, restored after the sibling boxes are reset.
+        TempVector = GetComponent<Transform>().position;
+
+        // Start positions of every sibling of ReSetBox, indexed by child order; the count and
+        // order must not change before a reset.
+        ReSetBoxVector = new Vector3[ReSetBox.transform.parent.childCount];
+
+        for (int count = 0; count < ReSetBox.transform.parent.childCount; ++count)
+        {
+            ReSetBoxVector[count] = ReSetBox.transform.parent.GetChild(count).GetComponent<Transform>().position;
+        }
+    }
+    void OnTriggerEnter(Collider collider)
+    {
+        // Trigger and collision contact with an object named Water both schedule a reset 0.1 s
+        // later.
+        if (collider.name == "Water")
+        {
+            Invoke("ReSetting", 0.1f);
+        }
+        
+        
+    }
+    void OnCollisionEnter(Collision collider)
+    {
+
+        if (collider.gameObject.name == "Water")
+        {
+            Invoke("ReSetting", 0.1f);
+        }
+    }
+    void ReSetting()
+    {
+        GameObject tempGameObject = (ReSetBox.transform.parent).gameObject;
+
+        for (int count = 0; count < tempGameObject.transform.childCount; ++count)
+        {
+            // Every child needs a Rigidbody; its velocity is zeroed so it does not keep moving
+            // after being placed.
+            tempGameObject.transform.GetChild(count).GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
+            tempGameObject.transform.GetChild(count).GetComponent<Transform>().position = ReSetBoxVector[count];
+        }
+        RealReSetting();
+    }
+
+
+
+    void RealReSetting()
+    {
+        // Gravity stays off while this body is moved and rejoined, and is turned back on at the
+        // end.
+        GetComponent<Rigidbody>().useGravity = false;
+        GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
+        GetComponent<Transform>().position = TempVector;
+
+        // The new joint reattaches this body to ReSetBox and breaks under force or torque above
+        // 15.
+        FixedJoint tempJoint = ReSetBox.AddComponent<FixedJoint>();
+         
+        GetComponent<Transform>().rotation = Quaternion.identity;
+        GetComponent<Transform>().rotation.eulerAngles.Set(0,0,0);
+
+        tempJoint.connectedBody = GetComponent<Rigidbody>();
+        tempJoint.breakForce = 15.0f;
+        tempJoint.breakTorque = 15.0f;
+        tempJoint.enableCollision = false;
+        tempJoint.enablePreprocessing = true;
+        GetComponent<Rigidbody>().useGravity = true;
+    }
+}
