@@ -1,0 +1,286 @@
+// Engine stand-in (UnityEngine): time, input, the application and its host facts, PlayerPrefs, logging,
+// random numbers, JSON, resources and scene loading. Host facts come from environment variables:
+// UNITY_DATA_PATH (persistentDataPath), UNITY_PLATFORM (a RuntimePlatform name), UNITY_LANGUAGE (a
+// SystemLanguage name) and UNITY_INTERNET (1 or true: reachable).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.Json;
+
+namespace UnityEngine
+{
+    public static class Time
+    {
+        public static float timeScale = 1f;
+        public static float time { get; private set; }
+        public static float unscaledTime { get; private set; }
+        public static float deltaTime => Engine.FrameTime * timeScale;
+        public static float unscaledDeltaTime => Engine.FrameTime;
+        public static float fixedDeltaTime { get; set; } = Engine.FrameTime;
+        public static float smoothDeltaTime => deltaTime;
+        public static float realtimeSinceStartup => unscaledTime;
+        public static float timeSinceLevelLoad => time;
+        public static int frameCount => Engine.FrameCount;
+        internal static void Reset() { timeScale = 1f; time = 0; unscaledTime = 0; }
+        internal static void BeginFrame() { time += deltaTime; unscaledTime += Engine.FrameTime; }
+        internal static void EndFrame() { }
+    }
+
+    public enum KeyCode
+    {
+        None, Backspace, Tab, Return, Escape, Space, LeftArrow, RightArrow, UpArrow, DownArrow,
+        A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
+        Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
+        LeftShift, RightShift, LeftControl, RightControl, Menu, Mouse0, Mouse1,
+    }
+    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public struct Touch
+    {
+        public Vector2 position;
+        public Vector2 deltaPosition;
+        public TouchPhase phase;
+        public int fingerId;
+    }
+
+    /// <summary>Input for the current frame, set by the host.</summary>
+    public static class Input
+    {
+        static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
+        static readonly bool[] mouse = new bool[3], mouseDown = new bool[3], mouseUp = new bool[3];
+        public static Vector3 mousePosition { get; set; }
+        public static int touchCount => 0;
+        public static Touch GetTouch(int i) => default;
+        public static Touch[] touches => new Touch[0];
+        public static bool anyKey => held.Count > 0 || mouse.Any(m => m);
+        public static bool anyKeyDown => down.Count > 0 || mouseDown.Any(m => m);
+        public static bool GetKey(KeyCode k) => held.Contains(k);
+        public static bool GetKeyDown(KeyCode k) => down.Contains(k);
+        public static bool GetKeyUp(KeyCode k) => up.Contains(k);
+        public static bool GetMouseButton(int b) => mouse[b];
+        public static bool GetMouseButtonDown(int b) => mouseDown[b];
+        public static bool GetMouseButtonUp(int b) => mouseUp[b];
+        public static float GetAxis(string name) => 0f;
+        public static float GetAxisRaw(string name) => 0f;
+        public static bool GetButtonDown(string name) => false;
+
+        /// <summary>Host: the key is down during the next frame (pressed and released in it).</summary>
+        public static void PressKey(KeyCode k) { down.Add(k); held.Add(k); releaseAfterFrame.Add(k); }
+        /// <summary>Host: the mouse button goes down or up at a position, for the next frame.</summary>
+        public static void SetMouse(int button, bool pressed, Vector3 position)
+        {
+            mousePosition = position;
+            if (pressed && !mouse[button]) mouseDown[button] = true;
+            if (!pressed && mouse[button]) mouseUp[button] = true;
+            mouse[button] = pressed;
+        }
+        static readonly HashSet<KeyCode> releaseAfterFrame = new HashSet<KeyCode>();
+        internal static void EndFrame()
+        {
+            down.Clear(); up.Clear();
+            foreach (KeyCode k in releaseAfterFrame) { held.Remove(k); up.Add(k); }
+            releaseAfterFrame.Clear();
+            Array.Clear(mouseDown, 0, 3); Array.Clear(mouseUp, 0, 3);
+        }
+        internal static void Reset() { held.Clear(); down.Clear(); up.Clear(); releaseAfterFrame.Clear(); Array.Clear(mouse, 0, 3); EndFrame(); mousePosition = Vector3.zero; }
+    }
+
+    public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16 }
+    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum SystemLanguage
+    {
+        Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian, Faroese,
+        Finnish, French, German, Greek, Hebrew, Hugarian, Icelandic, Indonesian, Italian, Japanese, Korean, Latvian, Lithuanian,
+        Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian, Slovak, Slovenian, Spanish, Swedish, Thai, Turkish,
+        Ukrainian, Vietnamese, ChineseSimplified, ChineseTraditional, Unknown,
+    }
+
+    public static class Application
+    {
+        static T Env<T>(string name, T fallback) where T : struct =>
+            Enum.TryParse(Environment.GetEnvironmentVariable(name), true, out T v) ? v : fallback;
+        public static string persistentDataPath
+        {
+            get
+            {
+                string p = Environment.GetEnvironmentVariable("UNITY_DATA_PATH");
+                if (string.IsNullOrEmpty(p)) p = Path.Combine(Environment.CurrentDirectory, "data");
+                Directory.CreateDirectory(p);
+                return p;
+            }
+        }
+        public static string dataPath => persistentDataPath;
+        public static RuntimePlatform platform => Env("UNITY_PLATFORM", RuntimePlatform.WindowsEditor);
+        public static SystemLanguage systemLanguage => Env("UNITY_LANGUAGE", SystemLanguage.English);
+        public static NetworkReachability internetReachability =>
+            Environment.GetEnvironmentVariable("UNITY_INTERNET") is string s && (s == "1" || s.Equals("true", StringComparison.OrdinalIgnoreCase))
+                ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;
+        public static bool isMobilePlatform => platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer;
+        public static bool isEditor => platform == RuntimePlatform.WindowsEditor || platform == RuntimePlatform.OSXEditor;
+        public static bool isPlaying => true;
+        public static int targetFrameRate { get; set; } = -1;
+        public static bool runInBackground { get; set; }
+        public static string version => "1.0";
+        public static string loadedLevelName => Engine.activeScene;
+        public static int loadedLevel => Engine.SceneIndex(Engine.activeScene);
+        public static void OpenURL(string url) => Console.WriteLine("[Application] OpenURL " + url);
+        public static void Quit() => Console.WriteLine("[Application] Quit");
+        public static void LoadLevel(string name) => Engine.RequestLoad(name);
+        public static void LoadLevel(int index) => Engine.RequestLoad(Engine.SceneName(index));
+        public static AsyncOperation LoadLevelAsync(string name) => Engine.RequestLoad(name);
+        public static AsyncOperation LoadLevelAsync(int index) => Engine.RequestLoad(Engine.SceneName(index));
+    }
+
+    public static class Screen
+    {
+        public static int width { get; private set; } = 1280;
+        public static int height { get; private set; } = 720;
+        public static bool fullScreen { get; set; } = true;
+        public static int sleepTimeout { get; set; }
+        public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
+    }
+
+    public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
+
+    /// <summary>A key-value file, PlayerPrefs.json under persistentDataPath, written by Save.</summary>
+    public static class PlayerPrefs
+    {
+        static Dictionary<string, JsonElement> values;
+        static string FilePath => Path.Combine(Application.persistentDataPath, "PlayerPrefs.json");
+        static Dictionary<string, JsonElement> Values
+        {
+            get
+            {
+                if (values == null)
+                    values = File.Exists(FilePath)
+                        ? JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(FilePath))
+                        : new Dictionary<string, JsonElement>();
+                return values;
+            }
+        }
+        /// <summary>Host: forget what is in memory; the next access reads the file again.</summary>
+        public static void Reload() { values = null; }
+        static void Set(string key, object v) => Values[key] = JsonSerializer.SerializeToElement(v);
+        public static void SetString(string key, string v) => Set(key, v);
+        public static void SetInt(string key, int v) => Set(key, v);
+        public static void SetFloat(string key, float v) => Set(key, v);
+        public static string GetString(string key, string fallback = "") =>
+            Values.TryGetValue(key, out JsonElement e) && e.ValueKind == JsonValueKind.String ? e.GetString() : fallback;
+        public static int GetInt(string key, int fallback = 0) =>
+            Values.TryGetValue(key, out JsonElement e) && e.ValueKind == JsonValueKind.Number ? (int)e.GetDouble() : fallback;
+        public static float GetFloat(string key, float fallback = 0f) =>
+            Values.TryGetValue(key, out JsonElement e) && e.ValueKind == JsonValueKind.Number ? (float)e.GetDouble() : fallback;
+        public static bool HasKey(string key) => Values.ContainsKey(key);
+        public static void DeleteKey(string key) => Values.Remove(key);
+        public static void DeleteAll() => Values.Clear();
+        public static void Save() => File.WriteAllText(FilePath, JsonSerializer.Serialize(Values));
+    }
+
+    public static class Debug
+    {
+        public static void Log(object message) => Console.WriteLine(message);
+        public static void Log(object message, Object context) => Log(message);
+        public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
+        public static void LogWarning(object message, Object context) => LogWarning(message);
+        public static void LogError(object message) => Console.WriteLine("Error: " + message);
+        public static void LogError(object message, Object context) => LogError(message);
+        public static void LogException(Exception e) => Console.WriteLine("Exception: " + e);
+        public static void DrawLine(Vector3 a, Vector3 b) { }
+        public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
+        public static void DrawRay(Vector3 a, Vector3 d) { }
+        public static void DrawRay(Vector3 a, Vector3 d, Color c) { }
+        public static void Break() { }
+    }
+
+    public static class Random
+    {
+        static System.Random rng = new System.Random(1);
+        public static void InitState(int seed) { rng = new System.Random(seed); }
+        public static int seed { set => InitState(value); }
+        /// <summary>Integers: min inclusive, max exclusive (min when max is not above it).</summary>
+        public static int Range(int min, int max) => max > min ? rng.Next(min, max) : min;
+        /// <summary>Floats: both ends inclusive.</summary>
+        public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
+        public static float value => (float)rng.NextDouble();
+        public static Vector3 insideUnitSphere => new Vector3(Range(-1f, 1f), Range(-1f, 1f), Range(-1f, 1f)).normalized * value;
+        public static Vector2 insideUnitCircle => new Vector2(Range(-1f, 1f), Range(-1f, 1f)).normalized * value;
+        public static Quaternion rotation => Quaternion.Euler(Range(0f, 360f), Range(0f, 360f), Range(0f, 360f));
+    }
+
+    /// <summary>JSON of the public (and [SerializeField]) fields.</summary>
+    public static class JsonUtility
+    {
+        static readonly JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true };
+        public static string ToJson(object obj) => JsonSerializer.Serialize(obj, obj.GetType(), options);
+        public static string ToJson(object obj, bool pretty) => ToJson(obj);
+        public static T FromJson<T>(string json) => JsonSerializer.Deserialize<T>(json, options);
+        public static object FromJson(string json, Type type) => JsonSerializer.Deserialize(json, type, options);
+    }
+
+    /// <summary>What the host registered under a path, else null.</summary>
+    public static class Resources
+    {
+        static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
+        public static void Register(string path, Object asset) { assets[path] = asset; }
+        public static Object Load(string path) => assets.TryGetValue(path, out Object o) ? o : null;
+        public static T Load<T>(string path) where T : Object => Load(path) as T;
+        public static Object Load(string path, Type type) => Load(path);
+        public static T[] LoadAll<T>(string path) where T : Object => assets.Where(a => a.Key.StartsWith(path)).Select(a => a.Value).OfType<T>().ToArray();
+        public static void UnloadUnusedAssets() { }
+    }
+
+    public static class Physics
+    {
+        public static Vector3 gravity = new Vector3(0, -9.81f, 0);
+        public static bool Raycast(Vector3 origin, Vector3 direction) => false;
+        public static bool Raycast(Vector3 origin, Vector3 direction, float distance) => false;
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance) { hit = default; return false; }
+        public static bool Raycast(Ray ray, out RaycastHit hit) { hit = default; return false; }
+        public static bool Raycast(Ray ray, out RaycastHit hit, float distance) { hit = default; return false; }
+        public static void IgnoreCollision(Collider a, Collider b, bool ignore = true) { }
+        public static void IgnoreLayerCollision(int a, int b, bool ignore = true) { }
+    }
+    public struct Ray { public Vector3 origin, direction; public Ray(Vector3 o, Vector3 d) { origin = o; direction = d; } }
+    public struct RaycastHit { public Vector3 point; public Vector3 normal; public float distance; public Collider collider; public Transform transform => collider?.transform; }
+    public struct LayerMask
+    {
+        public int value;
+        public static int NameToLayer(string n) => 0;
+        public static int GetMask(params string[] names) => 0;
+        public static implicit operator int(LayerMask m) => m.value;
+    }
+
+    /// <summary>A download; no run reaches the network, so it ends at once with an error.</summary>
+    public class WWW : IDisposable
+    {
+        public WWW(string url) { this.url = url; }
+        public string url { get; }
+        public bool isDone => true;
+        public string error => "Network is not reachable";
+        public string text => "";
+        public byte[] bytes => new byte[0];
+        public float progress => 1f;
+        public void Dispose() { }
+    }
+}
+
+namespace UnityEngine.SceneManagement
+{
+    public struct Scene
+    {
+        public string name;
+        public int buildIndex;
+        public bool isLoaded => true;
+    }
+    public enum LoadSceneMode { Single, Additive }
+    public static class SceneManager
+    {
+        public static void LoadScene(string name) => Engine.RequestLoad(name);
+        public static void LoadScene(string name, LoadSceneMode mode) => Engine.RequestLoad(name);
+        public static void LoadScene(int index) => Engine.RequestLoad(Engine.SceneName(index));
+        public static AsyncOperation LoadSceneAsync(string name) => Engine.RequestLoad(name);
+        public static AsyncOperation LoadSceneAsync(int index) => Engine.RequestLoad(Engine.SceneName(index));
+        public static Scene GetActiveScene() => new Scene { name = Engine.activeScene, buildIndex = Engine.SceneIndex(Engine.activeScene) };
+    }
+}
