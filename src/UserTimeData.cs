@@ -34,7 +34,7 @@ public class UserTimeData : MonoBehaviour
     static int NowMin;
     static int NowSec;
 
-    static NowTime NowTimes;
+    static AdsNowTime NowTimes;
 
     /// <summary>
     /// Separate from UserData.userMaxCoin; both are 5.

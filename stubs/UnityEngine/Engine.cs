@@ -53,7 +53,7 @@ namespace UnityEngine
             if (!scenes.TryGetValue(name, out Action build)) { Debug.LogError("Scene '" + name + "' couldn't be loaded"); return; }
             foreach (GameObject g in Objects.Where(g => g.transform.parent == null && !g.keepOnLoad).ToList()) DestroyNow(g);
             activeScene = name;
-            build();
+            Build(build);
         }
         internal static AsyncOperation RequestLoad(string name)
         {
@@ -63,7 +63,35 @@ namespace UnityEngine
             return op;
         }
 
-        internal static void Register(GameObject g) => Objects.Add(g);
+        internal static void Register(GameObject g) { Objects.Add(g); g.inScene = true; }
+
+        /// <summary>Every object of the scene and those kept across loads, active or not.</summary>
+        public static IEnumerable<GameObject> AllObjects => Objects.ToList();
+
+        /// <summary>A prefab: an object outside the scene, to be cloned by Instantiate; it gets no messages.</summary>
+        public static GameObject Prefab(string name) => new GameObject(name, false);
+
+        /// <summary>A new object under a parent, in the scene or in the parent's prefab.</summary>
+        public static GameObject NewObject(string name, Transform parent)
+        {
+            var g = new GameObject(name, parent == null || parent.gameObject.inScene);
+            g.transform.SetParent(parent, false);
+            return g;
+        }
+
+        static int building;
+        /// <summary>Builds objects as a scene or prefab holds them: Awake and OnEnable come once all are built and wired.</summary>
+        public static void Build(Action build)
+        {
+            building++;
+            try { build(); }
+            finally { building--; }
+            if (building > 0) return;
+            foreach (GameObject g in Objects.ToList())
+                if (g.activeInHierarchy)
+                    foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().ToList())
+                        if (!b.awoken) Wake(b);
+        }
         internal static Transform TransformOf(Object o) => o is GameObject g ? g.transform : (o as Component)?.transform;
 
         // ---- messages -------------------------------------------------------------------------
@@ -132,6 +160,7 @@ namespace UnityEngine
 
         static void Wake(MonoBehaviour b)
         {
+            if (building > 0 || !b.gameObject.inScene) return;
             if (!b.awoken) { b.awoken = true; Call(b, "Awake"); }
             if (b.enabled && !b.destroyed && b.gameObject.activeInHierarchy) Call(b, "OnEnable");
         }

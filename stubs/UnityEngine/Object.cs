@@ -82,6 +82,7 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         internal bool activeSelfValue = true;
         internal bool keepOnLoad;
+        internal bool inScene;
         public int layer;
         public string tag { get; set; } = "Untagged";
 

@@ -55,6 +55,10 @@ namespace UnityEngine
         public static Touch[] touches => new Touch[0];
         public static bool anyKey => held.Count > 0 || mouse.Any(m => m);
         public static bool anyKeyDown => down.Count > 0 || mouseDown.Any(m => m);
+        static KeyCode Named(string name) => Enum.TryParse(name.Replace(" ", ""), true, out KeyCode k) ? k : KeyCode.None;
+        public static bool GetKey(string name) => GetKey(Named(name));
+        public static bool GetKeyDown(string name) => GetKeyDown(Named(name));
+        public static bool GetKeyUp(string name) => GetKeyUp(Named(name));
         public static bool GetKey(KeyCode k) => held.Contains(k);
         public static bool GetKeyDown(KeyCode k) => down.Contains(k);
         public static bool GetKeyUp(KeyCode k) => up.Contains(k);
