@@ -158,7 +158,7 @@ namespace Example
             var connect = Obj("ConnectStory", openingSystem).Add<ConnectStory>();
             connect.StoryText = TextFile("Story/Opening.txt");
             var loding = Ui("Loding", canvas, false);
-            var story = StoryTellerCanvas();
+            var story = StoryTellerCanvas(openingSystem);
             story.ImageList = images.ToArray();
             story.ImageList1 = new GameObject[2];
 
@@ -329,9 +329,9 @@ namespace Example
         }
 
         /// <summary>The caption panel: an animated panel whose first child holds the caption text, and a skip button.</summary>
-        public static StoryTeller StoryTellerCanvas()
+        public static StoryTeller StoryTellerCanvas(GameObject parent)
         {
-            var canvas = Ui("StoryTellerCanvas", null);
+            var canvas = Ui("StoryTellerCanvas", parent);
             var teller = canvas.Add<StoryTeller>();
             var panel = Ui("StoryTellerPanel", canvas, false);
             panel.Add<Animator>();
