@@ -34,6 +34,7 @@ public class GameManager : MonoBehaviour
 		}
 		stageObject = (GameObject)Instantiate(stagePrefabs[stage - 1]);
 		stageObject.name = "Stage" + stage + "(Clone)";
+		stageObject.SetActive(true);
 	}
 
 	//효과음 사용 여부
