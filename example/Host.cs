@@ -28,15 +28,20 @@ namespace Example
             Engine.LoadSceneNow(scene);
         }
 
+        static List<(FieldInfo field, object value)> firstStatics;
+
         /// <summary>Static fields of the game back to their first values, as in a new process.</summary>
         static void ResetStatics(Assembly assembly)
         {
-            foreach (Type t in assembly.GetTypes().Where(t => !t.IsGenericTypeDefinition))
+            if (firstStatics == null)
             {
-                foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-                t.TypeInitializer?.Invoke(null, null);
+                firstStatics = new List<(FieldInfo, object)>();
+                foreach (Type t in assembly.GetTypes().Where(t => !t.IsGenericTypeDefinition))
+                    foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                        if (!f.IsLiteral && !f.IsInitOnly) firstStatics.Add((f, f.GetValue(null)));
             }
+            foreach (var (field, value) in firstStatics)
+                field.SetValue(null, value is Array a ? a.Clone() : value);
         }
 
         /// <summary>The screen shows when this object opens or closes.</summary>
