@@ -25,6 +25,8 @@ namespace Example
             watched.Clear();
             captions.Clear();
             Engine.AddScene("Title", TitleScene.Build);
+            Engine.AddScene("Main", MainScene.Build);
+            OldScenes.Register();
             Engine.LoadSceneNow(scene);
         }
 

@@ -15,7 +15,7 @@ namespace UnityEngine
         FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126,
     }
 
-    public class Rigidbody : Component
+    public partial class Rigidbody : Component
     {
         public Vector3 velocity;
         public Vector3 angularVelocity;
@@ -60,12 +60,12 @@ namespace UnityEngine
         public bool IsSleeping() => sleeping;
     }
 
-    public class PhysicMaterial : Object
+    public partial class PhysicMaterial : Object
     {
         public float bounciness, dynamicFriction, staticFriction;
     }
 
-    public class Collider : Component
+    public partial class Collider : Component
     {
         public bool enabled = true;
         public bool isTrigger;
@@ -74,12 +74,12 @@ namespace UnityEngine
         public Rigidbody attachedRigidbody => GetComponent<Rigidbody>();
         public Bounds bounds => new Bounds(transform.position, transform.lossyScale);
     }
-    public class BoxCollider : Collider { public Vector3 center; public Vector3 size = Vector3.one; }
-    public class SphereCollider : Collider { public Vector3 center; public float radius = 0.5f; }
-    public class CapsuleCollider : Collider { public Vector3 center; public float radius = 0.5f; public float height = 2f; public int direction = 1; }
-    public class MeshCollider : Collider { public Mesh sharedMesh; public bool convex; }
+    public partial class BoxCollider : Collider { public Vector3 center; public Vector3 size = Vector3.one; }
+    public partial class SphereCollider : Collider { public Vector3 center; public float radius = 0.5f; }
+    public partial class CapsuleCollider : Collider { public Vector3 center; public float radius = 0.5f; public float height = 2f; public int direction = 1; }
+    public partial class MeshCollider : Collider { public Mesh sharedMesh; public bool convex; }
 
-    public struct Bounds
+    public partial struct Bounds
     {
         public Vector3 center, size;
         public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
@@ -88,10 +88,10 @@ namespace UnityEngine
         public Vector3 max => center + extents;
     }
 
-    public struct ContactPoint { public Vector3 point; public Vector3 normal; public Collider otherCollider; }
+    public partial struct ContactPoint { public Vector3 point; public Vector3 normal; public Collider otherCollider; }
 
     /// <summary>A collision as delivered to OnCollisionEnter/Stay/Exit.</summary>
-    public class Collision
+    public partial class Collision
     {
         public Collision(Collider other) { collider = other; }
         public Collider collider { get; }
@@ -102,25 +102,25 @@ namespace UnityEngine
         public ContactPoint[] contacts => new[] { new ContactPoint { point = collider.transform.position, normal = Vector3.up, otherCollider = collider } };
     }
 
-    public class Shader : Object
+    public partial class Shader : Object
     {
         public static Shader Find(string name) => new Shader { name = name };
     }
-    public class Texture : Object { public int width, height; }
-    public class Texture2D : Texture { public Texture2D() { } public Texture2D(int w, int h) { width = w; height = h; } }
-    public class RenderTexture : Texture { }
-    public class Sprite : Object { public Texture2D texture; public Rect rect; }
-    public class TextAsset : Object
+    public partial class Texture : Object { public int width, height; }
+    public partial class Texture2D : Texture { public Texture2D() { } public Texture2D(int w, int h) { width = w; height = h; } }
+    public partial class RenderTexture : Texture { }
+    public partial class Sprite : Object { public Texture2D texture; public Rect rect; }
+    public partial class TextAsset : Object
     {
         public TextAsset() { }
         public TextAsset(string text) { this.text = text; }
         public string text { get; set; } = "";
         public byte[] bytes => System.Text.Encoding.UTF8.GetBytes(text);
     }
-    public class Font : Object { }
-    public class AudioClip : Object { public float length; }
+    public partial class Font : Object { }
+    public partial class AudioClip : Object { public float length; }
 
-    public class Material : Object
+    public partial class Material : Object
     {
         readonly Dictionary<string, object> props = new Dictionary<string, object>();
         public Material() { }
@@ -144,7 +144,7 @@ namespace UnityEngine
         public void DisableKeyword(string k) { }
     }
 
-    public class Renderer : Component
+    public partial class Renderer : Component
     {
         public bool enabled = true;
         Material _material;
@@ -157,11 +157,11 @@ namespace UnityEngine
         public bool isVisible => enabled;
         public Bounds bounds => new Bounds(transform.position, transform.lossyScale);
     }
-    public class MeshRenderer : Renderer { }
-    public class SkinnedMeshRenderer : Renderer { public Mesh sharedMesh; }
-    public class SpriteRenderer : Renderer { public Sprite sprite; public Color color = Color.white; public bool flipX, flipY; }
-    public class TrailRenderer : Renderer { public float time; }
-    public class LineRenderer : Renderer
+    public partial class MeshRenderer : Renderer { }
+    public partial class SkinnedMeshRenderer : Renderer { public Mesh sharedMesh; }
+    public partial class SpriteRenderer : Renderer { public Sprite sprite; public Color color = Color.white; public bool flipX, flipY; }
+    public partial class TrailRenderer : Renderer { public float time; }
+    public partial class LineRenderer : Renderer
     {
         readonly List<Vector3> points = new List<Vector3>();
         public int positionCount { get => points.Count; set { while (points.Count < value) points.Add(Vector3.zero); while (points.Count > value) points.RemoveAt(points.Count - 1); } }
@@ -177,7 +177,7 @@ namespace UnityEngine
         public void SetColors(Color s, Color e) { startColor = s; endColor = e; }
     }
 
-    public class Mesh : Object
+    public partial class Mesh : Object
     {
         public Vector3[] vertices = new Vector3[0];
         public Vector3[] normals = new Vector3[0];
@@ -194,7 +194,7 @@ namespace UnityEngine
         public void MarkDynamic() { }
         public void Optimize() { }
     }
-    public class MeshFilter : Component
+    public partial class MeshFilter : Component
     {
         Mesh _mesh;
         public Mesh mesh { get => _mesh ?? (_mesh = new Mesh()); set => _mesh = value; }
@@ -202,7 +202,7 @@ namespace UnityEngine
     }
 
     public enum LightType { Spot, Directional, Point, Area }
-    public class Light : Behaviour
+    public partial class Light : Behaviour
     {
         public float intensity = 1f;
         public float range = 10f;
@@ -213,7 +213,7 @@ namespace UnityEngine
         public float shadowStrength = 1f;
     }
 
-    public class AudioSource : Behaviour
+    public partial class AudioSource : Behaviour
     {
         public AudioClip clip;
         public float volume = 1f;
@@ -234,9 +234,9 @@ namespace UnityEngine
         public void UnPause() { isPlaying = clip != null; }
         public static void PlayClipAtPoint(AudioClip c, Vector3 p) { }
     }
-    public class AudioListener : Behaviour { public static float volume = 1f; public static bool pause; }
+    public partial class AudioListener : Behaviour { public static float volume = 1f; public static bool pause; }
 
-    public struct AnimatorStateInfo
+    public partial struct AnimatorStateInfo
     {
         internal string state;
         public float normalizedTime;
@@ -246,7 +246,7 @@ namespace UnityEngine
     }
 
     /// <summary>Holds its parameters; the last trigger and Play are kept as the current state.</summary>
-    public class Animator : Behaviour
+    public partial class Animator : Behaviour
     {
         readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
         public float speed = 1f;
@@ -268,14 +268,14 @@ namespace UnityEngine
         public void Stop() { }
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) => new AnimatorStateInfo { state = currentState, normalizedTime = 1f };
     }
-    public class RuntimeAnimatorController : Object { }
+    public partial class RuntimeAnimatorController : Object { }
 
     public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
-    public class AnimationClip : Object { public float length; public WrapMode wrapMode; }
-    public class AnimationState { public float speed = 1f; public float time; public float normalizedTime; public float length; public WrapMode wrapMode; public string name; }
+    public partial class AnimationClip : Object { public float length; public WrapMode wrapMode; }
+    public partial class AnimationState { public float speed = 1f; public float time; public float normalizedTime; public float length; public WrapMode wrapMode; public string name; }
 
     /// <summary>The legacy animation component: Play marks a clip as playing until Stop.</summary>
-    public class Animation : Behaviour, IEnumerable
+    public partial class Animation : Behaviour, IEnumerable
     {
         readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
         public AnimationClip clip;
@@ -299,7 +299,7 @@ namespace UnityEngine
     public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
 
     public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
-    public class Camera : Behaviour
+    public partial class Camera : Behaviour
     {
         public float fieldOfView = 60f;
         public float orthographicSize = 5f;
@@ -318,7 +318,7 @@ namespace UnityEngine
         public Ray ScreenPointToRay(Vector3 p) => new Ray(transform.position, Vector3.forward);
     }
 
-    public class ParticleSystem : Component
+    public partial class ParticleSystem : Component
     {
         public struct MinMaxGradient
         {
@@ -359,7 +359,7 @@ namespace UnityEngine
     }
 
     // The legacy particle system.
-    public class ParticleEmitter : Component
+    public partial class ParticleEmitter : Component
     {
         public bool emit = true;
         public float minSize, maxSize, minEnergy, maxEnergy, minEmission, maxEmission;
@@ -369,14 +369,14 @@ namespace UnityEngine
         public void Emit(int count) { }
         public void ClearParticles() { }
     }
-    public class EllipsoidParticleEmitter : ParticleEmitter { public Vector3 ellipsoid; }
-    public class ParticleAnimator : Component { public bool autodestruct; public Color[] colorAnimation = new Color[5]; public Vector3 force; }
-    public class ParticleRenderer : Renderer { public float maxParticleSize; public float lengthScale; }
+    public partial class EllipsoidParticleEmitter : ParticleEmitter { public Vector3 ellipsoid; }
+    public partial class ParticleAnimator : Component { public bool autodestruct; public Color[] colorAnimation = new Color[5]; public Vector3 force; }
+    public partial class ParticleRenderer : Renderer { public float maxParticleSize; public float lengthScale; }
 
-    public class Canvas : Behaviour { public int sortingOrder; public Camera worldCamera; }
-    public class CanvasGroup : Component { public float alpha = 1f; public bool interactable = true; public bool blocksRaycasts = true; }
+    public partial class Canvas : Behaviour { public int sortingOrder; public Camera worldCamera; }
+    public partial class CanvasGroup : Component { public float alpha = 1f; public bool interactable = true; public bool blocksRaycasts = true; }
 
-    public class RectTransform : Transform
+    public partial class RectTransform : Transform
     {
         public Vector2 anchoredPosition { get => localPosition; set => localPosition = new Vector3(value.x, value.y, localPosition.z); }
         public Vector3 anchoredPosition3D { get => localPosition; set => localPosition = value; }
@@ -389,7 +389,7 @@ namespace UnityEngine
     public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
     public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
 
-    public static class Gizmos
+    public static partial class Gizmos
     {
         public static Color color;
         public static void DrawLine(Vector3 a, Vector3 b) { }
@@ -399,13 +399,13 @@ namespace UnityEngine
         public static void DrawCube(Vector3 c, Vector3 s) { }
     }
 
-    public static class GUI
+    public static partial class GUI
     {
         public static Color color = Color.white;
         public static void Label(Rect r, string text) { }
         public static void Label(Rect r, string text, GUIStyle style) { }
         public static bool Button(Rect r, string text) => false;
     }
-    public class GUIStyle { public int fontSize; public TextAnchor alignment; public GUIStyleState normal = new GUIStyleState(); }
-    public class GUIStyleState { public Color textColor; }
+    public partial class GUIStyle { public int fontSize; public TextAnchor alignment; public GUIStyleState normal = new GUIStyleState(); }
+    public partial class GUIStyleState { public Color textColor; }
 }

@@ -8,7 +8,7 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    public class Object
+    public partial class Object
     {
         static int nextId = 1;
         readonly int id = nextId++;
@@ -77,7 +77,7 @@ namespace UnityEngine
     public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
     public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
 
-    public sealed class GameObject : Object
+    public sealed partial class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
         internal bool activeSelfValue = true;
@@ -189,7 +189,7 @@ namespace UnityEngine
         public static GameObject CreatePrimitive(PrimitiveType type) => new GameObject(type.ToString(), typeof(MeshFilter), typeof(MeshRenderer), typeof(BoxCollider));
     }
 
-    public class Component : Object
+    public partial class Component : Object
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject?.transform;
@@ -236,7 +236,7 @@ namespace UnityEngine
         public ParticleSystem particleSystem => GetComponent<ParticleSystem>();
     }
 
-    public class Behaviour : Component
+    public partial class Behaviour : Component
     {
         bool _enabled = true;
         public bool enabled
@@ -252,7 +252,7 @@ namespace UnityEngine
         public bool isActiveAndEnabled => enabled && gameObject != null && gameObject.activeInHierarchy;
     }
 
-    public class MonoBehaviour : Behaviour
+    public partial class MonoBehaviour : Behaviour
     {
         internal bool awoken, started;
         public bool useGUILayout = true;
@@ -282,7 +282,7 @@ namespace UnityEngine
         public static void print(object message) => Debug.Log(message);
     }
 
-    public class Transform : Component, IEnumerable
+    public partial class Transform : Component, IEnumerable
     {
         Transform _parent;
         internal readonly List<Transform> children = new List<Transform>();

@@ -11,7 +11,7 @@ using System.Text.Json;
 
 namespace UnityEngine
 {
-    public static class Time
+    public static partial class Time
     {
         public static float timeScale = 1f;
         public static float time { get; private set; }
@@ -36,7 +36,7 @@ namespace UnityEngine
         LeftShift, RightShift, LeftControl, RightControl, Menu, Mouse0, Mouse1,
     }
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-    public struct Touch
+    public partial struct Touch
     {
         public Vector2 position;
         public Vector2 deltaPosition;
@@ -45,12 +45,13 @@ namespace UnityEngine
     }
 
     /// <summary>Input for the current frame, set by the host.</summary>
-    public static class Input
+    public static partial class Input
     {
         static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
         static readonly bool[] mouse = new bool[3], mouseDown = new bool[3], mouseUp = new bool[3];
         public static Vector3 mousePosition { get; set; }
-        public static int touchCount => 0;
+        /// <summary>The mouse stands for a finger: one touch while button 0 is held.</summary>
+        public static int touchCount => mouse[0] ? 1 : 0;
         public static Touch GetTouch(int i) => default;
         public static Touch[] touches => new Touch[0];
         public static bool anyKey => held.Count > 0 || mouse.Any(m => m);
@@ -100,7 +101,7 @@ namespace UnityEngine
         Ukrainian, Vietnamese, ChineseSimplified, ChineseTraditional, Unknown,
     }
 
-    public static class Application
+    public static partial class Application
     {
         static T Env<T>(string name, T fallback) where T : struct =>
             Enum.TryParse(Environment.GetEnvironmentVariable(name), true, out T v) ? v : fallback;
@@ -136,7 +137,7 @@ namespace UnityEngine
         public static AsyncOperation LoadLevelAsync(int index) => Engine.RequestLoad(Engine.SceneName(index));
     }
 
-    public static class Screen
+    public static partial class Screen
     {
         public static int width { get; private set; } = 1280;
         public static int height { get; private set; } = 720;
@@ -145,10 +146,10 @@ namespace UnityEngine
         public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
     }
 
-    public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
+    public static partial class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
 
     /// <summary>A key-value file, PlayerPrefs.json under persistentDataPath, written by Save.</summary>
-    public static class PlayerPrefs
+    public static partial class PlayerPrefs
     {
         static Dictionary<string, JsonElement> values;
         static string FilePath => Path.Combine(Application.persistentDataPath, "PlayerPrefs.json");
@@ -181,7 +182,7 @@ namespace UnityEngine
         public static void Save() => File.WriteAllText(FilePath, JsonSerializer.Serialize(Values));
     }
 
-    public static class Debug
+    public static partial class Debug
     {
         public static void Log(object message) => Console.WriteLine(message);
         public static void Log(object message, Object context) => Log(message);
@@ -197,7 +198,7 @@ namespace UnityEngine
         public static void Break() { }
     }
 
-    public static class Random
+    public static partial class Random
     {
         static System.Random rng = new System.Random(1);
         public static void InitState(int seed) { rng = new System.Random(seed); }
@@ -213,7 +214,7 @@ namespace UnityEngine
     }
 
     /// <summary>JSON of the public (and [SerializeField]) fields.</summary>
-    public static class JsonUtility
+    public static partial class JsonUtility
     {
         static readonly JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true };
         public static string ToJson(object obj) => JsonSerializer.Serialize(obj, obj.GetType(), options);
@@ -223,7 +224,7 @@ namespace UnityEngine
     }
 
     /// <summary>What the host registered under a path, else null.</summary>
-    public static class Resources
+    public static partial class Resources
     {
         static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
         public static void Register(string path, Object asset) { assets[path] = asset; }
@@ -234,7 +235,7 @@ namespace UnityEngine
         public static void UnloadUnusedAssets() { }
     }
 
-    public static class Physics
+    public static partial class Physics
     {
         public static Vector3 gravity = new Vector3(0, -9.81f, 0);
         public static bool Raycast(Vector3 origin, Vector3 direction) => false;
@@ -245,9 +246,9 @@ namespace UnityEngine
         public static void IgnoreCollision(Collider a, Collider b, bool ignore = true) { }
         public static void IgnoreLayerCollision(int a, int b, bool ignore = true) { }
     }
-    public struct Ray { public Vector3 origin, direction; public Ray(Vector3 o, Vector3 d) { origin = o; direction = d; } }
-    public struct RaycastHit { public Vector3 point; public Vector3 normal; public float distance; public Collider collider; public Transform transform => collider?.transform; }
-    public struct LayerMask
+    public partial struct Ray { public Vector3 origin, direction; public Ray(Vector3 o, Vector3 d) { origin = o; direction = d; } }
+    public partial struct RaycastHit { public Vector3 point; public Vector3 normal; public float distance; public Collider collider; public Transform transform => collider?.transform; }
+    public partial struct LayerMask
     {
         public int value;
         public static int NameToLayer(string n) => 0;
@@ -256,7 +257,7 @@ namespace UnityEngine
     }
 
     /// <summary>A download; no run reaches the network, so it ends at once with an error.</summary>
-    public class WWW : IDisposable
+    public partial class WWW : IDisposable
     {
         public WWW(string url) { this.url = url; }
         public string url { get; }
@@ -271,14 +272,14 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-    public struct Scene
+    public partial struct Scene
     {
         public string name;
         public int buildIndex;
         public bool isLoaded => true;
     }
     public enum LoadSceneMode { Single, Additive }
-    public static class SceneManager
+    public static partial class SceneManager
     {
         public static void LoadScene(string name) => Engine.RequestLoad(name);
         public static void LoadScene(string name, LoadSceneMode mode) => Engine.RequestLoad(name);

@@ -7,7 +7,7 @@ namespace UnityEngine.Events
 {
     public delegate void UnityAction();
     public delegate void UnityAction<T>(T arg);
-    public class UnityEvent
+    public partial class UnityEvent
     {
         readonly List<UnityAction> calls = new List<UnityAction>();
         public void AddListener(UnityAction a) => calls.Add(a);
@@ -15,7 +15,7 @@ namespace UnityEngine.Events
         public void RemoveAllListeners() => calls.Clear();
         public void Invoke() { foreach (UnityAction a in calls.ToArray()) a(); }
     }
-    public class UnityEvent<T>
+    public partial class UnityEvent<T>
     {
         readonly List<UnityAction<T>> calls = new List<UnityAction<T>>();
         public void AddListener(UnityAction<T> a) => calls.Add(a);
@@ -27,10 +27,10 @@ namespace UnityEngine.Events
 
 namespace UnityEngine.EventSystems
 {
-    public class UIBehaviour : MonoBehaviour { }
-    public class EventSystem : UIBehaviour { public static EventSystem current; }
-    public class BaseEventData { }
-    public class PointerEventData : BaseEventData { public Vector2 position; public Vector2 delta; }
+    public partial class UIBehaviour : MonoBehaviour { }
+    public partial class EventSystem : UIBehaviour { public static EventSystem current; }
+    public partial class BaseEventData { }
+    public partial class PointerEventData : BaseEventData { public Vector2 position; public Vector2 delta; }
     public interface IEventSystemHandler { }
     public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData e); }
     public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData e); }
@@ -43,7 +43,7 @@ namespace UnityEngine.UI
     using UnityEngine.Events;
     using UnityEngine.EventSystems;
 
-    public class Graphic : UIBehaviour
+    public partial class Graphic : UIBehaviour
     {
         public Color color = Color.white;
         public Material material;
@@ -53,9 +53,9 @@ namespace UnityEngine.UI
         public void CrossFadeColor(Color c, float duration, bool ignoreTimeScale, bool useAlpha) { color = c; }
         public virtual void SetAllDirty() { }
     }
-    public class MaskableGraphic : Graphic { }
+    public partial class MaskableGraphic : Graphic { }
 
-    public class Text : MaskableGraphic
+    public partial class Text : MaskableGraphic
     {
         public virtual string text { get; set; } = "";
         public Font font;
@@ -67,7 +67,7 @@ namespace UnityEngine.UI
         public bool resizeTextForBestFit;
     }
 
-    public class Image : MaskableGraphic
+    public partial class Image : MaskableGraphic
     {
         public enum Type { Simple, Sliced, Tiled, Filled }
         public enum FillMethod { Horizontal, Vertical, Radial90, Radial180, Radial360 }
@@ -81,22 +81,22 @@ namespace UnityEngine.UI
         public void SetNativeSize() { }
     }
 
-    public class RawImage : MaskableGraphic { public Texture texture; public Rect uvRect = new Rect(0, 0, 1, 1); }
+    public partial class RawImage : MaskableGraphic { public Texture texture; public Rect uvRect = new Rect(0, 0, 1, 1); }
 
-    public class Selectable : UIBehaviour
+    public partial class Selectable : UIBehaviour
     {
         public bool interactable = true;
         public Graphic targetGraphic;
         public Image image { get => targetGraphic as Image; set => targetGraphic = value; }
     }
 
-    public class Button : Selectable
+    public partial class Button : Selectable
     {
         public class ButtonClickedEvent : UnityEvent { }
         public ButtonClickedEvent onClick = new ButtonClickedEvent();
     }
 
-    public class Toggle : Selectable
+    public partial class Toggle : Selectable
     {
         public class ToggleEvent : UnityEvent<bool> { }
         public ToggleEvent onValueChanged = new ToggleEvent();
@@ -105,9 +105,9 @@ namespace UnityEngine.UI
         public ToggleGroup group;
         public bool isOn { get => _isOn; set { if (_isOn == value) return; _isOn = value; onValueChanged.Invoke(value); } }
     }
-    public class ToggleGroup : UIBehaviour { public bool allowSwitchOff; }
+    public partial class ToggleGroup : UIBehaviour { public bool allowSwitchOff; }
 
-    public class Slider : Selectable
+    public partial class Slider : Selectable
     {
         public class SliderEvent : UnityEvent<float> { }
         public SliderEvent onValueChanged = new SliderEvent();
@@ -119,10 +119,10 @@ namespace UnityEngine.UI
         public RectTransform fillRect, handleRect;
     }
 
-    public class Scrollbar : Selectable { public float value, size; }
-    public class ScrollRect : UIBehaviour { public Vector2 normalizedPosition; public float horizontalNormalizedPosition, verticalNormalizedPosition; public RectTransform content; }
+    public partial class Scrollbar : Selectable { public float value, size; }
+    public partial class ScrollRect : UIBehaviour { public Vector2 normalizedPosition; public float horizontalNormalizedPosition, verticalNormalizedPosition; public RectTransform content; }
 
-    public class InputField : Selectable
+    public partial class InputField : Selectable
     {
         public class SubmitEvent : UnityEvent<string> { }
         public SubmitEvent onEndEdit = new SubmitEvent();
@@ -131,11 +131,11 @@ namespace UnityEngine.UI
         public int characterLimit;
     }
 
-    public class Dropdown : Selectable { public int value; }
-    public class Outline : UIBehaviour { public Color effectColor; }
-    public class Shadow : UIBehaviour { public Color effectColor; }
-    public class CanvasScaler : UIBehaviour { }
-    public class GridLayoutGroup : UIBehaviour { }
-    public class LayoutElement : UIBehaviour { }
-    public class Mask : UIBehaviour { }
+    public partial class Dropdown : Selectable { public int value; }
+    public partial class Outline : UIBehaviour { public Color effectColor; }
+    public partial class Shadow : UIBehaviour { public Color effectColor; }
+    public partial class CanvasScaler : UIBehaviour { }
+    public partial class GridLayoutGroup : UIBehaviour { }
+    public partial class LayoutElement : UIBehaviour { }
+    public partial class Mask : UIBehaviour { }
 }
