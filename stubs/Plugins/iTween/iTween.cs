@@ -176,6 +176,7 @@ public class iTween : MonoBehaviour
 
     void Update()
     {
+        if (args == null) { Kill(); return; }   // a copy made by Instantiate carries no tween
         if (done || paused) return;
         float dt = realTime ? Time.unscaledDeltaTime : Time.deltaTime;
         if (!running)
