@@ -290,6 +290,8 @@ namespace Tests
             Assert.Equal(("120", "5"), (Text(play, "Canvas/ShopPanel/UserStar"), Text(play, "Canvas/ShopPanel/UserCoin")));
             play.Do("click TitleSystem NextSkinRightButton", "wait 1", "click TitleSystem NextSkinRightButton", "wait 1");
             Assert.Equal("3 / 10", Text(play, "Canvas/ShopPanel/SkinCount"));
+            Assert.Equal((0f, -1280f), (play.Find("Canvas/ShopPanel/SkinLevel2").transform.localPosition.x,
+                play.Find("Canvas/ShopPanel/SkinLevel1").transform.localPosition.x));
             play.Do("click TitleSystem NextSkinLeftButton", "wait 1");
             Assert.Equal("2 / 10", Text(play, "Canvas/ShopPanel/SkinCount"));
 
