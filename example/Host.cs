@@ -123,6 +123,8 @@ namespace Example
                 MethodInfo m = b.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
                     .FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (argument == null ? 0 : 1));
                 if (m == null) continue;
+                // A move button is held from its "...ButtonOn" to its "...ButtonOff": the finger (mouse 0) stays down.
+                if (method.EndsWith("MoveButtonOn") || method.EndsWith("MoveButtonOff")) Input.SetMouse(0, method.EndsWith("On"), Input.mousePosition);
                 object[] args = argument == null ? new object[0] : new[] { Parse(argument, m.GetParameters()[0].ParameterType) };
                 object result = m.Invoke(b, args);
                 if (result is System.Collections.IEnumerator routine) b.StartCoroutine(routine);

@@ -44,7 +44,7 @@ public class GameManager : MonoBehaviour
 	}
 
 	//램프가 죽음 (위험물이 SendMessage 로 보냄), 한 번만
-	void lampDie()
+	public void lampDie()
 	{
 		if (isDie || isClear)
 		{
@@ -143,10 +143,16 @@ public class GameManager : MonoBehaviour
 		{
 			lamp.GetComponent<LampInfo>().setControl(false);
 		}
-		//스테이지 버튼의 별
-		if (UserData.GetStageClearScore(stage) < 1)
+		//스테이지 버튼의 별 (남은 빛 : 2/3 넘게 3개, 1/3 넘게 2개, 그 밖 1개), 더 많이 받은 별만 지급 (별은 한번만)
+		int score = 1;
+		LampInfo lampInfo = lamp != null ? lamp.GetComponent<LampInfo>() : null;
+		if (lampInfo != null && lampInfo.getLight() > lampInfo.maxLight * 2f / 3f) score = 3;
+		else if (lampInfo != null && lampInfo.getLight() > lampInfo.maxLight / 3f) score = 2;
+		int before = UserData.GetStageClearScore(stage);
+		if (score > before)
 		{
-			UserData.SetStageClearScore(stage, 1);
+			UserData.SetUserStar(score - before);
+			UserData.SetStageClearScore(stage, score);
 		}
 		//다음 스테이지 열기
 		if (stage < UserData.Instance.userLastClearStage.Length)
