@@ -14,9 +14,9 @@ namespace Tests
         static int Count(string text, string part) => text.Split(part).Length - 1;
 
         /// <summary>Boots the title, opens the chapters and starts a stage (through the ads panel when it comes up).</summary>
-        static Play StartStage(int stage, Action beforeStart = null, string dataPath = null)
+        static Play StartStage(int stage, Action beforeStart = null, bool online = false)
         {
-            var play = new Play(dataPath: dataPath);
+            var play = new Play(online: online);
             play.Do("wait 8", "key escape", "wait 8", "click TitleSystem ChpterPanelSetActive true", "wait 3");
             beforeStart?.Invoke();
             SettingValue.GetData.startStage = 0;
@@ -101,14 +101,19 @@ namespace Tests
         }
 
         [Fact]
-        public void WithoutBulbsRetryOpensTheNoBulbPopUpAndHomeShowsTheChapters()
+        public void WithoutBulbsRetryOpensTheNoBulbPopUpAVideoRestartsFreeAndHomeShowsTheChapters()
         {
-            using var play = StartStage(2, () => UserData.SetLastClearStage(2, 1));
+            using var play = StartStage(2, () => UserData.SetLastClearStage(2, 1), online: true);
             UserData.SetUserCoin(-UserData.GetUserCoin());
             play.Do("click GameManager lampDie", "wait 2", "click GameManager Retry", "wait 1");
             Assert.True(play.Active("Canvas/NoBulbPopUp"));
             Assert.Equal(0, UserData.GetUserCoin());
             Assert.NotNull(play.Find("Stage2(Clone)"));
+
+            play.Do("click GameManager ShowRewardedAd", "wait 1");
+            Assert.False(play.Active("Canvas/NoBulbPopUp"));
+            Assert.Equal(0, UserData.GetUserCoin());
+            Assert.True(play.Get<LampInfo>("Lamp").control);
 
             play.Do("click GameManager Home", "wait 5");
             Assert.True(play.Active(Chapter1));
