@@ -21,7 +21,7 @@ namespace Example
         public static void Start(string scene)
         {
             Engine.Reset();
-            ResetStatics(typeof(UserData).Assembly);
+            ResetStatics();
             watched.Clear();
             captions.Clear();
             Engine.AddScene("Title", TitleScene.Build);
@@ -32,18 +32,25 @@ namespace Example
 
         static List<(FieldInfo field, object value)> firstStatics;
 
-        /// <summary>Static fields of the game back to their first values, as in a new process.</summary>
-        static void ResetStatics(Assembly assembly)
+        /// <summary>
+        /// Static fields of the game and of the plug-in stand-ins back to their first values, as in a
+        /// new process (the engine's own state is reset by Engine.Reset).
+        /// </summary>
+        static void ResetStatics()
         {
             if (firstStatics == null)
             {
                 firstStatics = new List<(FieldInfo, object)>();
-                foreach (Type t in assembly.GetTypes().Where(t => !t.IsGenericTypeDefinition))
+                var types = typeof(UserData).Assembly.GetTypes().Concat(typeof(Engine).Assembly.GetTypes());
+                foreach (Type t in types.Where(t => !t.IsGenericTypeDefinition && t != typeof(Engine)))
                     foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                        if (!f.IsLiteral && !f.IsInitOnly) firstStatics.Add((f, f.GetValue(null)));
+                        if (!f.IsLiteral) firstStatics.Add((f, f.GetValue(null)));
             }
             foreach (var (field, value) in firstStatics)
-                field.SetValue(null, value is Array a ? a.Clone() : value);
+            {
+                if (!field.IsInitOnly) field.SetValue(null, value is Array a ? a.Clone() : value);
+                else if (value != null && !(value is Array)) value.GetType().GetMethod("Clear", Type.EmptyTypes)?.Invoke(value, null);
+            }
         }
 
         /// <summary>The screen shows when this object opens or closes.</summary>

@@ -17,20 +17,9 @@ namespace Tests
     {
         const BindingFlags Any = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
-        /// <summary>
-        /// A new process for the plug-ins too: their events and unlocks do not outlive a run (the host
-        /// resets only the game's own statics), then the boot to the title with the opening skipped.
-        /// </summary>
+        /// <summary>The boot to the title with the opening skipped.</summary>
         static Play Title(string data = null, string platform = null, bool online = false, Action beforeFirstFrame = null)
         {
-            typeof(Cloud).GetField("OnCloudSaveComplete", Any).SetValue(null, null);
-            typeof(Cloud).GetField("OnCloudLoadComplete", Any).SetValue(null, null);
-            ((HashSet<string>)typeof(UnifiedAchievement).GetField("unlocked", Any).GetValue(null)).Clear();
-            StoreEvents.OnSoomlaStoreInitialized = delegate { };
-            StoreEvents.OnMarketPurchase = delegate { };
-            StoreEvents.OnMarketPurchaseCancelled = delegate { };
-            StoreEvents.OnRestoreTransactionsStarted = delegate { };
-            StoreEvents.OnRestoreTransactionsFinished = delegate { };
             var play = new Play(dataPath: data, platform: platform, online: online);
             beforeFirstFrame?.Invoke();
             play.Do("wait 8", "key escape", "wait 8");
@@ -48,12 +37,16 @@ namespace Tests
             return to;
         }
 
-        /// <summary>The bulb countdown as UserTimeData saves it, with the clock read `ago` earlier.</summary>
-        static void SaveBulbTimer(int min, int sec, TimeSpan ago)
+        /// <summary>
+        /// The bulb countdown as UserTimeData saves it, with the clock read `minutesAway` earlier. The
+        /// load compares the clock field by field, so only the minute field differs, by that much.
+        /// </summary>
+        static void SaveBulbTimer(int min, int sec, int minutesAway)
         {
-            DateTime t = DateTime.UtcNow - ago;
+            DateTime t = DateTime.UtcNow;
+            int minute = t.Minute >= minutesAway ? t.Minute - minutesAway : t.Minute + minutesAway;
             var d = new UserTimeData.U_TimeData { saveNowMin = min, saveNowSec = sec, saveYear = t.Year, saveMonth = t.Month,
-                saveDay = t.Day, saveHour = t.Hour, saveMin = t.Minute, saveSec = t.Second };
+                saveDay = t.Day, saveHour = t.Hour, saveMin = minute, saveSec = t.Second };
             var stream = new MemoryStream();
             new BinaryFormatter().Serialize(stream, d);
             PlayerPrefs.SetString("SaveTimeData", Convert.ToBase64String(stream.ToArray()));
@@ -112,12 +105,12 @@ namespace Tests
                 Assert.Equal(("0", "4", Text(play, "Canvas/Balances/BulbTimer"), "00:00"), (Text(play, "Canvas/Balances/Stars"),
                     Text(play, "Canvas/Balances/Bulbs"), Text(play, "Canvas/StorePanel/StoreBulbTimer"), Text(play, "Canvas/Balances/AdsTimer")));
             }
-            using (var refill = Title(data, beforeFirstFrame: () => SaveBulbTimer(0, 12, TimeSpan.Zero)))
+            using (var refill = Title(data, beforeFirstFrame: () => SaveBulbTimer(0, 12, 0)))
             {
                 Assert.Equal(5, UserData.GetUserCoin());
                 Assert.Matches("14:5[0-9]", Text(refill, "Canvas/Balances/BulbTimer"));
             }
-            using (var full = Title(data, beforeFirstFrame: () => SaveBulbTimer(0, 2, TimeSpan.Zero)))
+            using (var full = Title(data, beforeFirstFrame: () => SaveBulbTimer(0, 2, 0)))
             {
                 Assert.Equal("00:00", Text(full, "Canvas/Balances/BulbTimer"));
                 Assert.Equal(5, UserData.GetUserCoin());
@@ -125,7 +118,7 @@ namespace Tests
                 left = UserData.GetUserCoin();
             }
             // 35 minutes away with 10:00 left: two bulbs credited, 5 minutes off the countdown.
-            using (var away = Title(data, beforeFirstFrame: () => SaveBulbTimer(10, 0, TimeSpan.FromMinutes(35))))
+            using (var away = Title(data, beforeFirstFrame: () => SaveBulbTimer(10, 0, 35)))
             {
                 Assert.Equal(left + 2, UserData.GetUserCoin());
                 Assert.Matches("0[45]:[0-5][0-9]", Text(away, "Canvas/Balances/BulbTimer"));
