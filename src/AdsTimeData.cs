@@ -176,15 +176,8 @@ public class AdsTimeData : MonoBehaviour
         AdsTimeData.NowTimes.Hour = this._Adstimedata.saveHour;
         AdsTimeData.NowTimes.Min = this._Adstimedata.saveMin;
         AdsTimeData.NowTimes.Sec = this._Adstimedata.saveSec;
-        // Each date field is an absolute difference taken on its own, with no borrow between
-        // fields; e.g. saved 10:59 and now 11:01 give Hour 1 and Min 58.
-        int Year = DateTime.UtcNow.Year <= AdsTimeData.NowTimes.Year ? AdsTimeData.NowTimes.Year - DateTime.UtcNow.Year : DateTime.UtcNow.Year - AdsTimeData.NowTimes.Year;
-        int Moon = DateTime.UtcNow.Month <= AdsTimeData.NowTimes.Moon ? AdsTimeData.NowTimes.Moon - DateTime.UtcNow.Month : DateTime.UtcNow.Month - AdsTimeData.NowTimes.Moon;
-        int Day = DateTime.UtcNow.Day <= AdsTimeData.NowTimes.Day ? AdsTimeData.NowTimes.Day - DateTime.UtcNow.Day : DateTime.UtcNow.Day - AdsTimeData.NowTimes.Day;
-        int Hour = DateTime.UtcNow.Hour <= AdsTimeData.NowTimes.Hour ? AdsTimeData.NowTimes.Hour - DateTime.UtcNow.Hour : DateTime.UtcNow.Hour - AdsTimeData.NowTimes.Hour;
-        int Min = DateTime.UtcNow.Minute <= AdsTimeData.NowTimes.Min ? AdsTimeData.NowTimes.Min - DateTime.UtcNow.Minute : DateTime.UtcNow.Minute - AdsTimeData.NowTimes.Min;
-        int Sec = DateTime.UtcNow.Second <= AdsTimeData.NowTimes.Sec ? AdsTimeData.NowTimes.Sec - DateTime.UtcNow.Second : DateTime.UtcNow.Second - AdsTimeData.NowTimes.Sec;
-        AdsTimeData.AdsSumTime(Year, Moon, Day, Hour, Min, Sec);
+        TimeSpan away = (DateTime.UtcNow - new DateTime(AdsTimeData.NowTimes.Year, AdsTimeData.NowTimes.Moon, AdsTimeData.NowTimes.Day, AdsTimeData.NowTimes.Hour, AdsTimeData.NowTimes.Min, AdsTimeData.NowTimes.Sec)).Duration();
+        AdsTimeData.AdsSumTime(0, 0, away.Days, away.Hours, away.Minutes, away.Seconds);
     }
 
     private static void AdsSumTime(int Year, int Moon, int Day, int Hour, int Min, int Sec)

@@ -196,13 +196,8 @@ public class UserTimeData : MonoBehaviour
                 NowTimes.Min = _timedata.saveMin;
                 NowTimes.Sec = _timedata.saveSec;
 
-                int YearBetween = (System.DateTime.UtcNow.Year) > NowTimes.Year ? (System.DateTime.UtcNow.Year) - NowTimes.Year : NowTimes.Year - (System.DateTime.UtcNow.Year);
-                int MoonBetween = (System.DateTime.UtcNow.Month) > NowTimes.Moon ? System.DateTime.UtcNow.Month - NowTimes.Moon : NowTimes.Moon - (System.DateTime.UtcNow.Month);
-                int DayBetween = (System.DateTime.UtcNow.Day) > NowTimes.Day ? System.DateTime.UtcNow.Day - NowTimes.Day : NowTimes.Day - (System.DateTime.UtcNow.Day);
-                int HourBetween = (System.DateTime.UtcNow.Hour) > NowTimes.Hour ? System.DateTime.UtcNow.Hour - NowTimes.Hour : NowTimes.Hour - (System.DateTime.UtcNow.Hour);
-                int MinBetween = (System.DateTime.UtcNow.Minute) > NowTimes.Min ? System.DateTime.UtcNow.Minute - NowTimes.Min : NowTimes.Min - (System.DateTime.UtcNow.Minute);
-                int SecBetween = (System.DateTime.UtcNow.Second) > NowTimes.Sec ? System.DateTime.UtcNow.Second - NowTimes.Sec : NowTimes.Sec - (System.DateTime.UtcNow.Second);
-                SumTime(YearBetween, MoonBetween, DayBetween, HourBetween, MinBetween, SecBetween);
+                System.TimeSpan away = (System.DateTime.UtcNow - new System.DateTime(NowTimes.Year, NowTimes.Moon, NowTimes.Day, NowTimes.Hour, NowTimes.Min, NowTimes.Sec)).Duration();
+                SumTime(0, 0, away.Days, away.Hours, away.Minutes, away.Seconds);
             }
         }
     }

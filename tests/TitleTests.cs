@@ -37,16 +37,12 @@ namespace Tests
             return to;
         }
 
-        /// <summary>
-        /// The bulb countdown as UserTimeData saves it, with the clock read `minutesAway` earlier. The
-        /// load compares the clock field by field, so only the minute field differs, by that much.
-        /// </summary>
+        /// <summary>The bulb countdown as UserTimeData saves it, with the clock read `minutesAway` earlier.</summary>
         static void SaveBulbTimer(int min, int sec, int minutesAway)
         {
-            DateTime t = DateTime.UtcNow;
-            int minute = t.Minute >= minutesAway ? t.Minute - minutesAway : t.Minute + minutesAway;
+            DateTime t = DateTime.UtcNow.AddMinutes(-minutesAway);
             var d = new UserTimeData.U_TimeData { saveNowMin = min, saveNowSec = sec, saveYear = t.Year, saveMonth = t.Month,
-                saveDay = t.Day, saveHour = t.Hour, saveMin = minute, saveSec = t.Second };
+                saveDay = t.Day, saveHour = t.Hour, saveMin = t.Minute, saveSec = t.Second };
             var stream = new MemoryStream();
             new BinaryFormatter().Serialize(stream, d);
             PlayerPrefs.SetString("SaveTimeData", Convert.ToBase64String(stream.ToArray()));
