@@ -16,6 +16,7 @@ public enum BULLETTYPE
 {
     PLAYER,
     BULLET,
+    BOM,
 }
 
 public enum ACTIVEOBJECTOPTION
@@ -24,6 +25,7 @@ public enum ACTIVEOBJECTOPTION
     ENDHIDE,
     STARTENDHIDE,
     ENDSTARTHIDE,
+    ALLUSE,
 }
 
 public enum AnimationMode
