@@ -346,7 +346,8 @@ namespace UnityEngine
         public bool isStopped => !playing;
         public int particleCount => 0;
         public void Play() => Play(true);
-        public void Play(bool withChildren) { playing = true; }
+        float playedAt;
+        public void Play(bool withChildren) { playing = true; playedAt = Time.time; }
         public void Stop() => Stop(true);
         public void Stop(bool withChildren) { playing = false; }
         public void Pause() { playing = false; }
@@ -355,7 +356,7 @@ namespace UnityEngine
         public void Emit(int count) { }
         public void Simulate(float t) { }
         public bool IsAlive() => IsAlive(true);
-        public bool IsAlive(bool withChildren) => playing && (loop || Time.time < duration);
+        public bool IsAlive(bool withChildren) => playing && (loop || Time.time < playedAt + duration + startLifetime);
     }
 
     // The legacy particle system.
