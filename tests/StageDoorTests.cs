@@ -54,5 +54,115 @@ namespace Tests
             Assert.True(effB.activeSelf);
             Assert.DoesNotContain("Exception", play.Output);
         }
+        [Fact]
+        public void DoorSwitchesMoveTheirDoorOncePerSwitchAndOnlyForTheLamp()
+        {
+            using var play = Empty();
+            GameObject lamp = null, door = null, open = null, close = null, box = null;
+            Engine.Build(() =>
+            {
+                lamp = Lamp();
+                box = Obj("Box", tag: "GROUND");
+                open = Obj("OpenSwitch");
+                close = Obj("CloseSwitch");
+                open.Add<DoorSwitch>().Mode = DoorSwitch.OpenCloseMode.OPEN;
+                close.Add<DoorSwitch>().Mode = DoorSwitch.OpenCloseMode.CLOSE;
+                door = Obj("Door");
+                var oc = door.Add<Door_OpenClose>();
+                oc._switchOpen = open.GetComponent<DoorSwitch>();
+                oc._switchClose = close.GetComponent<DoorSwitch>();
+                oc._doorOpenPosY = 1;
+            });
+            Run(0.1f);
+            Enter(box, open);
+            Run(6);
+            Assert.Equal(0, door.transform.position.y);
+            Enter(lamp, open);
+            Run(6);
+            Assert.Equal(1, door.transform.position.y, 3);
+            Enter(lamp, close);
+            Run(6);
+            Assert.Equal(0, door.transform.position.y, 3);
+            Enter(lamp, open);                        // each switch works once
+            Run(6);
+            Assert.Equal(0, door.transform.position.y, 3);
+        }
+
+        [Fact]
+        public void PuzzlesOpenOnlyForTheRightAnswer()
+        {
+            using var play = Empty();
+            GameObject lamp = null, arrow = null, matchSwitch = null;
+            var statues = new GameObject[6];
+            var answers = new GameObject[3];
+            var doors = new GameObject[3];
+            var colours = new GameObject[4];
+            Engine.Build(() =>
+            {
+                lamp = Lamp();
+                arrow = Obj("LightArrow", tag: "LightBoom");
+                var mgr = Obj("StatuePuzzle").Add<StatuePuzzleMgr>();
+                var spots = new GameObject[6];
+                for (int i = 0; i < 6; i++)
+                {
+                    statues[i] = Obj("StatueSwitch" + i, mgr.gameObject);
+                    var s = statues[i].Add<StatueSwitching>();
+                    s.pad = Obj("Pad", statues[i], y: -27.94f);
+                    s._spotLight = spots[i] = Obj("Spot", statues[i], active: false);
+                    s.statue = Obj("Statue", statues[i]);
+                    s.statue.Add<MeshRenderer>();
+                    s.mat = new[] { new Material(), new Material() };
+                }
+                for (int i = 0; i < 3; i++)
+                {
+                    answers[i] = Obj("DoorSwitch" + i, mgr.gameObject);
+                    var s = answers[i].Add<StatueSwitching>();
+                    s.IsStatueSwitch = false;
+                    s._doorSwitch = i + 1;            // saved in the prefab
+                    s.statueMgr = mgr;
+                    s.pad = Obj("Pad", answers[i], y: -27.94f);
+                    doors[i] = Obj("Door" + i, mgr.gameObject, y: -25);
+                }
+                mgr._switchs = spots;
+                mgr._door = doors;
+
+                var puzzle = Obj("MatchingPuzzle").Add<MatchingPuzzle>();
+                matchSwitch = Obj("Switch", puzzle.gameObject, active: false);
+                puzzle._switch = matchSwitch;
+                puzzle.Target = new MatchingColor[4];
+                for (int i = 0; i < 4; i++)
+                {
+                    colours[i] = Obj("Colour" + i, puzzle.gameObject);
+                    Obj("Light", colours[i]);
+                    puzzle.Target[i] = colours[i].Add<MatchingColor>();
+                    puzzle.Target[i].colortype = i % 2 == 0 ? COLORLIST.GREEN : COLORLIST.RED;
+                }
+            });
+            Run(0.1f);
+
+            // Statues 0 and 3 lit answer door switch 1; switch 2 opens nothing.
+            Engine.Contact(lamp, statues[0], "Stay");
+            Engine.Contact(lamp, statues[3], "Stay");
+            Run(1);
+            Engine.Contact(lamp, answers[1], "Stay");
+            Run(11);
+            Assert.All(doors, d => Assert.Equal(-25, d.transform.position.y));
+            Engine.Contact(lamp, answers[1], "Exit");
+            Engine.Contact(lamp, answers[0], "Stay");
+            Run(11);
+            Assert.Equal(-25.962f, doors[0].transform.position.y, 3);
+            Assert.Equal(-25, doors[1].transform.position.y);
+
+            // Two different colours put every light out; the lamp itself lights none.
+            Enter(arrow, colours[0]);
+            Enter(arrow, colours[1]);
+            Run(0.1f);
+            Assert.All(colours, c => Assert.False(c.transform.GetChild(0).gameObject.activeSelf));
+            Enter(lamp, colours[0]);
+            Assert.False(colours[0].transform.GetChild(0).gameObject.activeSelf);
+            foreach (int i in new[] { 0, 2, 1, 3 }) { Enter(arrow, colours[i]); Run(0.1f); }
+            Assert.True(matchSwitch.activeSelf);
+            Assert.DoesNotContain("Exception", play.Output);
+        }
     }
 }
