@@ -54,6 +54,7 @@ namespace Tests
             Assert.True(effB.activeSelf);
             Assert.DoesNotContain("Exception", play.Output);
         }
+
         [Fact]
         public void DoorSwitchesMoveTheirDoorOncePerSwitchAndOnlyForTheLamp()
         {

@@ -1,0 +1,99 @@
+using Example;
+using UnityEngine;
+using Xunit;
+using static Tests.StageKit;
+
+namespace Tests
+{
+    /// <summary>J17: moving and hazard objects.</summary>
+    public class StageObjectTests
+    {
+        [Fact]
+        public void FallingRocksDropOnceStartedAndKillTheLamp()
+        {
+            using var play = Empty();
+            GameObject lamp = null, start = null, box = null;
+            CreateDownObject creator = null;
+            Engine.Build(() =>
+            {
+                Obj("GameManager").Add<GameManager>();
+                lamp = Lamp();
+                box = Obj("Box", tag: "GROUND");
+                GameObject rock = Engine.Prefab("Rock");
+                rock.Add<Rigidbody>();
+                rock.Add<DownObjectBox>();
+                creator = Obj("Creator", y: 10).Add<CreateDownObject>();
+                creator.Object = rock;
+                creator.CreateTime = 1;
+                creator.MaxCreateCount = 2;
+                start = Obj("StartDown");
+                start.Add<StartDownObject>().CreateObject = new[] { creator };
+            });
+            Run(2);
+            Enter(box, start);
+            Run(2);
+            Assert.Empty(GameObject.FindObjectsOfType<DownObjectBox>());
+            Enter(lamp, start);
+            Run(1.1f);
+            DownObjectBox[] rocks = GameObject.FindObjectsOfType<DownObjectBox>();
+            Assert.Equal(2, rocks.Length);
+            Assert.Equal(10, rocks[0].transform.position.y);
+            Enter(rocks[0].gameObject, lamp);
+            Assert.True(lamp.GetComponent<LampInfo>().isDie);
+            Assert.DoesNotContain("Exception", play.Output);
+        }
+
+        [Fact]
+        public void RocksLandOnlyOnLitGroundAndHiddenObjectsShowWhileLit()
+        {
+            using var play = Empty();
+            GameObject ground = null, screen = null, light = null, hidden = null;
+            var rocks = new GameObject[3];
+            Material shown = new Material { name = "base" }, hiddenLook = new Material { name = "hide" };
+            Engine.Build(() =>
+            {
+                Obj("GameManager").Add<BrightenMgr>();
+                Lamp();
+                ground = Obj("Ground", tag: "GROUND");
+                screen = Obj("Screen", tag: "GROUND");
+                screen.Add<ScreenLightObject>();
+                light = Obj("LampLight", tag: "LightObject");
+                for (int i = 0; i < 3; i++)
+                {
+                    rocks[i] = Obj("Rock" + i);
+                    rocks[i].Add<Rigidbody>();
+                    rocks[i].Add<DownObjectBox>();
+                }
+                hidden = Obj("HiddenFloor");
+                hidden.Add<BoxCollider>();
+                hidden.Add<MeshRenderer>();
+                var h = hidden.Add<HideObjects>();
+                h._base = shown;
+                h._hide = hiddenLook;
+                h.InGround = new GameObject[0];
+            });
+            Run(0.1f);
+            Enter(rocks[0], ground);                  // plain ground: the rock lands
+            Enter(rocks[1], screen);                  // an unlit screen: it falls on through
+            Enter(light, screen);
+            Enter(rocks[2], screen);                  // a lit screen: it lands
+            Run(1);
+            Assert.False(rocks[0]);
+            Assert.True(rocks[1]);
+            Assert.False(rocks[2]);
+            Run(2.1f);
+            Assert.False(rocks[1]);
+
+            Collider col = hidden.GetComponent<Collider>();
+            Enter(ground, hidden);
+            Assert.True(col.isTrigger);
+            Enter(light, hidden);
+            Assert.False(col.isTrigger);
+            Assert.Same(shown, hidden.GetComponent<Renderer>().material);
+            Run(1.6f);
+            Assert.True(col.isTrigger);
+            Assert.Same(hiddenLook, hidden.GetComponent<Renderer>().material);
+            Assert.DoesNotContain("Exception", play.Output);
+        }
+    }
+}
