@@ -17,7 +17,7 @@ namespace Example
         static readonly Dictionary<GameObject, bool> watched = new Dictionary<GameObject, bool>();
         static readonly Dictionary<Text, string> captions = new Dictionary<Text, string>();
 
-        /// <summary>Starts afresh: engine and game state reset, scenes registered, the scene built.</summary>
+        /// <summary>Starts afresh: engine and game state reset, scenes registered, the scene built (none for null).</summary>
         public static void Start(string scene)
         {
             Engine.Reset();
@@ -27,7 +27,7 @@ namespace Example
             Engine.AddScene("Title", TitleScene.Build);
             Engine.AddScene("Main", MainScene.Build);
             OldScenes.Register();
-            Engine.LoadSceneNow(scene);
+            if (scene != null) Engine.LoadSceneNow(scene);
         }
 
         static List<(FieldInfo field, object value)> firstStatics;

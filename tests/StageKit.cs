@@ -7,7 +7,7 @@ namespace Tests
     static class StageKit
     {
         /// <summary>A fresh engine with no scene built (the name is no scene); the stage comes from Engine.Build.</summary>
-        public static Play Empty() => new Play("(stage prefab)");
+        public static Play Empty() => new Play(scene: null);
 
         public static GameObject Obj(string name, GameObject parent = null, string tag = null, float x = 0, float y = 0, bool active = true)
         {
