@@ -12,9 +12,11 @@ public class LogoSceneMgr : MonoBehaviour {
 
 	public OpenningMgr openningScript;
 
+	public CautionMgr cautionScript;
+
 	void Start () {
 		if(LogoStart){
-			// The logo appears 0.5 s after Start and stays up 4 s before the opening begins.
+			// The logo appears 0.5 s after Start and stays up 4 s before the caution begins.
 			Invoke("PlayGroundLogoStart", 0.5f);
 		}
 		else if(!LogoStart){
@@ -32,7 +34,7 @@ public class LogoSceneMgr : MonoBehaviour {
 		playGroundLogo.SetActive(false);
 		LogoStart = false;
 
-		openningScript.OpenningStart();
+		cautionScript.CautionStart();
 	}
 
 	void GoogleLoginStart(){

@@ -286,11 +286,11 @@ public class StageSelectMgr : MonoBehaviour {
 			{
 				// 이때 구입이 가능하다면 표시 해줌
 				BuyEvent.SetActive(true);
-				if(NowCount-1 == 1){
+				if(NowCount-1 == 0){
 					BuyEvent.transform.FindChild("Lock2").gameObject.SetActive(true);
-				}else if(NowCount-1 == 2){
+				}else if(NowCount-1 == 1){
 					BuyEvent.transform.FindChild("Lock3").gameObject.SetActive(true);
-				}else if(NowCount-1 == 3){
+				}else if(NowCount-1 == 2){
 					BuyEvent.transform.FindChild("Lock4").gameObject.SetActive(true);
 				}
 			}
@@ -669,7 +669,7 @@ public class StageSelectMgr : MonoBehaviour {
 
 		int i = UserData.GetUserStar();
 		// 0 보다 큰 동안에는 계속 감소
-		while (i >= temp)
+		while (i > temp)
 		{
 			UserData.SetUserStar(-5);
 			GameObject.Find("SumLightLabel").GetComponent<UILabel>().text = UserData.GetUserStar().ToString();
