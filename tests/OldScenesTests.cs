@@ -42,6 +42,10 @@ namespace Tests
             InOrder(play.Output, "PlayGroundLogo shown", "PlayGroundLogo hidden", "Caution shown", "Caution hidden",
                 "OpenningUI shown", "[caption] Long ago every lamp");
             Assert.Null(play.Find("TitleSystem"));
+            play.Do("click Canvas/Openning ClickDown_OkButton");   // AfterMovie_Mgr: the OK button drawn pressed, then back
+            Assert.Equal(new Vector3(0, -5, 0), play.Find("Canvas/Openning/OkButton/UnPush_OkButton").transform.localPosition);
+            play.Do("click Canvas/Openning ClickUp_OkButton");
+            Assert.Equal(Vector3.zero, play.Find("Canvas/Openning/OkButton/UnPush_OkButton").transform.localPosition);
             play.Do("wait 80");
             Assert.NotNull(play.Find("TitleSystem"));
             Assert.Null(play.Find("LogoSystem"));
