@@ -33,7 +33,7 @@ public class G_BossData : MonoBehaviour {
     public Transform attack2EndPos2;
     public GameObject attack2StartEff;
     public GameObject bulletGenerator;
-    private G_BulletGenerator buuletGeneratorScript;
+    private B_BulletGenerator buuletGeneratorScript;
     public GameObject bulletEff;
     public static event bulletClearHandler OnBulletClear;
     public delegate void bulletClearHandler();
@@ -51,7 +51,7 @@ public class G_BossData : MonoBehaviour {
         bossHpUI = GameObject.Find("UIController").GetComponent<UIController>();
         gBossAnimation = GetComponent<Animator>();
         lamp = GameObject.Find("Lamp");
-        buuletGeneratorScript = bulletGenerator.GetComponent<G_BulletGenerator>();
+        buuletGeneratorScript = bulletGenerator.GetComponent<B_BulletGenerator>();
 
     }
 
