@@ -1,0 +1,189 @@
+using System;
+using System.Linq;
+using Example;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// J18-J23: each boss fight built the way its stage prefab holds it, instanced by GameManager
+    /// beside the in-game core (lamp, UIController's boss bar, camera, sound), played by contacts
+    /// and time.
+    /// </summary>
+    public class BossFights
+    {
+        // ---- the arena ------------------------------------------------------------------------
+
+        /// <summary>The in-game core, and the stage prefab built by <paramref name="stage"/>, which GameManager instances.</summary>
+        static Play Fight(Action<GameObject> stage, Action<GameObject> core = null)
+        {
+            var play = new Play("BossArena");
+            SettingValue.GetData.startStage = 1;
+            Engine.Build(() =>
+            {
+                GameObject prefab = Engine.Prefab("Stage1");
+                stage(prefab);
+                GameObject sound = Kit.Obj("SoundMgr");
+                NewSoundMgr snd = sound.Add<NewSoundMgr>();
+                snd.efxSource = sound.Add<AudioSource>(); snd.bgmSource = sound.Add<AudioSource>();
+                snd.bossSource = sound.Add<AudioSource>(); snd.efxLoopSource = sound.Add<AudioSource>();
+                GameObject ui = Kit.Obj("UIController");
+                UIController uic = ui.Add<UIController>();
+                uic.bossHpUI = Kit.Obj("BossHp", ui);
+                uic.bossHpBar = Kit.Obj("Bar", uic.bossHpUI).transform;
+                GameObject lamp = Kit.Obj("Lamp");
+                lamp.tag = "Player";
+                lamp.Add<Rigidbody>(); lamp.Add<LampInfo>(); lamp.Add<LampMoveManager>();
+                Kit.Obj("Main Camera").Add<CameraController>();
+                Kit.Obj("Ground").tag = "GROUND";
+                GameObject gm = Kit.Obj("GameManager");
+                gm.Add<Utility>(); gm.Add<TextOpenCheck>();
+                core?.Invoke(gm);
+                gm.Add<GameManager>().stagePrefabs = new[] { prefab };
+            });
+            return play;
+        }
+
+        static GameObject Obj(string name, GameObject parent, bool active = true) => Kit.Obj(name, parent, active);
+        static GameObject Find(string path) => Host.Find("Stage1(Clone)/" + path);
+        static GameObject Lamp => GameObject.Find("Lamp");
+        static void Touch(GameObject a, GameObject b) => Engine.Contact(a, b, "Enter");
+        static float BossBar => GameObject.Find("UIController").GetComponent<UIController>().bossHp;
+        static void NoFault(Play play) => Assert.DoesNotContain("Exception", play.Output);
+
+        /// <summary>Runs frames until the condition holds, at most that much game time.</summary>
+        static bool Until(Func<bool> done, float seconds)
+        {
+            for (int i = 0; i < seconds / Engine.FrameTime; i++)
+            {
+                if (done()) return true;
+                Host.Frame();
+            }
+            return done();
+        }
+
+        // ---- J18 totem boss ------------------------------------------------------------------
+
+        static void TotemStage(GameObject s)
+        {
+            AudioClip[] clips = Kit.Assets<AudioClip>("snd", 3);
+            GameObject create = Obj("CreateBossAttack", s);
+            GameObject balls = Obj("Balls", s);
+            Obj("BottomAttackPoint", s); Obj("MidAttackPoint", s); Obj("TopAttackPotin", s);
+            GameObject Ball(string name)
+            {
+                GameObject b = Engine.Prefab(name);
+                b.Add<Rigidbody>();
+                AttackObject a = b.Add<AttackObject>();
+                a.AttackPower = 30;
+                a.BoomEff = Engine.Prefab("Boom");
+                a.BallSound = clips;
+                a.BallGoSound = b.Add<AudioSource>(); a.BallStartSound = b.Add<AudioSource>();
+                return b;
+            }
+            GameObject color = Obj("ColorObject", s);
+            ChageColorObject cc = color.Add<ChageColorObject>();
+            cc.ColorObject = new[] { color.Add<ParticleAnimator>() };
+            cc.ChageTime = 100;
+
+            GameObject boss = Obj("Boss", s);
+            TotemManager tm = boss.Add<TotemManager>();
+            tm.ColorObject = cc;
+            tm.Data = new BossData { Hp = 100, OneStateHp = 70, TowStateHp = 40 };
+            tm.AttackData = new CreateAttackObjectData
+            {
+                CreateObject = new[] { Ball("Red"), Ball("Blue"), Ball("Green") },
+                MinCreateX = -1, MaxCreateX = 1, MinCreateTime = 1, MaxCreateTime = 1,
+            };
+            tm.CreateParent = balls;
+            tm.TotemSounds = clips;
+            tm.TempPos1 = Obj("TempPos1", s);
+            GameObject light = Obj("Light", tm.TempPos1, false);
+            Obj("Explosion", light, false);
+            tm.TempPos2 = Obj("TempPos2", s);
+            tm.TempPos2.transform.position = new Vector3(1.2f, 0, 0);
+            tm.bossEndingEff1 = Obj("EndEff1", s); tm.bossEndingEff2 = Obj("EndEff2", s);
+            tm.bossEndingEff2.transform.position = new Vector3(0, 0.5f, 0);
+            tm.Door = Obj("Door", s);
+            tm.Door.transform.position = new Vector3(0, 2.446f, 0);
+            tm.EndObject = Obj("EndObject", s, false);
+            tm.EndObject.Add<EndObjectMove>();
+
+            tm.Boss1 = Obj("Boss1", boss);
+            tm.Boss1.Add<Rigidbody>(); tm.Boss1.Add<Animator>();
+            BottomTotem bt = tm.Boss1.Add<BottomTotem>();
+            bt.AttackEff = Engine.Prefab("BottomAttack");
+            bt.AttackEff.Add<BoxCollider>();
+            bt.AttackEff.Add<BottomTotemAttackEffMotion>();
+            Kit.Obj("impactDirt", bt.AttackEff);
+            Kit.Obj("Cave03_b_M", bt.AttackEff).Add<BossRotate>();
+
+            tm.Boss2 = Obj("Boss2", boss, false);
+            tm.Boss2.Add<Rigidbody>(); tm.Boss2.Add<Animator>();
+            MidTotem mt = tm.Boss2.Add<MidTotem>();
+            mt.MidAttackPoint = Obj("MidPoint", s);
+            mt.AttackEff = Engine.Prefab("MidAttack");
+            mt.AttackEff.Add<ParticleSystem>();
+            MidTotemAttackEffMotion me = mt.AttackEff.Add<MidTotemAttackEffMotion>();
+            me.SoundList = clips;
+            me.AttEff = new[] { Engine.Prefab("Plane"), Engine.Prefab("Boom") };
+
+            tm.Boss3 = Obj("Boss3", boss, false);
+            tm.Boss3.Add<Rigidbody>(); tm.Boss3.Add<Animator>();
+            tm.Boss3.Add<TopTotem>().HideCheck = new[] { Obj("Hide0", s), Obj("Hide1", s) };
+
+            GameObject start = Obj("StartEvent", s);
+            StartEventObject se = start.Add<StartEventObject>();
+            se.StartObject = color;
+            se.BossManager = boss;
+        }
+
+        /// <summary>A spawned ball of that colour, landed on the ground, pushed by the lamp and flown to the boss.</summary>
+        static void Shoot(string color)
+        {
+            GameObject ball = null;
+            Assert.True(Until(() => (ball = Find("Balls").transform.Cast<Transform>().Select(t => t.gameObject)
+                .FirstOrDefault(g => g.name == color + "(Clone)" && g.GetComponent<Rigidbody>() != null)) != null, 60));
+            Host.Frames(0.5f);
+            Touch(ball, GameObject.Find("Ground"));
+            Host.Frame();
+            Touch(ball, Lamp);
+            Host.Frames(1.1f);
+        }
+
+        [Fact]
+        public void TotemBossTakesOnlyTheCurrentColourHealsOnTheWrongOneGoesThroughThreeStagesAndOpensTheDoor()
+        {
+            using var play = Fight(TotemStage);
+            Host.Frames(0.1f);
+            Touch(Find("StartEvent"), Lamp);
+            Assert.False(Lamp.GetComponent<LampInfo>().control);
+            Host.Frames(9.5f);
+            Assert.True(Lamp.GetComponent<LampInfo>().control);
+            Assert.Equal(0, Find("ColorObject").GetComponent<ChageColorObject>().GetNowColor());
+            Assert.True(GameObject.Find("UIController").GetComponent<UIController>().bossHpUI.activeSelf);
+            TotemManager tm = Find("Boss").GetComponent<TotemManager>();
+
+            Shoot("Red");
+            Assert.Equal(70, tm.Data.Hp);
+            Assert.Equal(70f, BossBar);
+            Assert.True(Find("Boss/Boss2").activeSelf);
+            Shoot("Blue");
+            Assert.Equal(85, tm.Data.Hp);
+            Assert.Equal(85f, BossBar);
+            Shoot("Red");
+            Shoot("Red");
+            Assert.Equal(25, tm.Data.Hp);
+            Assert.True(Find("Boss/Boss3").activeSelf);
+            Shoot("Red");
+            Assert.True(tm.Data.Hp <= 0);
+            Assert.False(Lamp.GetComponent<LampInfo>().control);
+            Host.Frames(10);
+            Assert.Equal(2.646f, Find("Door").transform.position.y, 3);
+            Assert.True(Lamp.GetComponent<LampInfo>().control);
+            Assert.Empty(Find("Balls").transform.Cast<Transform>());
+            NoFault(play);
+        }
+    }
+}
