@@ -185,5 +185,91 @@ namespace Tests
             Assert.Empty(Find("Balls").transform.Cast<Transform>());
             NoFault(play);
         }
+    
+
+        // ---- J19 bat boss --------------------------------------------------------------------
+
+        static void BatStage(GameObject s)
+        {
+            GameObject stage = Obj("Stage3", s);
+            GameObject map = Obj("Map", stage), up = Obj("UpStair", stage);
+            MapScroll mapScroll = map.Add<MapScroll>(), upScroll = up.Add<MapScroll>();
+            upScroll.onlyScrolling = true;
+            GameObject bat = Obj("Bat", stage);
+            bat.tag = "boss";
+            bat.transform.localPosition = new Vector3(-1, 1, 0);
+            Obj("FloorBreaker", bat);
+            BatBoss bb = bat.Add<BatBoss>();
+            bb.balanceData = new BatBalanceData();
+            bb.mapScroll = mapScroll; bb.upStairScroll = upScroll;
+            bb.batAnimation = bat.Add<Animator>();
+            bb.AttackManager = Engine.Prefab("AttackManager");
+            bb.Attack = Engine.Prefab("BatAttack");
+            bb.Attack.Add<BatBossAttack>().Locations = Engine.Prefab("Marker");
+            bb.Floor = new floorSlice[0];
+            s.Add<StageData>().data = new[] { bat, stage };
+            for (int i = 0; i < 4; i++)
+            {
+                GameObject c = Obj("TopCristal" + i, up);
+                c.Add<Rigidbody>();
+                c.Add<TopCristal>().initAwake = false;
+            }
+            GameObject upFloor = Obj("upFloor1", up);
+            upFloor.Add<Rigidbody>(); upFloor.Add<BoxCollider>().isTrigger = true; upFloor.Add<MeshRenderer>();
+            upFloor.Add<DestroyUpFloor>();
+            for (int i = 0; i < 5; i++) Obj("LightEnergy" + i, map).Add<BatLightEnergy>();
+            GameObject start = Obj("StartBat", s);
+            StartBat sb = start.Add<StartBat>();
+            sb.MoveObject = Obj("Gate", s);
+            sb.MoveVector = new Vector3(0, 3, 0);
+            sb.MoveTime = 1;
+            sb.Map = new[] { mapScroll, upScroll };
+            sb.Bat = bb;
+        }
+
+        [Fact]
+        public void BatBossStartsPhaseTwoAfterCrystalHitsAndDiesFromLightEnergy()
+        {
+            using var play = Fight(BatStage);
+            Host.Frames(0.1f);
+            GameObject bat = Find("Stage3/Bat");
+            BatBoss bb = bat.GetComponent<BatBoss>();
+            Touch(Find("StartBat"), Lamp);
+            Assert.False(Lamp.GetComponent<LampInfo>().control);
+            Host.Frames(1.6f);
+            Assert.True(Lamp.GetComponent<LampInfo>().control);
+            Assert.Equal(3f, Find("Gate").transform.localPosition.y, 3);
+            Assert.True(Find("Stage3/Map").GetComponent<MapScroll>().nowSpeed > 0);
+
+            // crystals shown on the upper floor, as floorSlice shows them; each hurts the bat once
+            for (int i = 0; i < 4; i++)
+            {
+                GameObject c = Find("Stage3/UpStair/TopCristal" + i);
+                c.SetActive(true);
+                Touch(c, bat);
+                Touch(c, bat);
+                Host.Frame();
+            }
+            Assert.Equal(68, bb.nowHp);
+            Assert.Equal(68f, BossBar);
+            Host.Frames(7);
+            Assert.Equal(2, bb.phaseNum);
+            Assert.Null(Find("Stage3/UpStair/upFloor1"));
+            Assert.Equal(0.1f, Find("Stage3/Map").GetComponent<MapScroll>().maxSpeed, 4);
+            Host.Frames(4);
+            Assert.NotEmpty(GameObject.Find("AttackObject").transform.Cast<Transform>());
+
+            for (int i = 0; i < 5; i++)
+            {
+                Touch(Find("Stage3/Map/LightEnergy" + i), Lamp);
+                Host.Frames(2);
+            }
+            Assert.True(bb.nowHp <= 0);
+            Assert.Equal(0f, BossBar);
+            Host.Frames(2.5f);
+            Assert.Equal("Death", bb.batAnimation.currentState);
+            Assert.False(Find("Stage3/Map/LightEnergy4").activeSelf);
+            NoFault(play);
+        }
     }
 }
