@@ -16,7 +16,7 @@ namespace Tests
         // ---- the arena ------------------------------------------------------------------------
 
         /// <summary>The in-game core, and the stage prefab built by <paramref name="stage"/>, which GameManager instances.</summary>
-        static Play Fight(Action<GameObject> stage, Action<GameObject> core = null)
+        static Play Fight(Action<GameObject> stage, Action<GameObject> controls = null)
         {
             var play = new Play("BossArena");
             SettingValue.GetData.startStage = 1;
@@ -39,7 +39,7 @@ namespace Tests
                 Kit.Obj("Ground").tag = "GROUND";
                 GameObject gm = Kit.Obj("GameManager");
                 gm.Add<Utility>(); gm.Add<TextOpenCheck>();
-                core?.Invoke(gm);
+                controls?.Invoke(ui);
                 gm.Add<GameManager>().stagePrefabs = new[] { prefab };
             });
             return play;
@@ -269,6 +269,119 @@ namespace Tests
             Host.Frames(2.5f);
             Assert.Equal("Death", bb.batAnimation.currentState);
             Assert.False(Find("Stage3/Map/LightEnergy4").activeSelf);
+            NoFault(play);
+        }
+    
+
+        // ---- J20 second boss -----------------------------------------------------------------
+
+        /// <summary>The in-game controls the second boss turns off and on.</summary>
+        static void Controls(GameObject ui)
+        {
+            TestButtonMove tb = ui.Add<TestButtonMove>();
+            tb.Controller = ui.GetComponent<UIController>();
+            tb.joyStickToggle = Kit.Ui("JoyToggle", ui).Add<UnityEngine.UI.Toggle>();
+            tb.ButtonToggle = Kit.Ui("ButtonToggle", ui).Add<UnityEngine.UI.Toggle>();
+            tb._storyTeller = Obj("Story", ui, false).Add<StoryTeller>();
+            GameObject buttons = Obj("Buttons", ui);
+            Obj("RightButton", buttons); Obj("LeftButton", buttons);
+            GameObject right = Obj("RightTo", ui), stick = Obj("JoyStick", Obj("Holder", right));
+            Obj("Pade", stick).Add<UISprite>(); Obj("Back", stick).Add<UISprite>();
+            tb.controlObject = new[] { buttons, stick };
+            Obj("BrightenOnButton", ui);
+            Obj("PauseButton", ui).Add<RestartButtonScript>();
+        }
+
+        static void SecondBossStage(GameObject s)
+        {
+            GameObject P(string name) => Engine.Prefab(name);
+            GameObject mgrObj = Obj("BossManager", s);
+            Obj("PlayerAttackEffect", mgrObj, false);
+            BatBossManager mgr = mgrObj.Add<BatBossManager>();
+            GameObject boss = Obj("Boss", Obj("BossRoot", s));
+            boss.transform.position = new Vector3(0, 6.2f, 0);
+            boss.Add<Animator>();
+            BatBossData data = boss.Add<BatBossData>();
+            data.bossDownHP = 50;
+            data.BossMgr = mgr;
+            data.dieBoss = P("DieBoss");
+            data.bulletGenerator = Obj("Bullets", s);
+            B_BulletGenerator bg = data.bulletGenerator.Add<B_BulletGenerator>();
+            bg.temp = Obj("BulletTemp", s); bg.bullet = P("Bullet"); bg.bullet.Add<Rigidbody>();
+            B_BoomHintGenerator Booms(string name)
+            {
+                GameObject g = Obj(name, s);
+                Obj("Point", g);
+                B_BoomHintGenerator b = g.Add<B_BoomHintGenerator>();
+                b.boomHintEffect = P("Hint"); b.boomEffect = P("Boom"); b.boomDeadZone = P("DeadZone");
+                return b;
+            }
+            data.boomGenerator1 = Booms("Boom1"); data.boomGenerator2 = Booms("Boom2");
+            data.B_BoomBossEffect = Obj("BoomEffect", s, false); data.B_BossShield = Obj("Shield", s, false);
+            GameObject at = Obj("Attacks", s);
+            data.Attack1Data = new[] { P("Orb"), Obj("A1Pos", at), Obj("A1Left", at), Obj("A1Right", at), P("Crash"), P("Cast") };
+            data.Attack1Data[2].transform.position = new Vector3(-1, 6.2f, 0);
+            data.Attack1Data[3].transform.position = new Vector3(1, 6.2f, 0);
+            data.Attack2Data = new[] { P("Ray"), Obj("A2Pos", at) };
+            data.Attack2EndPosData = Enumerable.Range(0, 5).Select(i => Obj("A2End" + i, at)).ToArray();
+            data.Attack4Data = new[] { Obj("A4Sign", at, false), Obj("A4Cast", at, false), P("BulletSet"), null, null, null, Obj("A4Temp", at) };
+            data._moveDownFloor = Obj("DownFloor", s).Add<MoveDownFloor>();
+            data._moveDownFloor.LeftFloors = new[] { Obj("L0", s) };
+            data._moveDownFloor.RightFloors = new[] { Obj("R0", s) };
+
+            MoveScroll scroll = Obj("Scroll", s).Add<MoveScroll>();
+            scroll.maxSpeed = 1;
+            scroll.ScrollEffect = new[] { Obj("Fx0", s), Obj("Fx1", s) };
+            GameObject[] walls = Enumerable.Range(0, 5).Select(i => Obj("Wall" + i, s)).ToArray();
+            foreach (GameObject w in walls) w.Add<MeshRenderer>();
+            (scroll.scrollObject1, scroll.scrollObject2, scroll.scrollObject3, scroll.scrollObject4, scroll.scrollObject5) = (walls[0], walls[1], walls[2], walls[3], walls[4]);
+
+            mgr.batBoss = data;
+            mgr.ScrollMgr = scroll;
+            mgr.PlayerTriggers = Obj("PlayerTriggers", s, false);
+            mgr.PlayerAttackTrigger = new[] { "Left", "Right" }.Select(n =>
+            {
+                BatBoss_PlayerAttackTrigger t = Obj(n, mgr.PlayerTriggers).Add<BatBoss_PlayerAttackTrigger>();
+                t.OnOffEffect = new[] { Obj("On", t.gameObject, false), Obj("Off", t.gameObject) };
+                return t;
+            }).ToArray();
+            mgr.PlayerAttackData = new[] { P("Beam"), Obj("BeamPos", s), null };
+            mgr.bossEndDestoryObject = new GameObject[0];
+            mgr.goal = Obj("Goal", s, false);
+            Obj("BossTrigger", s).Add<BatBossTrigger>().bossManager = mgr;
+        }
+
+        [Fact]
+        public void SecondBossRunsItsAttackCycleAndBothPlayerTriggersTogetherDamageIt()
+        {
+            using var play = Fight(SecondBossStage, Controls);
+            Host.Frames(0.1f);
+            Touch(Find("BossTrigger"), Lamp);
+            Assert.False(GameObject.Find("BrightenOnButton"));
+            Host.Frames(10);
+            BatBossData boss = Find("BossRoot/Boss").GetComponent<BatBossData>();
+            Assert.True(Find("PlayerTriggers").activeSelf);
+            Assert.True(GameObject.Find("BrightenOnButton"));
+            Assert.True(GameObject.Find("UIController").GetComponent<UIController>().bossHpUI.activeSelf);
+            Assert.True(Find("Scroll").GetComponent<MoveScroll>().speed > 0);
+            Assert.True(Until(() => boss.StateCount == 2, 20));
+
+            BatBoss_PlayerAttackTrigger left = Find("PlayerTriggers/Left").GetComponent<BatBoss_PlayerAttackTrigger>();
+            Touch(left.gameObject, Lamp);
+            Host.Frames(3);
+            Assert.Equal(100, boss.bossHP);
+            Touch(Find("PlayerTriggers/Right"), Lamp);
+            Host.Frames(3);
+            Assert.Equal(50, boss.bossHP);
+            Assert.Equal(50f, BossBar);
+            Assert.False(left.isSwitchOn);
+            Touch(left.gameObject, Lamp);
+            Touch(Find("PlayerTriggers/Right"), Lamp);
+            Host.Frames(2);
+            Assert.Null(Find("BossRoot/Boss"));
+            Assert.False(Find("Goal").activeSelf);
+            Host.Frames(2);
+            Assert.True(Find("Goal").activeSelf);
             NoFault(play);
         }
     }
