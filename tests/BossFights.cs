@@ -16,13 +16,14 @@ namespace Tests
         // ---- the arena ------------------------------------------------------------------------
 
         /// <summary>The in-game core, and the stage prefab built by <paramref name="stage"/>, which GameManager instances.</summary>
-        static Play Fight(Action<GameObject> stage, Action<GameObject> controls = null)
+        static Play Fight(Action<GameObject> stage, Action<GameObject> controls = null, int number = 1)
         {
             var play = new Play("BossArena");
-            SettingValue.GetData.startStage = 1;
+            SettingValue.GetData.startStage = number;
+            stageName = "Stage" + number + "(Clone)";
             Engine.Build(() =>
             {
-                GameObject prefab = Engine.Prefab("Stage1");
+                GameObject prefab = Engine.Prefab("Stage" + number);
                 stage(prefab);
                 GameObject sound = Kit.Obj("SoundMgr");
                 NewSoundMgr snd = sound.Add<NewSoundMgr>();
@@ -40,13 +41,15 @@ namespace Tests
                 GameObject gm = Kit.Obj("GameManager");
                 gm.Add<Utility>(); gm.Add<TextOpenCheck>();
                 controls?.Invoke(ui);
-                gm.Add<GameManager>().stagePrefabs = new[] { prefab };
+                gm.Add<GameManager>().stagePrefabs = new GameObject[number];
+                gm.GetComponent<GameManager>().stagePrefabs[number - 1] = prefab;
             });
             return play;
         }
 
         static GameObject Obj(string name, GameObject parent, bool active = true) => Kit.Obj(name, parent, active);
-        static GameObject Find(string path) => Host.Find("Stage1(Clone)/" + path);
+        static string stageName;
+        static GameObject Find(string path) => Host.Find(stageName + "/" + path);
         static GameObject Lamp => GameObject.Find("Lamp");
         static void Touch(GameObject a, GameObject b) => Engine.Contact(a, b, "Enter");
         static float BossBar => GameObject.Find("UIController").GetComponent<UIController>().bossHp;
@@ -382,6 +385,89 @@ namespace Tests
             Assert.False(Find("Goal").activeSelf);
             Host.Frames(2);
             Assert.True(Find("Goal").activeSelf);
+            NoFault(play);
+        }
+    
+
+        // ---- J21 spider boss -----------------------------------------------------------------
+
+        static void SpiderStage(GameObject s)
+        {
+            GameObject spider = Obj("SpiderBoss", s);
+            spider.tag = "boss";
+            spider.Add<Rigidbody>();
+            SpiderBoss sb = spider.Add<SpiderBoss>();
+            sb.anim = spider.Add<Animation>();
+            sb.bossAttack = spider.Add<BossAttack>();
+            sb.MovePoints = new[] { Obj("Point0", s).transform, Obj("Point1", s).transform };
+            sb.pfAttackEff = Engine.Prefab("AttackEff");
+            sb.pfWeb = Engine.Prefab("Web");
+            sb.pfWeb.Add<NcRotation>();
+            GameObject web = Kit.Obj("WebBody", sb.pfWeb);
+            web.Add<MeshRenderer>(); web.Add<Web>();
+            sb.pfDieExplosion = Engine.Prefab("DieExplosion");
+            sb.Goal = Obj("Goal", s, false);
+            GameObject range = Obj("WebRange", s);
+            range.Add<MeshRenderer>();
+            sb.webRange = range.Add<RandomPosition>();
+            sb.arachneData = new ArachneData { maxHp = 5 };
+            sb.SpiderBossSoundList = Kit.Assets<AudioClip>("spider", 5);
+            s.Add<StageData>().data = new[] { spider };
+
+            GameObject gen = Obj("SmallLightGenerator", s);
+            gen.Add<MeshRenderer>();
+            PrefabGenerator pg = gen.Add<PrefabGenerator>();
+            pg.startDelay = 1;
+            pg.pfObject = Engine.Prefab("SmallLight");
+            pg.pfObject.tag = "SpiderLight";
+            pg.pfObject.Add<Rigidbody>();
+            SmallLight sl = pg.pfObject.Add<SmallLight>();
+            sl.pfExplosion = Engine.Prefab("LightExplosion");
+
+            GameObject soul = Obj("LightSoul", s);
+            Obj("Glow", Obj("Body", soul)).Add<MeshRenderer>();
+            LightSoul ls = soul.Add<LightSoul>();
+            ls.spider = spider.transform;
+            ls.pfExplosion = Engine.Prefab("SoulExplosion");
+        }
+
+        static GameObject NextSmallLight()
+        {
+            GameObject light = null;
+            Assert.True(Until(() => (light = Host.Find(stageName).transform.Cast<Transform>().Select(t => t.gameObject)
+                .FirstOrDefault(g => g.name == "SmallLight(Clone)" && !g.GetComponent<Rigidbody>().isKinematic)) != null, 5));
+            Host.Frame();
+            return light;
+        }
+
+        [Fact]
+        public void SpiderBossLosesHpFromSoulsAndSmallLightsAndShowsTheGoalAtZero()
+        {
+            using var play = Fight(SpiderStage, number: 6);
+            Host.Frames(11);
+            SpiderBoss spider = Find("SpiderBoss").GetComponent<SpiderBoss>();
+            Assert.True(GameObject.Find("UIController").GetComponent<UIController>().bossHpUI.activeSelf);
+            Assert.Equal(1, GameObject.Find("GameManager").GetComponent<TextOpenCheck>().NowCount);
+
+            // three small lights brighten the soul; the lamp's light arrow sends it into the spider
+            GameObject soul = Find("LightSoul");
+            for (int i = 0; i < 3; i++) Touch(soul, NextSmallLight());
+            GameObject arrow = Kit.Obj("LightArrow");
+            arrow.tag = "LightBoom";
+            arrow.Add<LightMoveBoom>().lifeTime = 10;
+            Host.Frame();
+            Touch(soul, arrow);
+            Host.Frames(1);
+            Assert.Equal(20f, BossBar);
+            Assert.False(Find("Goal").activeSelf);
+
+            GameObject small = NextSmallLight();
+            Touch(small, Lamp);
+            Host.Frames(1);
+            Assert.Equal(0f, BossBar);
+            Host.Frames(2);
+            Assert.True(Find("Goal").activeSelf);
+            Assert.Equal(1f, Time.timeScale);
             NoFault(play);
         }
     }
