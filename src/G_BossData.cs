@@ -67,6 +67,15 @@ public class G_BossData : MonoBehaviour {
         }
     }
 
+    //램프의 빛 화살에 맞음 : 공격 중(방패가 꺼짐)이면 피해, 아니면 방패가 막음
+    void OnCollisionEnter(Collision coll)
+    {
+        if (coll.gameObject.CompareTag("LightBoom"))
+        {
+            StartCoroutine(isDamage ? BossDamaged(playerEffTemp) : BossDamageFail(playerEffTemp));
+        }
+    }
+
     public IEnumerator BossHpUIStart()
     {
         bossHpUI.BossHpStart();

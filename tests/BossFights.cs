@@ -35,7 +35,8 @@ namespace Tests
                 uic.bossHpBar = Kit.Obj("Bar", uic.bossHpUI).transform;
                 GameObject lamp = Kit.Obj("Lamp");
                 lamp.tag = "Player";
-                lamp.Add<Rigidbody>(); lamp.Add<LampInfo>(); lamp.Add<LampMoveManager>();
+                lamp.Add<Rigidbody>(); lamp.Add<LampInfo>(); lamp.Add<LampMoveManager>(); lamp.Add<MeshRenderer>();
+                Kit.Obj("LampBody", lamp);
                 Kit.Obj("Main Camera").Add<CameraController>();
                 Kit.Obj("Ground").tag = "GROUND";
                 GameObject gm = Kit.Obj("GameManager");
@@ -291,7 +292,8 @@ namespace Tests
             GameObject right = Obj("RightTo", ui), stick = Obj("JoyStick", Obj("Holder", right));
             Obj("Pade", stick).Add<UISprite>(); Obj("Back", stick).Add<UISprite>();
             tb.controlObject = new[] { buttons, stick };
-            Obj("BrightenOnButton", ui);
+            GameObject brighten = Obj("BrightenOnButton", ui);
+            Obj("On", brighten); Obj("Off", brighten);
             Obj("PauseButton", ui).Add<RestartButtonScript>();
         }
 
@@ -468,6 +470,147 @@ namespace Tests
             Host.Frames(2);
             Assert.True(Find("Goal").activeSelf);
             Assert.Equal(1f, Time.timeScale);
+            NoFault(play);
+        }
+    
+
+        // ---- J22 final boss ------------------------------------------------------------------
+
+        static void FinalStage(GameObject s)
+        {
+            GameObject P(string name, int children = 0)
+            {
+                GameObject g = Engine.Prefab(name);
+                for (int i = 0; i < children; i++) Kit.Obj("" + i, g).Add<ParticleRenderer>();
+                return g;
+            }
+            GameObject ui = Obj("StoryCanvasHolder", s);
+            StoryTeller teller = TitleScene.StoryTellerCanvas(ui);
+            teller.isStory = false;
+            teller.ImageList = new GameObject[0];
+            teller.ImageList1 = new GameObject[2];
+            Obj("Ending", teller.gameObject, false);
+            Obj("Brighten", s); Obj("ETC", s);
+            for (int i = 1; i <= 15; i++)
+            {
+                iTweenPath path = Obj("Path" + i, s).Add<iTweenPath>();
+                path.pathName = "g_boss" + i;
+                path.nodes.Add(new Vector3(i, 5, 0)); path.nodes.Add(new Vector3(i, 8, 0));
+            }
+
+            GameObject mgrObj = Obj("BossManager", s);
+            G_BossManager mgr = mgrObj.Add<G_BossManager>();
+            mgrObj.Add<ConnectStory>().StoryText = new TextAsset("The light came back,2,0,0") { name = "Ending" };
+            mgr.gBossTrigger = Obj("BossTrigger", s).Add<G_BossTrigger>();
+            mgr.gBossTrigger.gBossMgr = mgr;
+            mgr.gBossTrigger._wall = Obj("Wall", s, false);
+            mgr.endBossPos = Obj("EndBossPos", s);
+            mgr.endBossPos.transform.position = new Vector3(0, 4.86f, 0);
+            mgr.electricEff = Obj("Electric", s, false);
+            mgr.exEff = Obj("ExEff", s, false); mgr.endLightEff = Obj("EndLight", s, false);
+            mgr.endBlack = Obj("EndBlack", s);
+
+            GameObject boss = Obj("G_Boss", mgrObj, false);
+            boss.transform.position = new Vector3(0, 4.46f, 0);
+            boss.Add<Animator>();
+            G_BossData data = boss.Add<G_BossData>();
+            mgr.gBossData = data;
+            data.gBossMgr = mgr;
+            data.gBossHp = 20; data.gBossDamageHP = 10;
+            for (int i = 0; i < 7; i++) Obj("" + i, boss, i != 2);
+            data.playerEffTemp = Obj("PlayerEff", s);
+            data.bossDamageEff = P("DamageEff");
+            data.shildObject = Obj("Shield", boss);
+            data.shildObject.Add<AudioSource>();
+            data.dieBoss = P("DieBoss");
+            Kit.Obj("DieEffect", data.dieBoss, false).Add<AudioSource>();
+            data.gBossEff = new[] { P("Spell1"), P("Spell2") };
+            data.gBossEffPos = new[] { Obj("EffPos0", s).transform, Obj("EffPos1", s).transform };
+            Obj("Eff0", data.gBossEffPos[0].gameObject, false);
+            data.floorsPos = Obj("Floors", s);
+            for (int i = 0; i < 7; i++) Obj("Floor" + i, data.floorsPos);
+            data.attackData1 = new[] { P("Not"), P("Ground"), P("Green"), P("Red"), P("Not2") };
+            data.attackData2 = new[] { P("Orbs", 4) };
+            data.attackData2[0].Add<AudioSource>();
+            data.attack2CreatePos = Obj("A2Pos", s);
+            data.attack2EndPos1 = Obj("A2End1", s).transform; data.attack2EndPos2 = Obj("A2End2", s).transform;
+            data.attack2StartEff = P("A2Start");
+            data.bulletEff = P("BulletEff");
+            data.bulletGenerator = Obj("BulletGenerator", s);
+            B_BulletGenerator bg = data.bulletGenerator.Add<B_BulletGenerator>();
+            bg.temp = Obj("BulletTemp", s); bg.bullet = P("Bullet"); bg.bullet.Add<Rigidbody>();
+
+            GameObject back = Obj("G_BossBack", s);
+            back.Add<Animator>();
+            Obj("EffPos", back);
+            G_BossBackData bd = back.Add<G_BossBackData>();
+            data.gBackBoss = bd;
+            bd.gBossData = data; bd.gBossMgr = mgr;
+            bd.gBossEffTemp = Obj("BackEffTemp", s);
+            bd.gBossEffTemp.Add<AudioSource>();
+            bd.G_BossClone = P("Clone");
+            bd.G_BossClone.Add<Animator>(); bd.G_BossClone.Add<G_CloneSpinAttack>();
+            bd.cloneCreateEff = new[] { Obj("CloneCast", s, false), P("CloneEff") };
+            bd.missileData = new[] { P("Missile"), Obj("MissilePos", s), P("MissileCast"), P("MissileRain") };
+            GameObject Beam(string name)
+            {
+                GameObject b = Obj(name, s, false);
+                Obj("Ray", Obj("Holder", b));
+                return b;
+            }
+            bd.bossClone_Beam = Beam("Beam1"); bd.bossClone_Beam2 = Beam("Beam2"); bd.bossClone_Beam3 = Beam("Beam3");
+        }
+
+        static void Arrow(GameObject boss)
+        {
+            GameObject arrow = Kit.Obj("LightArrow");
+            arrow.tag = "LightBoom";
+            arrow.Add<LightMoveBoom>();
+            Host.Frame();
+            Touch(arrow, boss);
+            Host.Frame();
+        }
+
+        [Fact]
+        public void FinalBossRunsItsAttackPatternsTakesDamageThroughBossDamagedAndPlaysTheEnding()
+        {
+            using var play = Fight(FinalStage, Controls);
+            Host.Frames(0.1f);
+            Touch(Find("BossTrigger"), Lamp);
+            Assert.True(Find("Wall").activeSelf);
+            Assert.False(GameObject.Find("BrightenOnButton"));
+            Host.Frames(3.5f);
+            GameObject boss = Find("BossManager/G_Boss");
+            G_BossData data = boss.GetComponent<G_BossData>();
+            Assert.True(boss.activeSelf && GameObject.Find("BrightenOnButton"));
+            Assert.True(data.isDamage);
+            Arrow(boss);
+            Assert.Equal(10, data.gBossHp);
+            Assert.Equal(90f, BossBar);
+            Assert.True(Until(() => !data.isDamage, 10));
+            Arrow(boss);
+            Assert.Equal(10, data.gBossHp);
+
+            // behind: missiles on their paths, then the front's second attack with its bullet rings
+            Assert.True(Until(() => Find("BackEffTemp").transform.childCount > 0, 5));
+            Assert.True(Until(() => Find("BulletTemp").transform.childCount >= 10, 40));
+            Assert.Equal(0, Find("BulletTemp").transform.childCount % 2);
+            // behind again: two clones spin-attack, then go
+            G_CloneSpinAttack[] clones = null;
+            Assert.True(Until(() => (clones = Host.Find(stageName).transform.Cast<Transform>().Select(t => t.GetComponent<G_CloneSpinAttack>())
+                .Where(c => c != null && c.isAttack).ToArray()).Length == 2, 60));
+            Assert.Equal(0.25f, clones[1].soundTime);
+            Assert.True(Until(() => clones.All(c => !c), 30));
+
+            Assert.True(Until(() => data.isDamage, 30));
+            Arrow(boss);
+            Assert.Null(Find("BossManager/G_Boss"));
+            Assert.False(GameObject.Find("UIController").GetComponent<UIController>().bossHpUI.activeSelf);
+            Assert.False(GameObject.Find("PauseButton"));
+            Host.Frames(20);
+            Assert.False(Lamp.GetComponent<MeshRenderer>().enabled);
+            Assert.True(Until(() => Find("StoryCanvasHolder/StoryTellerCanvas/Ending").activeSelf, 20));
+            Assert.Equal("The light came back", Find("StoryCanvasHolder/StoryTellerCanvas/StoryTellerPanel/Text").GetComponent<UnityEngine.UI.Text>().text);
             NoFault(play);
         }
     }
