@@ -54,7 +54,11 @@ namespace Tests
         static GameObject Lamp => GameObject.Find("Lamp");
         static void Touch(GameObject a, GameObject b) => Engine.Contact(a, b, "Enter");
         static float BossBar => GameObject.Find("UIController").GetComponent<UIController>().bossHp;
-        static void NoFault(Play play) => Assert.DoesNotContain("Exception", play.Output);
+        static void NoFault(Play play)
+        {
+            Assert.DoesNotContain("Exception", play.Output);
+            Assert.Equal(1, play.Output.Split("Error:").Length - 1); // the arena is built by the test, not loaded as a scene
+        }
 
         /// <summary>Runs frames until the condition holds, at most that much game time.</summary>
         static bool Until(Func<bool> done, float seconds)
@@ -611,6 +615,65 @@ namespace Tests
             Assert.False(Lamp.GetComponent<MeshRenderer>().enabled);
             Assert.True(Until(() => Find("StoryCanvasHolder/StoryTellerCanvas/Ending").activeSelf, 20));
             Assert.Equal("The light came back", Find("StoryCanvasHolder/StoryTellerCanvas/StoryTellerPanel/Text").GetComponent<UnityEngine.UI.Text>().text);
+            NoFault(play);
+        }
+    
+
+        // ---- J23 light-zone totem boss -------------------------------------------------------
+
+        static void LightZoneStage(GameObject s)
+        {
+            GameObject boss = Obj("TotemBoss", s);
+            boss.tag = "boss";
+            boss.Add<Rigidbody>().isKinematic = true;
+            TotemBoss tb = boss.Add<TotemBoss>();
+            tb.anim = boss.Add<Animator>();
+            tb.thone = Engine.Prefab("Thone");
+            tb.thone.Add<AudioSource>(); tb.thone.Add<Rigidbody>(); tb.thone.Add<TotemThone>();
+            GameObject gen = Obj("ZoneGenerator", s);
+            gen.Add<MeshRenderer>();
+            tb.generator = gen.Add<PrefabGenerator>();
+            tb.generator.enabled = false;
+            tb.generator.pfObject = Engine.Prefab("LightZone");
+            tb.generator.pfObject.Add<BoxCollider>().isTrigger = true;
+            GameObject fx = Kit.Obj("Effects", tb.generator.pfObject);
+            foreach (string n in new[] { "Duration", "Glow", "Ready", "Activate" }) Kit.Obj(n, fx, false);
+            tb.generator.pfObject.Add<LightZone>();
+            Obj("BossHpTrigger", s).Add<OnBossHp>().boss = boss;
+        }
+
+        static GameObject Child(string name) => Host.Find(stageName).transform.Cast<Transform>().Select(t => t.gameObject).LastOrDefault(g => g.name == name);
+
+        [Fact]
+        public void LightZoneTotemBossIsHurtOnlyByAChargedZoneAndDiesAfterFiveHits()
+        {
+            using var play = Fight(LightZoneStage, number: 6);
+            Host.Frames(0.1f);
+            Touch(Find("BossHpTrigger"), Lamp);
+            Host.Frames(7.1f);
+            Assert.True(GameObject.Find("UIController").GetComponent<UIController>().bossHpUI.activeSelf);
+            Host.Frames(3);
+            GameObject boss = Find("TotemBoss");
+            for (int i = 0; i < 5; i++)
+            {
+                GameObject zone = null;
+                Assert.True(Until(() => (zone = Child("LightZone(Clone)")) != null && !zone.transform.GetChild(0).GetChild(2).gameObject.activeSelf, 5));
+                Host.Frame();
+                Touch(zone, boss);
+                Assert.Equal(100f - 20 * i, BossBar);
+                Touch(zone, Lamp);
+                Host.Frames(4);
+                Assert.True(zone.transform.GetChild(0).GetChild(3).gameObject.activeSelf);
+                if (i == 0) Assert.NotNull(Child("Thone(Clone)"));
+                Touch(zone, boss);
+                Host.Frame();
+                Assert.Null(Host.Find(stageName).transform.Cast<Transform>().FirstOrDefault(t => t.gameObject == zone));
+                Assert.Equal(80f - 20 * i, BossBar);
+            }
+            Assert.NotEqual("die", boss.GetComponent<Animator>().currentState);
+            Host.Frames(1.1f);
+            Assert.Equal("die", boss.GetComponent<Animator>().currentState);
+            Assert.False(boss.GetComponent<Rigidbody>().isKinematic);
             NoFault(play);
         }
     }
