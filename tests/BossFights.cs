@@ -676,5 +676,62 @@ namespace Tests
             Assert.False(boss.GetComponent<Rigidbody>().isKinematic);
             NoFault(play);
         }
+    
+
+        // ---- faults the fights rest on -------------------------------------------------------
+
+        [Fact]
+        public void ATotemBallPushedBeforeItLandsIsNotLaunchedAndGoesAfterNineSeconds()
+        {
+            using var play = Fight(TotemStage);
+            Host.Frames(0.1f);
+            Touch(Find("StartEvent"), Lamp);
+            GameObject ball = null;
+            Assert.True(Until(() => (ball = Find("Balls").transform.Cast<Transform>().Select(t => t.gameObject).FirstOrDefault()) != null, 20));
+            Host.Frame();
+            Touch(ball, Lamp);
+            Host.Frames(1.5f);
+            Assert.Empty(ball.GetComponents<iTween>());
+            Assert.Equal(100f, BossBar);
+            Host.Frames(8);
+            Assert.DoesNotContain(ball, Find("Balls").transform.Cast<Transform>().Select(t => t.gameObject));
+        }
+
+        [Fact]
+        public void ALoneSecondBossTriggerDoesNoDamageAndSwitchesOffAfterEightSeconds()
+        {
+            using var play = Fight(SecondBossStage, Controls);
+            Host.Frames(0.1f);
+            Touch(Find("BossTrigger"), Lamp);
+            Host.Frames(10);
+            BatBoss_PlayerAttackTrigger right = Find("PlayerTriggers/Right").GetComponent<BatBoss_PlayerAttackTrigger>();
+            Touch(right.gameObject, Lamp);
+            Host.Frames(7.5f);
+            Assert.True(right.isSwitchOn && right.OnOffEffect[0].activeSelf);
+            Host.Frames(1);
+            Assert.False(right.isSwitchOn || right.OnOffEffect[0].activeSelf);
+            Assert.Equal(100, Find("BossRoot/Boss").GetComponent<BatBossData>().bossHP);
+            Assert.False(Find("BossManager/PlayerAttackEffect").activeSelf);
+        }
+
+        [Fact]
+        public void LeavingALightZoneBeforeItChargesStopsTheChargeAndItExpiresOnTheTimeLeft()
+        {
+            using var play = Fight(LightZoneStage, number: 6);
+            Host.Frames(0.1f);
+            Touch(Find("BossHpTrigger"), Lamp);
+            GameObject zone = null;
+            Assert.True(Until(() => (zone = Child("LightZone(Clone)")) != null, 12));
+            Host.Frames(2);
+            Touch(zone, Lamp);
+            Host.Frames(2);
+            Engine.Contact(zone, Lamp, "Exit");
+            Host.Frames(2);
+            Touch(zone, Find("TotemBoss"));
+            Assert.False(zone.transform.GetChild(0).GetChild(3).gameObject.activeSelf);
+            Assert.Equal(100f, BossBar);
+            Host.Frames(5.5f);
+            Assert.False(zone);
+        }
     }
 }
