@@ -7,7 +7,6 @@ using System.Collections;
 public class G_CloneSpinAttack : MonoBehaviour {
     public bool isAttack;
     public float soundTime;
-    public float soundCycle = 0.5f;
     public AudioClip spinSound;
 
     public IEnumerator AttackStart()
@@ -17,7 +16,7 @@ public class G_CloneSpinAttack : MonoBehaviour {
         while (isAttack)
         {
             NewSoundMgr.instance.PlayBossSound(spinSound);
-            yield return new WaitForSeconds(soundCycle);
+            yield return new WaitForSeconds(0.5f);
         }
     }
 }
