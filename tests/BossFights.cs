@@ -451,7 +451,6 @@ public class BossFights
     {
         using var play = Fight(SpiderStage, number: 6);
         Host.Frames(11);
-        SpiderBoss spider = Find("SpiderBoss").GetComponent<SpiderBoss>();
         Assert.True(BarShown);
         Assert.Equal(1, GameObject.Find("GameManager").GetComponent<TextOpenCheck>().NowCount);
 
