@@ -33,7 +33,7 @@ public class G_BossData : MonoBehaviour {
     public Transform attack2EndPos2;
     public GameObject attack2StartEff;
     public GameObject bulletGenerator;
-    private G_BulletGenerator buuletGeneratorScript;
+    private B_BulletGenerator buuletGeneratorScript;
     public GameObject bulletEff;
     public static event bulletClearHandler OnBulletClear;
     public delegate void bulletClearHandler();
@@ -51,7 +51,7 @@ public class G_BossData : MonoBehaviour {
         bossHpUI = GameObject.Find("UIController").GetComponent<UIController>();
         gBossAnimation = GetComponent<Animator>();
         lamp = GameObject.Find("Lamp");
-        buuletGeneratorScript = bulletGenerator.GetComponent<G_BulletGenerator>();
+        buuletGeneratorScript = bulletGenerator.GetComponent<B_BulletGenerator>();
 
     }
 
@@ -64,6 +64,15 @@ public class G_BossData : MonoBehaviour {
         else
         {
             shildObject.SetActive(true);
+        }
+    }
+
+    //램프의 빛 화살에 맞음 : 공격 중(방패가 꺼짐)이면 피해, 아니면 방패가 막음
+    void OnCollisionEnter(Collision coll)
+    {
+        if (coll.gameObject.CompareTag("LightBoom"))
+        {
+            StartCoroutine(isDamage ? BossDamaged(playerEffTemp) : BossDamageFail(playerEffTemp));
         }
     }
 
