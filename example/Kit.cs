@@ -42,6 +42,27 @@ namespace Example
 
         public static T Add<T>(this GameObject g) where T : Component => g.AddComponent<T>();
 
+        /// <summary>The scene's camera, tagged as the main one.</summary>
+        public static GameObject MainCamera()
+        {
+            var camera = Obj("Main Camera");
+            camera.tag = "MainCamera";
+            camera.Add<Camera>();
+            return camera;
+        }
+
+        /// <summary>The one sound manager, with a source for music, effects, boss sounds and looping effects.</summary>
+        public static NewSoundMgr SoundManager()
+        {
+            var sound = Obj("SoundManager");
+            var mgr = sound.Add<NewSoundMgr>();
+            mgr.bgmSource = Obj("BgmSource", sound).Add<AudioSource>();
+            mgr.efxSource = Obj("EfxSource", sound).Add<AudioSource>();
+            mgr.bossSource = Obj("BossSource", sound).Add<AudioSource>();
+            mgr.efxLoopSource = Obj("EfxLoopSource", sound).Add<AudioSource>();
+            return mgr;
+        }
+
         /// <summary>A blank asset (art, sound) standing in for the real one.</summary>
         public static T Asset<T>(string name) where T : Object, new() => new T { name = name };
 

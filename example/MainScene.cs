@@ -14,9 +14,7 @@ namespace Example
     {
         public static void Build()
         {
-            var camera = Obj("Main Camera");
-            camera.tag = "MainCamera";
-            camera.Add<Camera>();
+            var camera = MainCamera();
             camera.Add<AudioListener>();
             camera.Add<CameraController>();
 

@@ -22,23 +22,6 @@ namespace Example
             Engine.AddScene("TestingRigidbodyCS", TestingRigidbodyCS);
         }
 
-        static void Camera()
-        {
-            var camera = Obj("Main Camera");
-            camera.tag = "MainCamera";
-            camera.Add<Camera>();
-        }
-
-        static void Sound()
-        {
-            var sound = Obj("SoundManager");
-            var mgr = sound.Add<NewSoundMgr>();
-            mgr.bgmSource = Obj("Bgm", sound).Add<AudioSource>();
-            mgr.efxSource = Obj("Efx", sound).Add<AudioSource>();
-            mgr.bossSource = Obj("Boss", sound).Add<AudioSource>();
-            mgr.efxLoopSource = Obj("EfxLoop", sound).Add<AudioSource>();
-        }
-
         /// <summary>A button drawn in two states: UnPush_name (moves) and Push_name (where it moves to when pressed).</summary>
         static (GameObject unPush, GameObject push) PushButton(string name, GameObject parent)
         {
@@ -52,8 +35,8 @@ namespace Example
         /// <summary>"Logo": LogoSceneMgr shows the logo, CautionMgr the caution, OpenningMgr the opening while "Title" loads held back.</summary>
         public static void Logo()
         {
-            Camera();
-            Sound();
+            MainCamera();
+            SoundManager();
             var canvas = Ui("Canvas", null);
             var system = Obj("LogoSystem");
             var logoMgr = system.Add<LogoSceneMgr>();
@@ -107,8 +90,8 @@ namespace Example
         /// </summary>
         public static void StageSelect()
         {
-            Camera();
-            Sound();
+            MainCamera();
+            SoundManager();
             Obj("UserData").Add<UserData>();
             Localization.knownLanguages = new[] { "English", "Korean", "Chinese", "Thai" };
 
@@ -244,7 +227,7 @@ namespace Example
         /// <summary>"Demo": the AnySwipe demo, a swipe direction written to a text.</summary>
         public static void Demo()
         {
-            Camera();
+            MainCamera();
             var canvas = Ui("Canvas", null);
             var demo = canvas.Add<global::Demo>();
             demo.anySwipe = Obj("AnySwipe").Add<AnySwipe>();
@@ -263,7 +246,7 @@ namespace Example
         /// <summary>"GeneralAdvancedTechniques": LeanTween fades a 3D avatar, a 2D avatar and a panel with their children.</summary>
         public static void GeneralAdvancedTechniques()
         {
-            Camera();
+            MainCamera();
             var script = Obj("GeneralAdvancedTechniques").Add<global::GeneralAdvancedTechniques>();
             var avatar = Obj("AvatarRecursive");
             avatar.Add<MeshRenderer>();
@@ -284,7 +267,7 @@ namespace Example
         /// <summary>"TestingRigidbodyCS": LeanTween turns the ball Sphere1 and moves it to (2, 0, 7) over and over.</summary>
         public static void TestingRigidbodyCS()
         {
-            Camera();
+            MainCamera();
             Obj("Sphere1").Add<Rigidbody>();
             Obj("TestingRigidbodyCS").Add<global::TestingRigidbodyCS>();
         }

@@ -13,11 +13,8 @@ namespace Example
     {
         public static void Build()
         {
-            var camera = Obj("Main Camera");
-            camera.tag = "MainCamera";
-            camera.Add<Camera>();
-
-            Sound();
+            MainCamera();
+            SoundManager();
 
             // The 3D lamp rolling on the title screen.
             var lamp3d = Obj("3DLamp");
@@ -307,17 +304,6 @@ namespace Example
                 Host.Watch(panel);
             foreach (var e in errors) Host.Watch(e);
             foreach (var c in chapters) Host.Watch(c);
-        }
-
-        /// <summary>The one sound manager, with a source for music, effects, boss sounds and looping effects.</summary>
-        static void Sound()
-        {
-            var sound = Obj("SoundManager");
-            var mgr = sound.Add<NewSoundMgr>();
-            mgr.bgmSource = Obj("Bgm", sound).Add<AudioSource>();
-            mgr.efxSource = Obj("Efx", sound).Add<AudioSource>();
-            mgr.bossSource = Obj("Boss", sound).Add<AudioSource>();
-            mgr.efxLoopSource = Obj("EfxLoop", sound).Add<AudioSource>();
         }
 
         static GameObject StoryImage(string name, GameObject parent)

@@ -25,10 +25,7 @@ public class BossFights
         {
             GameObject prefab = Engine.Prefab("Stage" + number);
             stage(prefab);
-            GameObject sound = Kit.Obj("SoundMgr");
-            NewSoundMgr snd = sound.Add<NewSoundMgr>();
-            snd.efxSource = sound.Add<AudioSource>(); snd.bgmSource = sound.Add<AudioSource>();
-            snd.bossSource = sound.Add<AudioSource>(); snd.efxLoopSource = sound.Add<AudioSource>();
+            Kit.SoundManager();
             GameObject ui = Kit.Obj("UIController");
             UIController uic = ui.Add<UIController>();
             uic.bossHpUI = Kit.Obj("BossHp", ui);

@@ -161,7 +161,7 @@ namespace Tests
             Assert.True(play.Active("Canvas/SettingUI/LanguagePanel/Language1/Selected"));
             Assert.Equal(1, UserData.GetUserLanguage());
 
-            var bgm = play.Get<AudioSource>("SoundManager/Bgm");
+            var bgm = play.Get<AudioSource>("SoundManager/BgmSource");
             play.Do("click TitleSystem SoundOnOff");
             Assert.True(bgm.mute);
             play.Do("click TitleSystem SoundOnOff");
