@@ -118,7 +118,13 @@ namespace Tests
             {
                 Assert.Equal(left + 2, UserData.GetUserCoin());
                 Assert.Matches("0[45]:[0-5][0-9]", Text(away, "Canvas/Balances/BulbTimer"));
+                away.Do("click TitleSystem TestCoin", "click TitleSystem TestCoin", "click TitleSystem TestCoin");
             }
+            // Away across the top of an hour (the clock saved in the last minute of the hour before):
+            // only the minutes really away are credited.
+            int minutesAway = DateTime.UtcNow.Minute + 1;
+            using (Title(data, beforeFirstFrame: () => SaveBulbTimer(14, 59, minutesAway)))
+                Assert.Equal(Math.Min(5, minutesAway / 15), UserData.GetUserCoin());
         }
 
         // ---- J5 ----
