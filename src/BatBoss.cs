@@ -185,6 +185,7 @@ public class BatBoss : MonoBehaviour
     void EndBoss()
     {
         batAnimation.SetTrigger("Death");
+        Goal.SetActive(true);
     }
 
 

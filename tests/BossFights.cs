@@ -214,6 +214,7 @@ public class BossFights
         bb.Attack = Engine.Prefab("BatAttack");
         bb.Attack.Add<BatBossAttack>().Locations = Engine.Prefab("Marker");
         bb.Floor = new floorSlice[0];
+        bb.Goal = Obj("Goal", s, false);
         s.Add<StageData>().data = new[] { bat, stage };
         for (int i = 0; i < 4; i++)
         {
@@ -273,8 +274,10 @@ public class BossFights
         }
         Assert.True(bb.nowHp <= 0);
         Assert.Equal(0f, BossBar);
+        Assert.False(Find("Goal").activeSelf);
         Host.Frames(2.5f);
         Assert.Equal("Death", bb.batAnimation.currentState);
+        Assert.True(Find("Goal").activeSelf);
         Assert.False(Find("Stage3/Map/LightEnergy4").activeSelf);
         NoFault(play);
     }
