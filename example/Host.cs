@@ -64,9 +64,11 @@ namespace Example
             for (int i = 0; i < frames; i++) Frame();
         }
 
+        /// <summary>One frame; an exception in it is logged, as the engine does, and play goes on.</summary>
         public static void Frame()
         {
-            Engine.Step();
+            try { Engine.Step(); }
+            catch (Exception ex) { Debug.LogException(ex); }
             foreach (GameObject g in watched.Keys.ToList())
             {
                 bool now = g && g.activeInHierarchy;
@@ -120,23 +122,42 @@ namespace Example
             Engine.Quit();
         }
 
-        /// <summary>As a UI button: the public method on the object's behaviours, with an int, float, bool or text argument.</summary>
+        /// <summary>Methods that only a paid purchase reaches (InAppStoreManager's routing): no button calls them.</summary>
+        static readonly string[] purchaseOnly = { "StoreManager.StarBuy", "ShopManager.InAppBuySkin", "ChapterManager.InAppChapterBuy" };
+
+        /// <summary>
+        /// As a UI button: the public method on the behaviours of the object, else of its parents, with an int,
+        /// float, bool or text argument. A button not shown, or whose Graphic takes no touch, is not pressed.
+        /// </summary>
         public static void Click(string path, string method, string argument)
         {
             GameObject g = Find(path);
             if (g == null) { Console.WriteLine("no object " + path); return; }
-            foreach (MonoBehaviour b in g.GetComponents<MonoBehaviour>())
-            {
-                MethodInfo m = b.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
-                    .FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (argument == null ? 0 : 1));
-                if (m == null) continue;
-                // A move button is held from its "...ButtonOn" to its "...ButtonOff": the finger (mouse 0) stays down.
-                if (method.EndsWith("MoveButtonOn") || method.EndsWith("MoveButtonOff")) Input.SetMouse(0, method.EndsWith("On"), Input.mousePosition);
-                object[] args = argument == null ? new object[0] : new[] { Parse(argument, m.GetParameters()[0].ParameterType) };
-                object result = m.Invoke(b, args);
-                if (result is System.Collections.IEnumerator routine) b.StartCoroutine(routine);
-                return;
-            }
+            if (!g.activeInHierarchy) { Console.WriteLine("not pressed: " + path + " is not shown"); return; }
+            Graphic graphic = g.GetComponentInChildren<Graphic>();
+            if (graphic != null && !graphic.raycastTarget) { Console.WriteLine("not pressed: " + path + " takes no touch"); return; }
+            for (Transform t = g.transform; t != null; t = t.parent)
+                foreach (MonoBehaviour b in t.GetComponents<MonoBehaviour>())
+                {
+                    MethodInfo m = b.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
+                        .FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (argument == null ? 0 : 1));
+                    if (m == null) continue;
+                    if (purchaseOnly.Contains(b.GetType().Name + "." + method))
+                    {
+                        Console.WriteLine("not pressed: " + method + " is reached only by a paid purchase, no button calls it");
+                        return;
+                    }
+                    // A move button is held from its "...ButtonOn" to its "...ButtonOff": the finger (mouse 0) stays down.
+                    if (method.EndsWith("MoveButtonOn") || method.EndsWith("MoveButtonOff")) Input.SetMouse(0, method.EndsWith("On"), Input.mousePosition);
+                    object[] args = argument == null ? new object[0] : new[] { Parse(argument, m.GetParameters()[0].ParameterType) };
+                    try
+                    {
+                        object result = m.Invoke(b, args);
+                        if (result is System.Collections.IEnumerator routine) b.StartCoroutine(routine);
+                    }
+                    catch (TargetInvocationException ex) { Debug.LogException(ex.InnerException); }
+                    return;
+                }
             Console.WriteLine("no method " + method + " on " + path);
         }
 

@@ -196,6 +196,8 @@ namespace Tests
         public void ChaptersBuyAndLockStagesStartAndEscapeGoesBack()
         {
             using var play = Title();
+            play.Do("click TitleSystem AdsPanelStageStartButton");     // no chapter shown yet: the press throws, logged
+            Assert.Contains("Exception: System.IndexOutOfRangeException", play.Output);
             play.Do("click TitleSystem ChapterSetActive true", "wait 1");
             Assert.True(play.Active("Canvas/LoadingPanel"));
             play.Do("wait 2");
@@ -226,11 +228,14 @@ namespace Tests
             play.Do("click TitleSystem ChapterSetActive true", "wait 3");
 
             for (int i = 0; i < 5; i++) UserData.SetUserCoin(-1);
-            play.Do("click Canvas/ChapterPanel/Chapter1 StageButtonOn 1");
+            play.Do("click Canvas/ChapterPanel/Chapter1/StageButton/Stage1 StageButtonOn 1");
             Assert.True(play.Active("Canvas/ErrorPanel/Error1"));
             play.Do("swipe 0 0", "wait 0.2");
             UserData.SetUserCoin(1);
-            play.Do("click Canvas/ChapterPanel/Chapter1 StageButtonOn 1");
+            play.Do("click Canvas/ChapterPanel/Chapter1/StageButton/Stage3 StageButtonOn 3");    // locked: its number takes no touch
+            Assert.Contains("Stage3 takes no touch", play.Output);
+            Assert.Equal((1, 0, false), (UserData.GetUserCoin(), SettingValue.GetData.startStage, play.Active("Canvas/AdsPanel")));
+            play.Do("click Canvas/ChapterPanel/Chapter1/StageButton/Stage1 StageButtonOn 1");
             if (play.Active("Canvas/AdsPanel")) play.Do("click TitleSystem AdsPanelStageStartButton");
             Assert.Equal((0, 1), (UserData.GetUserCoin(), SettingValue.GetData.startStage));
             play.Do("wait 4");
@@ -249,7 +254,7 @@ namespace Tests
             play.Do("click TitleSystem BulbBuy 70");
             Assert.Equal((30, 14), (UserData.GetUserStar(), UserData.GetUserCoin()));
 
-            play.Do("click InAppStore RequestBuy star_300");
+            play.Do("click InAppStore RequestBuy star_300", "click TitleSystem StarBuy 2000");
             Assert.Contains("구매 취소", play.Output);
             Assert.Equal((30, 14), (UserData.GetUserStar(), UserData.GetUserCoin()));
 
@@ -302,7 +307,9 @@ namespace Tests
             Assert.Equal((2, 20), (UserData.GetUserLevel(), UserData.GetUserStar()));
             Assert.Contains("Achievement unlocked: Ach_11", play.Output);
 
-            play.Do("click TitleSystem InAppBuySkin 1");
+            play.Do("click TitleSystem InAppBuySkin 1");        // no button: only a paid purchase reaches it
+            Assert.False(UserData.GetInAppSkinBuy(1));
+            StoreEvents.OnMarketPurchase(InAppStoreAssets.SKIN_01, "token", new Dictionary<string, string>());
             Assert.True(play.Active("Canvas/ShopPanel/SkinLevel7/ApplyButton") || play.Find("Canvas/ShopPanel/SkinLevel7/ApplyButton").activeSelf);
             play.Do("click TitleSystem InAppSkinApply 1");
             Assert.Equal((1, 7), (UserData.GetInAppSkinType(), UserData.GetUserLevelSelected()));
