@@ -220,7 +220,7 @@ namespace Example
             mode.chooseStage = mgr;
             mode.shopMenu = shop;
 
-            foreach (var panel in new[] { choose, left, right, buyEvent, errorStars, errorClear, shopObj, shopUi, shop.Error })
+            foreach (var panel in new[] { choose, left, right, buyEvent, errorStars, errorClear, shopObj, shopUi, shop.Error, loading })
                 Host.Watch(panel);
         }
 

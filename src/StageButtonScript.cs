@@ -4,7 +4,7 @@ using System.Collections;
 /// <summary>
 /// One stage button of the older NGUI stage select. StageSelectMgr shows and hides the open ones per
 /// chapter; StageSeleteButton fades its labels out and in on a chapter move, as StageNameFade does
-/// for the chapter name beside it.
+/// for the chapter name beside it. Pressed, an open one shows the loading panel and starts its stage.
 /// </summary>
 public class StageButtonScript : MonoBehaviour {
 
@@ -37,6 +37,31 @@ public class StageButtonScript : MonoBehaviour {
         Open = true;
         Check = true;
         SetAlpha(0);
+    }
+
+    // 눌렸을 때: 열린 스테이지면 로딩을 띄우고 그 스테이지로 들어감 (타이틀의 StageButtonManager.StageStart 와 같이)
+    public void StageStart()
+    {
+        if (!Open)
+        {
+            return;
+        }
+        GetComponentInParent<StageSelectMgr>()._Loading.SetActive(true);
+
+        UserData.SetNowStage(NowStage + 1);
+        SettingValue.GetData.startStage = UserData.GetNowStage();
+        StartCoroutine(InGameSetActive());
+    }
+
+    // 로딩을 보여주는 동안 게임씬을 읽음
+    IEnumerator InGameSetActive()
+    {
+        AsyncOperation async = Application.LoadLevelAsync("Main");
+        async.allowSceneActivation = false;
+
+        yield return new WaitForSeconds(3);
+
+        async.allowSceneActivation = true;
     }
 
     public void NextPadeClearButton()

@@ -115,6 +115,21 @@ namespace Tests
         }
 
         [Fact]
+        public void J12_AnOpenStageStartsMainAndAClosedOneDoesNothing()
+        {
+            using var play = new Play("StageSelect");
+            play.Do("wait 0.5", "click " + Choose + "/Chapter1/Stage3 StageStart", "wait 0.1");
+            Assert.False(play.Active(Choose + "/Loading"));
+            Assert.Equal(0, SettingValue.GetData.startStage);
+            play.Do("click " + Choose + "/Chapter1/Stage1 StageStart", "wait 0.1");
+            Assert.True(play.Active(Choose + "/Loading"));
+            play.Do("wait 3");
+            Assert.Null(play.Find("SelectStage"));
+            Assert.True(play.Active("Stage1(Clone)"));
+            Assert.Equal(1, UserData.GetNowStage());
+        }
+
+        [Fact]
         public void J12_ShopSkinsBulbsLanguageAndOfflineBundle()
         {
             using var play = StageSelectWith(() => UserData.SetUserStar(100));
