@@ -123,7 +123,8 @@ namespace Example
         }
 
         /// <summary>Methods that only a paid purchase reaches (InAppStoreManager's routing): no button calls them.</summary>
-        static readonly string[] purchaseOnly = { "StoreManager.StarBuy", "ShopManager.InAppBuySkin", "ChapterManager.InAppChapterBuy" };
+        static readonly string[] purchaseOnly = { "StoreManager.StarBuy", "ShopManager.InAppBuySkin", "ChapterManager.InAppChapterBuy",
+            "ShopManager.InAppSkinButtonLockClear" };
 
         /// <summary>
         /// As a UI button: the public method on the behaviours of the object, else of its parents, with an int,
@@ -145,6 +146,11 @@ namespace Example
                     if (purchaseOnly.Contains(b.GetType().Name + "." + method))
                     {
                         Console.WriteLine("not pressed: " + method + " is reached only by a paid purchase, no button calls it");
+                        return;
+                    }
+                    if (method == "InAppSkinApply" && !UserData.GetInAppSkinBuy(int.Parse(argument)))
+                    {
+                        Console.WriteLine("not pressed: an in-app skin's apply button is shown only once it is bought");
                         return;
                     }
                     // A move button is held from its "...ButtonOn" to its "...ButtonOff": the finger (mouse 0) stays down.

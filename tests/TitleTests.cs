@@ -307,8 +307,8 @@ namespace Tests
             Assert.Equal((2, 20), (UserData.GetUserLevel(), UserData.GetUserStar()));
             Assert.Contains("Achievement unlocked: Ach_11", play.Output);
 
-            play.Do("click TitleSystem InAppBuySkin 1");        // no button: only a paid purchase reaches it
-            Assert.False(UserData.GetInAppSkinBuy(1));
+            play.Do("click TitleSystem InAppBuySkin 1", "click TitleSystem InAppSkinApply 1");   // no button before a paid purchase
+            Assert.Equal((false, 0), (UserData.GetInAppSkinBuy(1), UserData.GetInAppSkinType()));
             StoreEvents.OnMarketPurchase(InAppStoreAssets.SKIN_01, "token", new Dictionary<string, string>());
             Assert.True(play.Active("Canvas/ShopPanel/SkinLevel7/ApplyButton") || play.Find("Canvas/ShopPanel/SkinLevel7/ApplyButton").activeSelf);
             play.Do("click TitleSystem InAppSkinApply 1");
