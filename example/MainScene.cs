@@ -108,20 +108,22 @@ namespace Example
 
             // ---- controls: joystick or move buttons (saved choice), jump, brighten ----
             var rightTo = Ui("RightTo", canvas);
-            var joyStick = Ui("JoyStick", rightTo);
-            Ui("Pade", joyStick).Add<UISprite>();
-            Ui("Back", joyStick).Add<UISprite>();
+            var joyStick = JoyStick(rightTo);
             var jump = Ui("JumpButton", rightTo);
             var findJump = jump.Add<FindJump>();
             findJump.UIAnimate = jump.Add<UIAnimation>();
             findJump.UIAnimate.frames = Uis(jump, "Frame", 3);
+            findJump.UIAnimate.frames[1].Add<UISprite>();
 
             var storyCanvas = Ui("StoryTellerCanvas", null);
             var storyTeller = Ui("StoryTeller", storyCanvas);
             var teller = storyTeller.Add<StoryTeller>();
             teller.storyTellerPanel = Ui("StoryPanel", storyTeller, false);
             teller.storyTellerPanel.Add<Animator>();
-            Label("Text", teller.storyTellerPanel);
+            Host.WatchText(Label("Text", teller.storyTellerPanel));
+            teller.SkipObject = Ui("SkipButton", teller.storyTellerPanel);
+            teller.ImageList = new GameObject[0];
+            teller.ImageList1 = new GameObject[2];
             Ui("_InGamePadeInOut", storyCanvas, false);
             var brightenButton = Ui("BrightenOnButton", storyCanvas);
             Ui("On", brightenButton);
@@ -165,6 +167,15 @@ namespace Example
                 Object = new[] { lamp, bri, Engine.Prefab("JumpEff" + i), Engine.Prefab("LampHp" + i),
                     Engine.Prefab("LightBoom" + i), Engine.Prefab("ObjectHit" + i) },
             };
+        }
+
+        /// <summary>The joystick one level under "RightTo" (the boss managers walk RightTo's first child to it): pad and back.</summary>
+        public static GameObject JoyStick(GameObject rightTo)
+        {
+            var joyStick = Ui("JoyStick", Ui("Holder", rightTo));
+            Ui("Pade", joyStick).Add<UISprite>();
+            Ui("Back", joyStick).Add<UISprite>();
+            return joyStick;
         }
 
         /// <summary>A stage placeholder: blank but for its goal.</summary>

@@ -294,8 +294,7 @@ public class BossFights
         tb._storyTeller = Obj("Story", ui, false).Add<StoryTeller>();
         GameObject buttons = Obj("Buttons", ui);
         Obj("RightButton", buttons); Obj("LeftButton", buttons);
-        GameObject right = Obj("RightTo", ui), stick = Obj("JoyStick", Obj("Holder", right));
-        Obj("Pade", stick).Add<UISprite>(); Obj("Back", stick).Add<UISprite>();
+        GameObject stick = MainScene.JoyStick(Obj("RightTo", ui));
         tb.controlObject = new[] { buttons, stick };
         GameObject brighten = Obj("BrightenOnButton", ui);
         Obj("On", brighten); Obj("Off", brighten);

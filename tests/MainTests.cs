@@ -84,6 +84,29 @@ namespace Tests
         }
 
         [Fact]
+        public void AStageStoryShowsItsCaptionsWhileTheSavedJoystickAndJumpAreHidden()
+        {
+            using var play = StartStage(1, () => UserData.SetUserController(0));
+            int offs = 0;
+            StoryTeller.OffStory += () => offs++;
+            Engine.Build(() =>
+            {
+                var point = Kit.Obj("StoryPoint", play.Find("Stage1(Clone)"));
+                point.Add<BoxCollider>();
+                point.Add<ConnectStory>().StoryText = new TextAsset("The lamp wakes/in the dark,1,0,0\nIt rolls on,1,0,0");
+            });
+            play.Do("wait 0.1", "enter Stage1(Clone)/StoryPoint Lamp", "wait 0.5");
+            Assert.False(play.Get<UISprite>("Canvas/RightTo/JumpButton/Frame1").enabled);
+            Assert.False(play.Get<UISprite>("Canvas/RightTo/Holder/JoyStick/Pade").enabled);
+            play.Do("wait 3");
+            Assert.Contains("[caption] The lamp wakes / in the dark", play.Output);
+            Assert.Contains("[caption] It rolls on", play.Output);
+            Assert.Equal(1, offs);
+            Assert.True(play.Get<UISprite>("Canvas/RightTo/JumpButton/Frame1").enabled);
+            Assert.DoesNotContain("Exception", play.Output);
+        }
+
+        [Fact]
         public void PauseHoldsTimeUnlessABossHoldsItOff()
         {
             using var play = StartStage(1);
