@@ -17,6 +17,7 @@ namespace Example
             var camera = MainCamera();
             camera.Add<AudioListener>();
             camera.Add<CameraController>();
+            camera.Add<FixScaling>();
 
             // ---- the lamp, from the chosen skin (LampCharChage), its parts as LampChageAddCom copies them ----
             var skins = Obj("LampCharChage");
@@ -60,6 +61,7 @@ namespace Example
             gm.Add<BrightenMgr>();
             gm.Add<TextOpenCheck>();
             gm.Add<Utility>();
+            gm.Add<FPSDisplay>();
             var language = gm.Add<InGameLanguageMgr>();
             var ads = gm.Add<InGameAdsMgr>();
             Obj("ETC");
@@ -103,7 +105,7 @@ namespace Example
             var adsError = ads.adsErrorPanel = Ui("AdsErrorPanel", canvas, false);
             language.adsError_UI = Labels(adsError, "Text", 3);
             language.lastBossClear = Labels(Ui("LastBossClear", canvas, false), "Text", 2);
-            language.puzzleName = new[] { Label("PuzzleName", canvas) };
+            language.puzzleName = Labels(Ui("PuzzleName", canvas), "Text", 1);
             ads.GameMgr = game;
 
             // ---- controls: joystick or move buttons (saved choice), jump, brighten ----
@@ -136,7 +138,7 @@ namespace Example
             language.inGame_Tutorial = Labels(Ui("InGameTutorial", storyCanvas), "Text", 3);
             language.N_inGame_Tutorial = Enumerable.Range(0, 3).Select(i => Ui("NText" + i, newController).Add<UILabel>()).ToArray();
             var tutorial = Obj("Tutorial");
-            Obj("JumpLable", tutorial, false);
+            Obj("JumpLable", tutorial, false).Add<UILabel>();
             Obj("Point_01", tutorial, false);
 
             var ui = Obj("UIController");
@@ -160,8 +162,10 @@ namespace Example
         {
             var lamp = Engine.Prefab("Lamp" + i);
             lamp.tag = "Player";
+            lamp.Add<MeshRenderer>();
+            Obj("Model", lamp);
             var bri = Engine.Prefab("Brighten");
-            Obj("Light", bri, false);
+            Obj("Light", bri, false).tag = "BrightenObject";
             return new LampChage
             {
                 Object = new[] { lamp, bri, Engine.Prefab("JumpEff" + i), Engine.Prefab("LampHp" + i),
