@@ -86,7 +86,7 @@ namespace Example
             Ui("Wait", adsPanel, false);
             var adsErrorPanel = Ui("AdsErrorPanel", canvas, false);
             var errorPanel = Ui("ErrorPanel", canvas, false);
-            var errors = Uis(errorPanel, "Error", 5, false);
+            var errors = Uis(errorPanel, "Error", 4, false);
             var getStarPanel = Ui("GetStarPanel", canvas, false);
             var starCountText = Label("StarCount", Ui("Panel", getStarPanel));
             for (int c = 0; c < 4; c++)
@@ -275,7 +275,8 @@ namespace Example
             language.chapter_Ads = Labels(adsPanel, "Text", 3);
             language.chapter_Review = Labels(reviewPanel, "Text", 3);
             language.store_UI = Labels(storePanel, "Text", 1);
-            language.error_ErrorUI = Enumerable.Range(0, 6).Select(i => Label("Text", errors[i % 5])).ToArray();
+            language.error_ErrorUI = Labels(errors[0], "Text", 2).Concat(Labels(errors[1], "Text", 2))
+                .Concat(Labels(errors[2], "Text", 1)).Concat(Labels(errors[3], "Text", 1)).ToArray();
             language.adsError_AdsError = Labels(adsErrorPanel, "Text", 3);
             language.shop_UI = Labels(shopPanel, "Text", 1);
             language.shop_skinName = skinLevelData.Select(s => Label("Name", s)).ToArray();

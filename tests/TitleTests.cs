@@ -206,8 +206,10 @@ namespace Tests
             Assert.Equal(0.2f, play.Get<RawImage>("Canvas/ChapterPanel/ChapterBackground").color.a);
             play.Do("click TitleSystem ChapterBuy 2");
             Assert.True(play.Active("Canvas/ErrorPanel/Error0"));
+            Assert.Equal("Not enough stars.", Text(play, "Canvas/ErrorPanel/Error0/Text0"));
             play.Do("swipe 0 0", "wait 0.2", "click TitleSystem ChapterBuy 3");
             Assert.True(play.Active("Canvas/ErrorPanel/Error2"));
+            Assert.Equal("Purchase previous chapter first", Text(play, "Canvas/ErrorPanel/Error2/Text0"));
             play.Do("swipe 0 0", "wait 0.2");
 
             for (int i = 0; i < 9; i++) play.Do("click TitleSystem Coupon01_Button");
@@ -228,6 +230,7 @@ namespace Tests
             for (int i = 0; i < 5; i++) UserData.SetUserCoin(-1);
             play.Do("click Canvas/ChapterPanel/Chapter1 StageButtonOn 1");
             Assert.True(play.Active("Canvas/ErrorPanel/Error1"));
+            Assert.Equal("No more bulbs.", Text(play, "Canvas/ErrorPanel/Error1/Text0"));
             play.Do("swipe 0 0", "wait 0.2");
             UserData.SetUserCoin(1);
             play.Do("click Canvas/ChapterPanel/Chapter1 StageButtonOn 1");
@@ -292,6 +295,7 @@ namespace Tests
 
             play.Do("click TitleSystem BuySkin 3");
             Assert.True(play.Active("Canvas/ErrorPanel/Error3"));
+            Assert.Equal("Purchase previous skin first", Text(play, "Canvas/ErrorPanel/Error3/Text0"));
             play.Do("swipe 0 0", "wait 0.2", "click TitleSystem BuySkin 2");
             Assert.Equal(1, UserData.GetUserLevel());
             play.Do("click TitleSystem BuySkin 3");
