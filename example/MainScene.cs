@@ -191,7 +191,7 @@ namespace Example
         }
 
         /// <summary>A button as the popups hold it: the face and where it sits when pushed.</summary>
-        static (GameObject, GameObject) Pushed(GameObject parent, string name)
+        internal static (GameObject, GameObject) Pushed(GameObject parent, string name)
         {
             var button = Ui(name + "Button", parent);
             var pushed = Ui(name + "Pushed", parent, false);

@@ -175,8 +175,17 @@ namespace Example
             shop.LifeShop = new[] { shopFrame, lifeTab };
             var lifePopUp = Ui("LifePopUp", shopObj, false);
             shop.LifePopUp = new[] { lifePopUp, Ui("Life1", lifePopUp, false), Ui("Life3", lifePopUp, false), Ui("Life5", lifePopUp, false) };
+            var lifeButtons = lifePopUp.Add<LifePopUp_Mgr>();
+            (lifeButtons.UnPush_1YesButton, lifeButtons.Push_1YesButton) = PushButton("YesButton", shop.LifePopUp[1]);
+            (lifeButtons.UnPush_1NoButton, lifeButtons.Push_1NoButton) = PushButton("NoButton", shop.LifePopUp[1]);
+            (lifeButtons.UnPush_3YesButton, lifeButtons.Push_3YesButton) = PushButton("YesButton", shop.LifePopUp[2]);
+            (lifeButtons.UnPush_3NoButton, lifeButtons.Push_3NoButton) = PushButton("NoButton", shop.LifePopUp[2]);
+            (lifeButtons.UnPush_5YesButton, lifeButtons.Push_5YesButton) = PushButton("YesButton", shop.LifePopUp[3]);
+            (lifeButtons.UnPush_5NoButton, lifeButtons.Push_5NoButton) = PushButton("NoButton", shop.LifePopUp[3]);
             shop.AdsPlayPopUp = Ui("AdsPlayPopUp", shopObj, false);
             shop.NoAdsPopUp = Ui("NoAdsPopUp", shopObj, false);
+            var noAds = shop.NoAdsPopUp.Add<NoAdsBuyPopUp_Mgr>();
+            (noAds.UnPush_BuyButton, noAds.Push_BuyButton) = PushButton("BuyButton", shop.NoAdsPopUp);
             shop.SumLightText = Label("SumLightText", shopObj);
             shop.LifeCountText = Label("LifeCountText", shopObj);
             shop.Error = Ui("Error", shopObj, false);

@@ -119,6 +119,10 @@ namespace Example
             // ---- store and skin shop ----
             var storePanel = Ui("StorePanel", canvas, false);
             var restoreLoading = Ui("RestoreLoading", storePanel, false);
+            var bulbStore = storePanel.Add<BulbStore_Mgr>();
+            (bulbStore.UnPush_OneCircle, bulbStore.Push_OneCircle) = MainScene.Pushed(storePanel, "OneCircle");
+            (bulbStore.UnPush_ThreeCircle, bulbStore.Push_ThreeCircle) = MainScene.Pushed(storePanel, "ThreeCircle");
+            (bulbStore.UnPush_FiveCircle, bulbStore.Push_FiveCircle) = MainScene.Pushed(storePanel, "FiveCircle");
             var shopPanel = Ui("ShopPanel", canvas, false);
             var shopBackground = Ui("ShopBackground", canvas, false);
             var skinItems = new GameObject[10];

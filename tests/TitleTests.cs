@@ -249,6 +249,10 @@ namespace Tests
             play.Do("click TitleSystem StorePanelSetActive true", "click TitleSystem BulbBuy 30", "click TitleSystem BulbBuy 70",
                 "click TitleSystem BulbBuy 120");
             Assert.Equal((30, 14), (UserData.GetUserStar(), UserData.GetUserCoin()));
+            play.Do("click Canvas/StorePanel ClickDown_FiveCircle");
+            Assert.Equal(-4f, play.Find("Canvas/StorePanel/FiveCircleButton").transform.localPosition.y);
+            play.Do("click Canvas/StorePanel ClickUp_FiveCircle");
+            Assert.Equal(0f, play.Find("Canvas/StorePanel/FiveCircleButton").transform.localPosition.y);
             play.Do("click TitleSystem BulbBuy 70");
             Assert.Equal((30, 14), (UserData.GetUserStar(), UserData.GetUserCoin()));
 
