@@ -34,6 +34,7 @@ namespace Example
             var userDataMgr = title.Add<UserDataMgr>();
             var language = title.Add<UI_LanguageMgr>();
             var adsMgr = title.Add<AdsMgr>();
+            title.Add<AdMobManager>();
             var inApp = Obj("InAppStore").Add<InAppStoreManager>();
             var cloud = Obj("CloudManager").Add<GoolePlayButtonManager>();
             var pelritix = Obj("PelritixAdsManager").Add<PelritixAds>();
@@ -156,6 +157,7 @@ namespace Example
             var images = Enumerable.Range(1, 3).Select(i => StoryImage("StoryImage" + i, openingUi)).ToArray();
             var videoPanel = Ui("OpeningVideoPanel", openingSystem, false);
             var media = videoPanel.Add<MediaPlayerCtrl>();
+            media.m_strFileName = "Opening.mp4";
             var connect = Obj("ConnectStory", openingSystem).Add<ConnectStory>();
             connect.StoryText = TextFile("Story/Opening.txt");
             var loding = Ui("Loding", canvas, false);

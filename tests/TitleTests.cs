@@ -362,7 +362,7 @@ namespace Tests
             Assert.Equal(1, Count(play.Output, "[Ads] interstitial YOUR_ADMOB_INTERSTITIAL_UNIT_ID"));
             Assert.True(play.Active("Canvas/ChapterPanel"));
 
-            var admob = play.Find("TitleSystem").AddComponent<AdMobManager>();
+            var admob = play.Get<AdMobManager>("TitleSystem");
             admob.PlayFullBanner();
             admob.FullBannerSetting();
             for (int i = 0; i < 4; i++) admob.PlayFullBanner();
