@@ -170,12 +170,14 @@ namespace Example
             Frame();
         }
 
-        /// <summary>Prints whether the object is active and the texts under it.</summary>
+        /// <summary>Prints whether the object is active, its position, its Rigidbody's velocity (if any) and the texts under it.</summary>
         public static void Show(string path)
         {
             GameObject g = Find(path);
             if (g == null) { Console.WriteLine(path + ": no such object"); return; }
-            Console.WriteLine(path + ": " + (g.activeInHierarchy ? "active" : "inactive"));
+            Rigidbody body = g.GetComponent<Rigidbody>();
+            Console.WriteLine(path + ": " + (g.activeInHierarchy ? "active" : "inactive") + ", position " + g.transform.position
+                + (body != null ? ", velocity " + body.velocity : ""));
             foreach (Component c in g.GetComponentsInChildren<Component>(true))
             {
                 string text = TextOf(c);
