@@ -17,6 +17,7 @@ namespace Example
             var camera = MainCamera();
             camera.Add<AudioListener>();
             camera.Add<CameraController>();
+            camera.Add<FixScaling>();
 
             // ---- the lamp, from the chosen skin (LampCharChage), its parts as LampChageAddCom copies them ----
             var skins = Obj("LampCharChage");
@@ -60,6 +61,7 @@ namespace Example
             gm.Add<BrightenMgr>();
             gm.Add<TextOpenCheck>();
             gm.Add<Utility>();
+            gm.Add<FPSDisplay>();
             var language = gm.Add<InGameLanguageMgr>();
             var ads = gm.Add<InGameAdsMgr>();
             Obj("ETC");
@@ -103,25 +105,27 @@ namespace Example
             var adsError = ads.adsErrorPanel = Ui("AdsErrorPanel", canvas, false);
             language.adsError_UI = Labels(adsError, "Text", 3);
             language.lastBossClear = Labels(Ui("LastBossClear", canvas, false), "Text", 2);
-            language.puzzleName = new[] { Label("PuzzleName", canvas) };
+            language.puzzleName = Labels(Ui("PuzzleName", canvas), "Text", 1);
             ads.GameMgr = game;
 
             // ---- controls: joystick or move buttons (saved choice), jump, brighten ----
             var rightTo = Ui("RightTo", canvas);
-            var joyStick = Ui("JoyStick", rightTo);
-            Ui("Pade", joyStick).Add<UISprite>();
-            Ui("Back", joyStick).Add<UISprite>();
+            var joyStick = JoyStick(rightTo);
             var jump = Ui("JumpButton", rightTo);
             var findJump = jump.Add<FindJump>();
             findJump.UIAnimate = jump.Add<UIAnimation>();
             findJump.UIAnimate.frames = Uis(jump, "Frame", 3);
+            findJump.UIAnimate.frames[1].Add<UISprite>();
 
             var storyCanvas = Ui("StoryTellerCanvas", null);
             var storyTeller = Ui("StoryTeller", storyCanvas);
             var teller = storyTeller.Add<StoryTeller>();
             teller.storyTellerPanel = Ui("StoryPanel", storyTeller, false);
             teller.storyTellerPanel.Add<Animator>();
-            Label("Text", teller.storyTellerPanel);
+            Host.WatchText(Label("Text", teller.storyTellerPanel));
+            teller.SkipObject = Ui("SkipButton", teller.storyTellerPanel);
+            teller.ImageList = new GameObject[0];
+            teller.ImageList1 = new GameObject[2];
             Ui("_InGamePadeInOut", storyCanvas, false);
             var brightenButton = Ui("BrightenOnButton", storyCanvas);
             Ui("On", brightenButton);
@@ -134,7 +138,7 @@ namespace Example
             language.inGame_Tutorial = Labels(Ui("InGameTutorial", storyCanvas), "Text", 3);
             language.N_inGame_Tutorial = Enumerable.Range(0, 3).Select(i => Ui("NText" + i, newController).Add<UILabel>()).ToArray();
             var tutorial = Obj("Tutorial");
-            Obj("JumpLable", tutorial, false);
+            Obj("JumpLable", tutorial, false).Add<UILabel>();
             Obj("Point_01", tutorial, false);
 
             var ui = Obj("UIController");
@@ -158,13 +162,24 @@ namespace Example
         {
             var lamp = Engine.Prefab("Lamp" + i);
             lamp.tag = "Player";
+            lamp.Add<MeshRenderer>();
+            Obj("Model", lamp);
             var bri = Engine.Prefab("Brighten");
-            Obj("Light", bri, false);
+            Obj("Light", bri, false).tag = "BrightenObject";
             return new LampChage
             {
                 Object = new[] { lamp, bri, Engine.Prefab("JumpEff" + i), Engine.Prefab("LampHp" + i),
                     Engine.Prefab("LightBoom" + i), Engine.Prefab("ObjectHit" + i) },
             };
+        }
+
+        /// <summary>The joystick one level under "RightTo" (the boss managers walk RightTo's first child to it): pad and back.</summary>
+        public static GameObject JoyStick(GameObject rightTo)
+        {
+            var joyStick = Ui("JoyStick", Ui("Holder", rightTo));
+            Ui("Pade", joyStick).Add<UISprite>();
+            Ui("Back", joyStick).Add<UISprite>();
+            return joyStick;
         }
 
         /// <summary>A stage placeholder: blank but for its goal.</summary>
@@ -176,7 +191,7 @@ namespace Example
         }
 
         /// <summary>A button as the popups hold it: the face and where it sits when pushed.</summary>
-        static (GameObject, GameObject) Pushed(GameObject parent, string name)
+        internal static (GameObject, GameObject) Pushed(GameObject parent, string name)
         {
             var button = Ui(name + "Button", parent);
             var pushed = Ui(name + "Pushed", parent, false);

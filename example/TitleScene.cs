@@ -34,6 +34,7 @@ namespace Example
             var userDataMgr = title.Add<UserDataMgr>();
             var language = title.Add<UI_LanguageMgr>();
             var adsMgr = title.Add<AdsMgr>();
+            title.Add<AdMobManager>();
             var inApp = Obj("InAppStore").Add<InAppStoreManager>();
             var cloud = Obj("CloudManager").Add<GoolePlayButtonManager>();
             var pelritix = Obj("PelritixAdsManager").Add<PelritixAds>();
@@ -86,7 +87,7 @@ namespace Example
             Ui("Wait", adsPanel, false);
             var adsErrorPanel = Ui("AdsErrorPanel", canvas, false);
             var errorPanel = Ui("ErrorPanel", canvas, false);
-            var errors = Uis(errorPanel, "Error", 5, false);
+            var errors = Uis(errorPanel, "Error", 4, false);
             var getStarPanel = Ui("GetStarPanel", canvas, false);
             var starCountText = Label("StarCount", Ui("Panel", getStarPanel));
             for (int c = 0; c < 4; c++)
@@ -119,6 +120,10 @@ namespace Example
             // ---- store and skin shop ----
             var storePanel = Ui("StorePanel", canvas, false);
             var restoreLoading = Ui("RestoreLoading", storePanel, false);
+            var bulbStore = storePanel.Add<BulbStore_Mgr>();
+            (bulbStore.UnPush_OneCircle, bulbStore.Push_OneCircle) = MainScene.Pushed(storePanel, "OneCircle");
+            (bulbStore.UnPush_ThreeCircle, bulbStore.Push_ThreeCircle) = MainScene.Pushed(storePanel, "ThreeCircle");
+            (bulbStore.UnPush_FiveCircle, bulbStore.Push_FiveCircle) = MainScene.Pushed(storePanel, "FiveCircle");
             var shopPanel = Ui("ShopPanel", canvas, false);
             var shopBackground = Ui("ShopBackground", canvas, false);
             var skinItems = new GameObject[10];
@@ -152,6 +157,7 @@ namespace Example
             var images = Enumerable.Range(1, 3).Select(i => StoryImage("StoryImage" + i, openingUi)).ToArray();
             var videoPanel = Ui("OpeningVideoPanel", openingSystem, false);
             var media = videoPanel.Add<MediaPlayerCtrl>();
+            media.m_strFileName = "Opening.mp4";
             var connect = Obj("ConnectStory", openingSystem).Add<ConnectStory>();
             connect.StoryText = TextFile("Story/Opening.txt");
             var loding = Ui("Loding", canvas, false);
@@ -275,7 +281,8 @@ namespace Example
             language.chapter_Ads = Labels(adsPanel, "Text", 3);
             language.chapter_Review = Labels(reviewPanel, "Text", 3);
             language.store_UI = Labels(storePanel, "Text", 1);
-            language.error_ErrorUI = Enumerable.Range(0, 6).Select(i => Label("Text", errors[i % 5])).ToArray();
+            language.error_ErrorUI = Labels(errors[0], "Text", 2).Concat(Labels(errors[1], "Text", 2))
+                .Concat(Labels(errors[2], "Text", 1)).Concat(Labels(errors[3], "Text", 1)).ToArray();
             language.adsError_AdsError = Labels(adsErrorPanel, "Text", 3);
             language.shop_UI = Labels(shopPanel, "Text", 1);
             language.shop_skinName = skinLevelData.Select(s => Label("Name", s)).ToArray();

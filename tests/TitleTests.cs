@@ -208,8 +208,10 @@ namespace Tests
             Assert.Equal(0.2f, play.Get<RawImage>("Canvas/ChapterPanel/ChapterBackground").color.a);
             play.Do("click TitleSystem ChapterBuy 2");
             Assert.True(play.Active("Canvas/ErrorPanel/Error0"));
+            Assert.Equal("Not enough stars.", Text(play, "Canvas/ErrorPanel/Error0/Text0"));
             play.Do("swipe 0 0", "wait 0.2", "click TitleSystem ChapterBuy 3");
             Assert.True(play.Active("Canvas/ErrorPanel/Error2"));
+            Assert.Equal("Purchase previous chapter first", Text(play, "Canvas/ErrorPanel/Error2/Text0"));
             play.Do("swipe 0 0", "wait 0.2");
 
             for (int i = 0; i < 9; i++) play.Do("click TitleSystem Coupon01_Button");
@@ -230,6 +232,7 @@ namespace Tests
             for (int i = 0; i < 5; i++) UserData.SetUserCoin(-1);
             play.Do("click Canvas/ChapterPanel/Chapter1/StageButton/Stage1 StageButtonOn 1");
             Assert.True(play.Active("Canvas/ErrorPanel/Error1"));
+            Assert.Equal("No more bulbs.", Text(play, "Canvas/ErrorPanel/Error1/Text0"));
             play.Do("swipe 0 0", "wait 0.2");
             UserData.SetUserCoin(1);
             play.Do("click Canvas/ChapterPanel/Chapter1/StageButton/Stage3 StageButtonOn 3");    // locked: its number takes no touch
@@ -251,6 +254,10 @@ namespace Tests
             play.Do("click TitleSystem StorePanelSetActive true", "click TitleSystem BulbBuy 30", "click TitleSystem BulbBuy 70",
                 "click TitleSystem BulbBuy 120");
             Assert.Equal((30, 14), (UserData.GetUserStar(), UserData.GetUserCoin()));
+            play.Do("click Canvas/StorePanel ClickDown_FiveCircle");
+            Assert.Equal(-4f, play.Find("Canvas/StorePanel/FiveCircleButton").transform.localPosition.y);
+            play.Do("click Canvas/StorePanel ClickUp_FiveCircle");
+            Assert.Equal(0f, play.Find("Canvas/StorePanel/FiveCircleButton").transform.localPosition.y);
             play.Do("click TitleSystem BulbBuy 70");
             Assert.Equal((30, 14), (UserData.GetUserStar(), UserData.GetUserCoin()));
 
@@ -297,6 +304,7 @@ namespace Tests
 
             play.Do("click TitleSystem BuySkin 3");
             Assert.True(play.Active("Canvas/ErrorPanel/Error3"));
+            Assert.Equal("Purchase previous skin first", Text(play, "Canvas/ErrorPanel/Error3/Text0"));
             play.Do("swipe 0 0", "wait 0.2", "click TitleSystem BuySkin 2");
             Assert.Equal(1, UserData.GetUserLevel());
             play.Do("click TitleSystem BuySkin 3");
@@ -361,7 +369,7 @@ namespace Tests
             Assert.Equal(1, Count(play.Output, "[Ads] interstitial YOUR_ADMOB_INTERSTITIAL_UNIT_ID"));
             Assert.True(play.Active("Canvas/ChapterPanel"));
 
-            var admob = play.Find("TitleSystem").AddComponent<AdMobManager>();
+            var admob = play.Get<AdMobManager>("TitleSystem");
             admob.PlayFullBanner();
             admob.FullBannerSetting();
             for (int i = 0; i < 4; i++) admob.PlayFullBanner();
