@@ -7,7 +7,7 @@ namespace Example
 {
     /// <summary>
     /// The scene "Main", reached from a stage start: the in-game objects the scripts find by name or
-    /// hold in fields, the lamp built from the chosen skin, and the 23 stage placeholders GameManager
+    /// hold in fields, the skins the lamp is built from, and the 23 stage placeholders GameManager
     /// starts from. Art, sounds and the stages' contents are blank placeholders.
     /// </summary>
     public static class MainScene
@@ -18,40 +18,7 @@ namespace Example
             camera.Add<AudioListener>();
             camera.Add<CameraController>();
 
-            // ---- the lamp, from the chosen skin (LampCharChage), its parts as LampChageAddCom copies them ----
-            var skins = Obj("LampCharChage");
-            var charChange = skins.Add<LampCharChage>();
-            charChange.Char = Enumerable.Range(0, 10).Select(Skin).ToArray();
-            var addCom = skins.Add<LampChageAddCom>();
-            addCom.LampData = Engine.Prefab("LampData");
-            addCom.LampData.Add<SphereCollider>().radius = 0.5f;
-            addCom.LampData.Add<Rigidbody>();
-            addCom.LampData.Add<Animator>();
-            addCom.LampData.Add<LampInfo>();
-            addCom.LampData.Add<TestController>();
-            addCom.LampData.Add<LampMoveManager>();
-            addCom.LampData.Add<LampHpCreate>();
-            addCom.LampData.Add<CreateBoneLamp>();
-            addCom.BriData = Engine.Prefab("BriData");
-            var briPart = Obj("Effect", addCom.BriData);
-            briPart.Add<SphereCollider>().isTrigger = true;
-            briPart.Add<Rigidbody>().isKinematic = true;
-            addCom.LampHpData = Engine.Prefab("LampHpData");
-            addCom.LampHpData.Add<SphereCollider>().isTrigger = true;
-            addCom.LampHpData.Add<Rigidbody>().useGravity = false;
-            addCom.LampHpData.Add<LampHpMove>();
-            addCom.LightBoomData = Engine.Prefab("LightBoomData");
-            addCom.LightBoomData.Add<Rigidbody>().useGravity = false;
-            addCom.LightBoomData.Add<SphereCollider>();
-            addCom.LightBoomData.Add<LightMoveBoom>();
-            addCom.ObjectHitData = Engine.Prefab("ObjectHitData");
-            addCom.ObjectHitData.Add<DestroyCheckObject>();
-            addCom.JumpEffData = Engine.Prefab("JumpEffData");
-            addCom.JumpEffData.Add<DestroyCheckObject>();
-            addCom.SettingLamp();
-            var lamp = Object.Instantiate(charChange.GetEff(0));
-            lamp.name = "Lamp";
-            lamp.GetComponent<CreateBoneLamp>().CreateB();
+            Skins();
 
             // ---- GameManager: the stage, die/retry/no-bulb popups, brighten, texts, ads ----
             var gm = Obj("GameManager");
@@ -151,6 +118,40 @@ namespace Example
 
             foreach (var panel in new[] { pausePanel, retryPopUp, diePopUp, noBulb, clear, adsError })
                 Host.Watch(panel);
+        }
+
+        /// <summary>The skins (LampCharChage) and the parts LampChageAddCom copies onto the chosen one; GameManager builds the lamp from them.</summary>
+        public static void Skins()
+        {
+            var skins = Obj("LampCharChage");
+            var charChange = skins.Add<LampCharChage>();
+            charChange.Char = Enumerable.Range(0, 10).Select(Skin).ToArray();
+            var addCom = skins.Add<LampChageAddCom>();
+            addCom.LampData = Engine.Prefab("LampData");
+            addCom.LampData.Add<SphereCollider>().radius = 0.5f;
+            addCom.LampData.Add<Rigidbody>();
+            addCom.LampData.Add<Animator>();
+            addCom.LampData.Add<LampInfo>();
+            addCom.LampData.Add<TestController>();
+            addCom.LampData.Add<LampMoveManager>();
+            addCom.LampData.Add<LampHpCreate>();
+            addCom.LampData.Add<CreateBoneLamp>();
+            addCom.BriData = Engine.Prefab("BriData");
+            var briPart = Obj("Effect", addCom.BriData);
+            briPart.Add<SphereCollider>().isTrigger = true;
+            briPart.Add<Rigidbody>().isKinematic = true;
+            addCom.LampHpData = Engine.Prefab("LampHpData");
+            addCom.LampHpData.Add<SphereCollider>().isTrigger = true;
+            addCom.LampHpData.Add<Rigidbody>().useGravity = false;
+            addCom.LampHpData.Add<LampHpMove>();
+            addCom.LightBoomData = Engine.Prefab("LightBoomData");
+            addCom.LightBoomData.Add<Rigidbody>().useGravity = false;
+            addCom.LightBoomData.Add<SphereCollider>();
+            addCom.LightBoomData.Add<LightMoveBoom>();
+            addCom.ObjectHitData = Engine.Prefab("ObjectHitData");
+            addCom.ObjectHitData.Add<DestroyCheckObject>();
+            addCom.JumpEffData = Engine.Prefab("JumpEffData");
+            addCom.JumpEffData.Add<DestroyCheckObject>();
         }
 
         /// <summary>One skin: lamp, brighten, jump effect, lamp life, light arrow, hit effect (LampChage order).</summary>

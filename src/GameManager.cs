@@ -1,6 +1,6 @@
 using UnityEngine;
 
-//인게임 진행 : 스테이지 생성, 램프 죽음, 재시작/나가기 팝업, 클리어 기록
+//인게임 진행 : 램프와 스테이지 생성, 램프 죽음, 재시작/나가기 팝업, 클리어 기록
 public class GameManager : MonoBehaviour
 {
 	public GameObject[] stagePrefabs;   //스테이지 프리팹 (0 = Stage1)
@@ -21,7 +21,17 @@ public class GameManager : MonoBehaviour
 	void Awake()
 	{
 		stage = SettingValue.GetData.startStage;
+		CreateLamp();
 		CreateStage();
+	}
+
+	//고른 스킨으로 램프 "Lamp" 생성 (LampChageAddCom 이 스킨에 컴퍼넌트를 붙임)
+	void CreateLamp()
+	{
+		LampCharChage.GetData.GetComponent<LampChageAddCom>().SettingLamp();
+		GameObject lamp = (GameObject)Instantiate(LampCharChage.GetData.GetEff(0));
+		lamp.name = "Lamp";
+		lamp.GetComponent<CreateBoneLamp>().CreateB();
 	}
 
 	//SettingValue 가 고른 스테이지 생성

@@ -23,6 +23,7 @@ public class BossFights
         stageName = "Stage" + number + "(Clone)";
         Engine.Build(() =>
         {
+            MainScene.Skins();
             GameObject prefab = Engine.Prefab("Stage" + number);
             stage(prefab);
             Kit.SoundManager();
@@ -30,11 +31,7 @@ public class BossFights
             UIController uic = ui.Add<UIController>();
             uic.bossHpUI = Kit.Obj("BossHp", ui);
             uic.bossHpBar = Kit.Obj("Bar", uic.bossHpUI).transform;
-            GameObject lamp = Kit.Obj("Lamp");
-            lamp.tag = "Player";
-            lamp.Add<Rigidbody>(); lamp.Add<LampInfo>(); lamp.Add<LampMoveManager>(); lamp.Add<MeshRenderer>();
-            Kit.Obj("LampBody", lamp);
-            Kit.Obj("Main Camera").Add<CameraController>();
+            Kit.MainCamera().Add<CameraController>();
             Kit.Obj("Ground").tag = "GROUND";
             GameObject gm = Kit.Obj("GameManager");
             gm.Add<Utility>(); gm.Add<TextOpenCheck>();
@@ -486,6 +483,9 @@ public class BossFights
             for (int i = 0; i < children; i++) Kit.Obj("" + i, g).Add<ParticleRenderer>();
             return g;
         }
+        GameObject lamp = GameObject.Find("LampCharChage").GetComponent<LampCharChage>().Char[0].Object[0];
+        lamp.Add<MeshRenderer>();                 // the skin's renderer and model, which the ending hides
+        Kit.Obj("Model", lamp);
         GameObject ui = Obj("StoryCanvasHolder", s);
         StoryTeller teller = TitleScene.StoryTellerCanvas(ui);
         teller.isStory = false;

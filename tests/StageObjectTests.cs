@@ -16,8 +16,8 @@ namespace Tests
             CreateDownObject creator = null;
             Engine.Build(() =>
             {
+                MainScene.Skins();
                 Obj("GameManager").Add<GameManager>();
-                lamp = Lamp();
                 box = Obj("Box", tag: "GROUND");
                 GameObject rock = Engine.Prefab("Rock");
                 rock.Add<Rigidbody>();
@@ -29,6 +29,7 @@ namespace Tests
                 start = Obj("StartDown");
                 start.Add<StartDownObject>().CreateObject = new[] { creator };
             });
+            lamp = GameObject.Find("Lamp");
             Run(2);
             Enter(box, start);
             Run(2);
