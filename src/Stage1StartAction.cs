@@ -9,6 +9,8 @@ public class Stage1StartAction : MonoBehaviour {
 	private GameObject lamp;
 
 	void Start () {
+		jumpButton = GameObject.Find("JumpButton");
+		brightenButton = GameObject.Find("BrightenOnButton");
 		jumpButton.SetActive(false);
 		brightenButton.SetActive(false);
 		lamp = GameObject.Find("Lamp");

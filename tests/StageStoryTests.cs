@@ -66,8 +66,8 @@ namespace Tests
                 label = Obj("JumpLable", Obj("Tutorial"), active: false);
                 label.Add<UILabel>();
                 action = Obj("StartAction").Add<Stage1StartAction>();
-                action.jumpButton = Obj("JumpButton");
-                action.brightenButton = Obj("BrightenButton");
+                Obj("JumpButton");
+                Obj("BrightenOnButton");
                 jumpT = Obj("JumpTutorial");
                 jumpT.Add<Stage1JumpT>().Action = action;
             });
