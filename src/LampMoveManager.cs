@@ -14,6 +14,8 @@ public class LampMoveManager : MonoBehaviour
 	private int moveType = 0;         //0 : 땅, 1 : 물 속
 	private bool isDrag = false;
 	private float dragStartX;
+	private float buttonWeight;       //좌우 버튼 가중치 (1 오른쪽, -1 왼쪽)
+	private int buttonFrame = -2;     //좌우 버튼이 마지막으로 눌린 프레임 (이번 또는 지난 프레임이면 누르고 있음)
 
 	private LampInfo info;
 	private Rigidbody body;
@@ -32,7 +34,7 @@ public class LampMoveManager : MonoBehaviour
 			if (stick != null) joystickPad = stick.transform.FindChild("Pade");
 		}
 		DragPad();
-		float weight = GetJoystickWeight();
+		float weight = GetPadWeight();
 		if (weight != 0f)
 		{
 			Move(weight);
@@ -74,8 +76,18 @@ public class LampMoveManager : MonoBehaviour
 		}
 	}
 
-	//조이스틱 가중치 -1(왼쪽) ~ 1(오른쪽)
+	//조이스틱 가중치 -1(왼쪽) ~ 1(오른쪽), 좌우 버튼을 누르고 있으면 1 또는 -1
 	public float GetJoystickWeight()
+	{
+		if (Time.frameCount - buttonFrame <= 1)
+		{
+			return buttonWeight;
+		}
+		return GetPadWeight();
+	}
+
+	//조이스틱 패드 가중치
+	float GetPadWeight()
 	{
 		if (!JoystickIng || joystickPad == null || joystickRadius <= 0f)
 		{
@@ -87,7 +99,9 @@ public class LampMoveManager : MonoBehaviour
 	//좌우 버튼 (누르고 있는 동안 매 프레임)
 	public void MoveButton(bool right)
 	{
-		Move(right ? 1f : -1f);
+		buttonWeight = right ? 1f : -1f;
+		buttonFrame = Time.frameCount;
+		Move(buttonWeight);
 	}
 
 	void Move(float weight)

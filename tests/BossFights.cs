@@ -279,6 +279,21 @@ public class BossFights
         NoFault(play);
     }
 
+    [Fact]
+    public void AHeldMoveButtonScrollsTheBatMapAtFullSpeed()
+    {
+        using var play = Fight(BatStage, Controls);
+        Host.Frames(0.1f);
+        Touch(Find("StartBat"), Lamp);
+        Host.Frames(1.6f);
+        MapScroll map = Find("Stage3/Map").GetComponent<MapScroll>();
+        play.Do("click UIController RightMoveButtonOn", "wait 0.2");
+        Assert.Equal(map.maxSpeed, map.nowSpeed);
+        play.Do("click UIController RightMoveButtonOff", "wait 0.2");
+        Assert.Equal(map.maxSpeed * 0.2f, map.nowSpeed, 4);
+        NoFault(play);
+    }
+
     // ---- J20 second boss -----------------------------------------------------------------
 
     /// <summary>The in-game controls the second boss turns off and on.</summary>
