@@ -164,8 +164,17 @@ namespace Example
             return new LampChage
             {
                 Object = new[] { lamp, bri, Engine.Prefab("JumpEff" + i), Engine.Prefab("LampHp" + i),
-                    Engine.Prefab("LightBoom" + i), Engine.Prefab("ObjectHit" + i) },
+                    LightArrow(i), Engine.Prefab("ObjectHit" + i) },
             };
+        }
+
+        /// <summary>A skin's light arrow: its tag and the particle emitter the doors and black holes shrink.</summary>
+        static GameObject LightArrow(int i)
+        {
+            var arrow = Engine.Prefab("LightBoom" + i);
+            arrow.tag = "LightBoom";
+            arrow.Add<EllipsoidParticleEmitter>();
+            return arrow;
         }
 
         /// <summary>A stage placeholder: blank but for its goal.</summary>

@@ -1,7 +1,9 @@
 using UnityEngine;
+using System.Collections;
 
 //인게임 UI : 램프 빛(생명력) 바와 보스 체력 바
 //바는 Transform 의 localScale.x 로 표시한다 (1 = 가득)
+//UI 버튼이 아닌 화면 터치는 빛 화살을 쏜다
 public class UIController : MonoBehaviour
 {
 	public Transform lightBar;        //램프 빛 바
@@ -12,6 +14,7 @@ public class UIController : MonoBehaviour
 	public float bossHp = 100f;       //보스 체력 (퍼센트)
 
 	public bool isUIBullet = false;   //UI 버튼을 누르는 중 (이때는 화면 터치로 보지 않음)
+	public float arrowSpeed = 5f;     //빛 화살 속도
 
 	private LampInfo lampInfo;
 
@@ -28,6 +31,29 @@ public class UIController : MonoBehaviour
 	void Update()
 	{
 		RefreshLightBar();
+		//화면 터치 (이동 버튼을 누르고 있거나 막 뗀 터치는 아님)
+		if (Input.GetMouseButtonUp(0) && !isUIBullet && !GetComponent<TestButtonMove>().isButton)
+		{
+			ShotLightArrow(Input.mousePosition);
+		}
+	}
+
+	//고른 스킨의 빛 화살을 램프에서 터치한 곳으로 날림, LightMoveBoom 이 터뜨릴 때까지 날아감
+	void ShotLightArrow(Vector3 touch)
+	{
+		Transform lamp = GameObject.Find("Lamp").transform;
+		Camera cam = Camera.main;
+		Vector3 point = cam.ScreenToWorldPoint(new Vector3(touch.x, touch.y, lamp.position.z - cam.transform.position.z));
+		Vector3 dir = (point - lamp.position).normalized;
+
+		GameObject arrow = (GameObject)Instantiate(LampCharChage.GetData.GetEff(4), lamp.position, Quaternion.identity);
+		string[] _parse = arrow.name.Split('(');
+		arrow.name = _parse[0];
+		Hashtable hash = new Hashtable();
+		hash.Add("position", lamp.position + dir * arrowSpeed * arrow.GetComponent<LightMoveBoom>().lifeTime);
+		hash.Add("speed", arrowSpeed);
+		hash.Add("easetype", iTween.EaseType.linear);
+		iTween.MoveTo(arrow, hash);
 	}
 
 	//UI 버튼 입력 중인지 설정

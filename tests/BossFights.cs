@@ -8,8 +8,8 @@ namespace Tests;
 
 /// <summary>
 /// J18-J23: each boss fight built the way its stage prefab holds it, instanced by GameManager
-/// beside the in-game core (lamp, UIController's boss bar, camera, sound), played by contacts
-/// and time.
+/// beside the in-game core (the skins it builds the lamp from, UIController's boss bar, camera,
+/// sound), played by contacts and time.
 /// </summary>
 public class BossFights
 {
@@ -461,7 +461,7 @@ public class BossFights
     [Fact]
     public void SpiderBossLosesHpFromSoulsAndSmallLightsAndShowsTheGoalAtZero()
     {
-        using var play = Fight(SpiderStage, number: 6);
+        using var play = Fight(SpiderStage, Controls, number: 6);
         Host.Frames(11);
         Assert.True(BarShown);
         Assert.Equal(1, GameObject.Find("GameManager").GetComponent<TextOpenCheck>().NowCount);
@@ -469,11 +469,7 @@ public class BossFights
         // three small lights brighten the soul; the lamp's light arrow sends it into the spider
         GameObject soul = Find("LightSoul");
         for (int i = 0; i < 3; i++) Touch(soul, NextSmallLight());
-        GameObject arrow = Kit.Obj("LightArrow");
-        arrow.tag = "LightBoom";
-        arrow.Add<LightMoveBoom>().lifeTime = 10;
-        Host.Frame();
-        Touch(soul, arrow);
+        Touch(soul, StageKit.LightArrow());
         Host.Frames(1);
         Assert.Equal(20f, BossBar);
         Assert.False(Find("Goal").activeSelf);
@@ -580,11 +576,7 @@ public class BossFights
 
     static void Arrow(GameObject boss)
     {
-        GameObject arrow = Kit.Obj("LightArrow");
-        arrow.tag = "LightBoom";
-        arrow.Add<LightMoveBoom>();
-        Host.Frame();
-        Touch(arrow, boss);
+        Touch(StageKit.LightArrow(), boss);
         Host.Frame();
     }
 

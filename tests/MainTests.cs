@@ -56,9 +56,9 @@ namespace Tests
         }
 
         [Fact]
-        public void MoveJumpLightLossAndIceDriveTheLamp()
+        public void MoveJumpLightLossIceAndTheLightArrowDriveTheLamp()
         {
-            using var play = StartStage(1);
+            using var play = StartStage(1, () => UserData.SetUserLevelSelected(2));
             var lamp = play.Find("Lamp");
             var body = lamp.GetComponent<Rigidbody>();
             Assert.True(lamp.CompareTag("Player") && lamp.GetComponent<LampMoveManager>() && play.Find("Brighten"));
@@ -66,6 +66,7 @@ namespace Tests
             play.Do("click UIController RightMoveButtonOn", "wait 0.2");
             float right = body.velocity.x;
             play.Do("click UIController RightMoveButtonOff", "wait 0.2");
+            Assert.Null(play.Find("LightBoom2"));     // the finger leaving a move button is no tap
             Assert.True(right > 0f);
             Assert.Equal(right, body.velocity.x);
             play.Do("click Canvas/RightTo/JumpButton LampJump");
@@ -81,6 +82,27 @@ namespace Tests
             play.Do("wait 1");
             Assert.True(body.velocity.x < 0f);
             Assert.Null(play.Find("Ice"));
+            play.Do("swipe 0 0", "click UIController LeftMoveButtonOff");
+            Assert.Null(play.Find("LightBoom2"));     // nor is a tap while one is held
+
+            // a tap fires the chosen skin's light arrow from the lamp toward it; it lights the door it hits and bursts
+            GameObject eff = null;
+            Engine.Build(() =>
+            {
+                var door = Kit.Obj("Door").Add<DoorObject>();
+                door.Door = door.gameObject;
+                door.OnEff = new[] { eff = Kit.Obj("Eff", door.gameObject, false) };
+            });
+            Vector3 from = lamp.transform.position;
+            play.Do("swipe 400 -224", "wait 0.2");    // right of the lamp, at its height
+            GameObject arrow = play.Find("LightBoom2");
+            Assert.True(arrow.CompareTag("LightBoom") && arrow.transform.position.x > from.x + 0.5f);
+            Assert.Equal(from.y, arrow.transform.position.y, 1);
+            play.Do("enter LightBoom2 Door");
+            Assert.True(eff.activeSelf);
+            Assert.False(arrow);
+            Assert.NotNull(play.Find("ObjectHit2(Clone)"));
+            Assert.DoesNotContain("Exception", play.Output);
         }
 
         [Fact]

@@ -5,18 +5,18 @@ using static Tests.StageKit;
 
 namespace Tests
 {
-    /// <summary>J16: doors, switches and puzzles.</summary>
+    /// <summary>J16: doors, switches and puzzles, built into the scene "Main" beside the lamp the game builds.</summary>
     public class StageDoorTests
     {
+        static GameObject Lamp => GameObject.Find("Lamp");
+
         [Fact]
         public void ALitDoorPairTeleportsTheLampAndGivesControlBack()
         {
-            using var play = Empty();
-            GameObject lamp = null, doorA = null, doorB = null, arrow = null, effB = null;
+            using var play = new Play("Main");
+            GameObject lamp = Lamp, doorA = null, doorB = null, effB = null;
             Engine.Build(() =>
             {
-                Obj("Main Camera").Add<CameraController>();
-                lamp = Lamp();
                 Resources.Register("MainGame/Prefab/Effect/Teleport", Engine.Prefab("Teleport"));
                 GameObject stage = Obj("Stage");
                 doorA = Obj("DoorA", stage, x: 2);
@@ -30,14 +30,13 @@ namespace Tests
                     door.Door = other;
                     door.OnEff = new[] { eff };
                 }
-                arrow = Obj("LightArrow", tag: "LightBoom");
-                arrow.Add<EllipsoidParticleEmitter>().maxSize = 1;
             });
             Run(0.1f);
 
             Enter(lamp, doorB);                       // not lit yet: the lamp stays
             Assert.Equal(Vector3.zero, lamp.transform.position);
 
+            GameObject arrow = LightArrow();
             Enter(arrow, doorA);                      // the light arrow lights both doors and is drawn in
             Assert.True(effB.activeSelf);
             Run(3);
@@ -58,11 +57,10 @@ namespace Tests
         [Fact]
         public void DoorSwitchesMoveTheirDoorOncePerSwitchAndOnlyForTheLamp()
         {
-            using var play = Empty();
-            GameObject lamp = null, door = null, open = null, close = null, box = null;
+            using var play = new Play("Main");
+            GameObject lamp = Lamp, door = null, open = null, close = null, box = null;
             Engine.Build(() =>
             {
-                lamp = Lamp();
                 box = Obj("Box", tag: "GROUND");
                 open = Obj("OpenSwitch");
                 close = Obj("CloseSwitch");
@@ -92,16 +90,14 @@ namespace Tests
         [Fact]
         public void PuzzlesOpenOnlyForTheRightAnswer()
         {
-            using var play = Empty();
-            GameObject lamp = null, arrow = null, matchSwitch = null;
+            using var play = new Play("Main");
+            GameObject lamp = Lamp, matchSwitch = null;
             var statues = new GameObject[6];
             var answers = new GameObject[3];
             var doors = new GameObject[3];
             var colours = new GameObject[4];
             Engine.Build(() =>
             {
-                lamp = Lamp();
-                arrow = Obj("LightArrow", tag: "LightBoom");
                 var mgr = Obj("StatuePuzzle").Add<StatuePuzzleMgr>();
                 var spots = new GameObject[6];
                 for (int i = 0; i < 6; i++)
@@ -155,13 +151,13 @@ namespace Tests
             Assert.Equal(-25, doors[1].transform.position.y);
 
             // Two different colours put every light out; the lamp itself lights none.
-            Enter(arrow, colours[0]);
-            Enter(arrow, colours[1]);
+            Enter(LightArrow(), colours[0]);
+            Enter(LightArrow(), colours[1]);
             Run(0.1f);
             Assert.All(colours, c => Assert.False(c.transform.GetChild(0).gameObject.activeSelf));
             Enter(lamp, colours[0]);
             Assert.False(colours[0].transform.GetChild(0).gameObject.activeSelf);
-            foreach (int i in new[] { 0, 2, 1, 3 }) { Enter(arrow, colours[i]); Run(0.1f); }
+            foreach (int i in new[] { 0, 2, 1, 3 }) { Enter(LightArrow(), colours[i]); Run(0.1f); }
             Assert.True(matchSwitch.activeSelf);
             Assert.DoesNotContain("Exception", play.Output);
         }

@@ -27,6 +27,13 @@ namespace Tests
             return lamp;
         }
 
+        /// <summary>The light arrow a tap fires from the lamp (skin 0).</summary>
+        public static GameObject LightArrow()
+        {
+            Host.Swipe(0, 0);
+            return GameObject.Find("LightBoom0");
+        }
+
         public static void Enter(GameObject a, GameObject b) => Engine.Contact(a, b, "Enter");
         public static void Run(float seconds) => Host.Frames(seconds);
     }

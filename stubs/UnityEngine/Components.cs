@@ -311,7 +311,13 @@ namespace UnityEngine
         public float depth;
         public Rect rect = new Rect(0, 0, 1, 1);
         public static Camera main => GameObject.FindGameObjectWithTag("MainCamera")?.GetComponent<Camera>();
-        public Vector3 ScreenToWorldPoint(Vector3 p) => new Vector3(p.x, p.y, p.z);
+        /// <summary>A screen point in pixels, z its distance ahead of the camera, to the world (the camera views the whole screen).</summary>
+        public Vector3 ScreenToWorldPoint(Vector3 p)
+        {
+            float h = orthographic ? orthographicSize : p.z * Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+            float w = h * Screen.width / Screen.height;
+            return transform.position + transform.rotation * new Vector3((p.x / Screen.width * 2f - 1f) * w, (p.y / Screen.height * 2f - 1f) * h, p.z);
+        }
         public Vector3 WorldToScreenPoint(Vector3 p) => new Vector3(p.x, p.y, p.z);
         public Vector3 WorldToViewportPoint(Vector3 p) => new Vector3(p.x, p.y, p.z);
         public Vector3 ViewportToWorldPoint(Vector3 p) => new Vector3(p.x, p.y, p.z);
