@@ -7,7 +7,7 @@ namespace Example
 {
     /// <summary>
     /// The scene "Main", reached from a stage start: the in-game objects the scripts find by name or
-    /// hold in fields, the lamp built from the chosen skin, and the 23 stage placeholders GameManager
+    /// hold in fields, the skins the lamp is built from, and the 23 stage placeholders GameManager
     /// starts from. Art, sounds and the stages' contents are blank placeholders.
     /// </summary>
     public static class MainScene
@@ -19,40 +19,7 @@ namespace Example
             camera.Add<CameraController>();
             camera.Add<FixScaling>();
 
-            // ---- the lamp, from the chosen skin (LampCharChage), its parts as LampChageAddCom copies them ----
-            var skins = Obj("LampCharChage");
-            var charChange = skins.Add<LampCharChage>();
-            charChange.Char = Enumerable.Range(0, 10).Select(Skin).ToArray();
-            var addCom = skins.Add<LampChageAddCom>();
-            addCom.LampData = Engine.Prefab("LampData");
-            addCom.LampData.Add<SphereCollider>().radius = 0.5f;
-            addCom.LampData.Add<Rigidbody>();
-            addCom.LampData.Add<Animator>();
-            addCom.LampData.Add<LampInfo>();
-            addCom.LampData.Add<TestController>();
-            addCom.LampData.Add<LampMoveManager>();
-            addCom.LampData.Add<LampHpCreate>();
-            addCom.LampData.Add<CreateBoneLamp>();
-            addCom.BriData = Engine.Prefab("BriData");
-            var briPart = Obj("Effect", addCom.BriData);
-            briPart.Add<SphereCollider>().isTrigger = true;
-            briPart.Add<Rigidbody>().isKinematic = true;
-            addCom.LampHpData = Engine.Prefab("LampHpData");
-            addCom.LampHpData.Add<SphereCollider>().isTrigger = true;
-            addCom.LampHpData.Add<Rigidbody>().useGravity = false;
-            addCom.LampHpData.Add<LampHpMove>();
-            addCom.LightBoomData = Engine.Prefab("LightBoomData");
-            addCom.LightBoomData.Add<Rigidbody>().useGravity = false;
-            addCom.LightBoomData.Add<SphereCollider>();
-            addCom.LightBoomData.Add<LightMoveBoom>();
-            addCom.ObjectHitData = Engine.Prefab("ObjectHitData");
-            addCom.ObjectHitData.Add<DestroyCheckObject>();
-            addCom.JumpEffData = Engine.Prefab("JumpEffData");
-            addCom.JumpEffData.Add<DestroyCheckObject>();
-            addCom.SettingLamp();
-            var lamp = Object.Instantiate(charChange.GetEff(0));
-            lamp.name = "Lamp";
-            lamp.GetComponent<CreateBoneLamp>().CreateB();
+            Skins();
 
             // ---- GameManager: the stage, die/retry/no-bulb popups, brighten, texts, ads ----
             var gm = Obj("GameManager");
@@ -157,6 +124,40 @@ namespace Example
                 Host.Watch(panel);
         }
 
+        /// <summary>The skins (LampCharChage) and the parts LampChageAddCom copies onto the chosen one; GameManager builds the lamp from them.</summary>
+        public static void Skins()
+        {
+            var skins = Obj("LampCharChage");
+            var charChange = skins.Add<LampCharChage>();
+            charChange.Char = Enumerable.Range(0, 10).Select(Skin).ToArray();
+            var addCom = skins.Add<LampChageAddCom>();
+            addCom.LampData = Engine.Prefab("LampData");
+            addCom.LampData.Add<SphereCollider>().radius = 0.5f;
+            addCom.LampData.Add<Rigidbody>();
+            addCom.LampData.Add<Animator>();
+            addCom.LampData.Add<LampInfo>();
+            addCom.LampData.Add<TestController>();
+            addCom.LampData.Add<LampMoveManager>();
+            addCom.LampData.Add<LampHpCreate>();
+            addCom.LampData.Add<CreateBoneLamp>();
+            addCom.BriData = Engine.Prefab("BriData");
+            var briPart = Obj("Effect", addCom.BriData);
+            briPart.Add<SphereCollider>().isTrigger = true;
+            briPart.Add<Rigidbody>().isKinematic = true;
+            addCom.LampHpData = Engine.Prefab("LampHpData");
+            addCom.LampHpData.Add<SphereCollider>().isTrigger = true;
+            addCom.LampHpData.Add<Rigidbody>().useGravity = false;
+            addCom.LampHpData.Add<LampHpMove>();
+            addCom.LightBoomData = Engine.Prefab("LightBoomData");
+            addCom.LightBoomData.Add<Rigidbody>().useGravity = false;
+            addCom.LightBoomData.Add<SphereCollider>();
+            addCom.LightBoomData.Add<LightMoveBoom>();
+            addCom.ObjectHitData = Engine.Prefab("ObjectHitData");
+            addCom.ObjectHitData.Add<DestroyCheckObject>();
+            addCom.JumpEffData = Engine.Prefab("JumpEffData");
+            addCom.JumpEffData.Add<DestroyCheckObject>();
+        }
+
         /// <summary>One skin: lamp, brighten, jump effect, lamp life, light arrow, hit effect (LampChage order).</summary>
         static LampChage Skin(int i)
         {
@@ -169,7 +170,7 @@ namespace Example
             return new LampChage
             {
                 Object = new[] { lamp, bri, Engine.Prefab("JumpEff" + i), Engine.Prefab("LampHp" + i),
-                    Engine.Prefab("LightBoom" + i), Engine.Prefab("ObjectHit" + i) },
+                    LightArrow(i), Engine.Prefab("ObjectHit" + i) },
             };
         }
 
@@ -180,6 +181,15 @@ namespace Example
             Ui("Pade", joyStick).Add<UISprite>();
             Ui("Back", joyStick).Add<UISprite>();
             return joyStick;
+        }
+
+        /// <summary>A skin's light arrow: its tag and the particle emitter the doors and black holes shrink.</summary>
+        static GameObject LightArrow(int i)
+        {
+            var arrow = Engine.Prefab("LightBoom" + i);
+            arrow.tag = "LightBoom";
+            arrow.Add<EllipsoidParticleEmitter>();
+            return arrow;
         }
 
         /// <summary>A stage placeholder: blank but for its goal.</summary>

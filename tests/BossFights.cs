@@ -8,8 +8,8 @@ namespace Tests;
 
 /// <summary>
 /// J18-J23: each boss fight built the way its stage prefab holds it, instanced by GameManager
-/// beside the in-game core (lamp, UIController's boss bar, camera, sound), played by contacts
-/// and time.
+/// beside the in-game core (the skins it builds the lamp from, UIController's boss bar, camera,
+/// sound), played by contacts and time.
 /// </summary>
 public class BossFights
 {
@@ -23,6 +23,7 @@ public class BossFights
         stageName = "Stage" + number + "(Clone)";
         Engine.Build(() =>
         {
+            MainScene.Skins();
             GameObject prefab = Engine.Prefab("Stage" + number);
             stage(prefab);
             Kit.SoundManager();
@@ -30,11 +31,7 @@ public class BossFights
             UIController uic = ui.Add<UIController>();
             uic.bossHpUI = Kit.Obj("BossHp", ui);
             uic.bossHpBar = Kit.Obj("Bar", uic.bossHpUI).transform;
-            GameObject lamp = Kit.Obj("Lamp");
-            lamp.tag = "Player";
-            lamp.Add<Rigidbody>(); lamp.Add<LampInfo>(); lamp.Add<LampMoveManager>(); lamp.Add<MeshRenderer>();
-            Kit.Obj("LampBody", lamp);
-            Kit.Obj("Main Camera").Add<CameraController>();
+            Kit.MainCamera().Add<CameraController>();
             Kit.Obj("Ground").tag = "GROUND";
             GameObject gm = Kit.Obj("GameManager");
             gm.Add<Utility>(); gm.Add<TextOpenCheck>();
@@ -282,6 +279,21 @@ public class BossFights
         NoFault(play);
     }
 
+    [Fact]
+    public void AHeldMoveButtonScrollsTheBatMapAtFullSpeed()
+    {
+        using var play = Fight(BatStage, Controls);
+        Host.Frames(0.1f);
+        Touch(Find("StartBat"), Lamp);
+        Host.Frames(1.6f);
+        MapScroll map = Find("Stage3/Map").GetComponent<MapScroll>();
+        play.Do("click UIController RightMoveButtonOn", "wait 0.2");
+        Assert.Equal(map.maxSpeed, map.nowSpeed);
+        play.Do("click UIController RightMoveButtonOff", "wait 0.2");
+        Assert.Equal(map.maxSpeed * 0.2f, map.nowSpeed, 4);
+        NoFault(play);
+    }
+
     // ---- J20 second boss -----------------------------------------------------------------
 
     /// <summary>The in-game controls the second boss turns off and on.</summary>
@@ -448,7 +460,7 @@ public class BossFights
     [Fact]
     public void SpiderBossLosesHpFromSoulsAndSmallLightsAndShowsTheGoalAtZero()
     {
-        using var play = Fight(SpiderStage, number: 6);
+        using var play = Fight(SpiderStage, Controls, number: 6);
         Host.Frames(11);
         Assert.True(BarShown);
         Assert.Equal(1, GameObject.Find("GameManager").GetComponent<TextOpenCheck>().NowCount);
@@ -456,11 +468,7 @@ public class BossFights
         // three small lights brighten the soul; the lamp's light arrow sends it into the spider
         GameObject soul = Find("LightSoul");
         for (int i = 0; i < 3; i++) Touch(soul, NextSmallLight());
-        GameObject arrow = Kit.Obj("LightArrow");
-        arrow.tag = "LightBoom";
-        arrow.Add<LightMoveBoom>().lifeTime = 10;
-        Host.Frame();
-        Touch(soul, arrow);
+        Touch(soul, StageKit.LightArrow());
         Host.Frames(1);
         Assert.Equal(20f, BossBar);
         Assert.False(Find("Goal").activeSelf);
@@ -564,11 +572,7 @@ public class BossFights
 
     static void Arrow(GameObject boss)
     {
-        GameObject arrow = Kit.Obj("LightArrow");
-        arrow.tag = "LightBoom";
-        arrow.Add<LightMoveBoom>();
-        Host.Frame();
-        Touch(arrow, boss);
+        Touch(StageKit.LightArrow(), boss);
         Host.Frame();
     }
 
