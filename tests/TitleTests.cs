@@ -154,6 +154,23 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void AnAdTimerSaveThatIsNotJsonStartsANewRoundAndTheProfileStillLoads()
+        {
+            string data;
+            using (var play = Title())
+            {
+                data = play.DataPath;
+                UserData.SetInAppSkinBuy(1);
+            }
+            using (var again = Title(data, beforeFirstFrame: () => PlayerPrefs.SetString("SaveAdsTimeData", "{not json")))
+            {
+                Assert.True(UserData.GetInAppSkinBuy(1));
+                Assert.Matches("02:[45][0-9]", Text(again, "Canvas/Balances/AdsTimer"));
+                Assert.False(AdsTimeData.Instance.isAdsPlayEnabled);
+            }
+        }
+
         // ---- J6 ----
         [Fact]
         public void SettingsLanguageSoundCreditsQuitPromptAndController()

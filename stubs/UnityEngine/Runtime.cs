@@ -213,14 +213,18 @@ namespace UnityEngine
         public static Quaternion rotation => Quaternion.Euler(Range(0f, 360f), Range(0f, 360f), Range(0f, 360f));
     }
 
-    /// <summary>JSON of the public (and [SerializeField]) fields.</summary>
+    /// <summary>JSON of the public (and [SerializeField]) fields; text that is not such JSON throws ArgumentException, as in the engine.</summary>
     public static partial class JsonUtility
     {
         static readonly JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true };
         public static string ToJson(object obj) => JsonSerializer.Serialize(obj, obj.GetType(), options);
         public static string ToJson(object obj, bool pretty) => ToJson(obj);
-        public static T FromJson<T>(string json) => JsonSerializer.Deserialize<T>(json, options);
-        public static object FromJson(string json, Type type) => JsonSerializer.Deserialize(json, type, options);
+        public static T FromJson<T>(string json) => (T)FromJson(json, typeof(T));
+        public static object FromJson(string json, Type type)
+        {
+            try { return JsonSerializer.Deserialize(json, type, options); }
+            catch (JsonException e) { throw new ArgumentException("JSON parse error: " + e.Message, e); }
+        }
     }
 
     /// <summary>What the host registered under a path, else null.</summary>
