@@ -82,7 +82,7 @@ public class BossFights
         GameObject Ball(string name)
         {
             GameObject b = Engine.Prefab(name);
-            b.Add<Rigidbody>();
+            b.Trigger().Add<Rigidbody>();
             AttackObject a = b.Add<AttackObject>();
             a.AttackPower = 30;
             a.BoomEff = Engine.Prefab("Boom");
@@ -141,7 +141,7 @@ public class BossFights
         tm.Boss3.Add<Rigidbody>(); tm.Boss3.Add<Animator>();
         tm.Boss3.Add<TopTotem>().HideCheck = new[] { Obj("Hide0", s), Obj("Hide1", s) };
 
-        GameObject start = Obj("StartEvent", s);
+        GameObject start = Obj("StartEvent", s).Trigger();
         StartEventObject se = start.Add<StartEventObject>();
         se.StartObject = color;
         se.BossManager = boss;
@@ -218,14 +218,14 @@ public class BossFights
         s.Add<StageData>().data = new[] { bat, stage };
         for (int i = 0; i < 4; i++)
         {
-            GameObject c = Obj("TopCristal" + i, up);
+            GameObject c = Obj("TopCristal" + i, up).Trigger();
             c.Add<Rigidbody>();
             c.Add<TopCristal>().initAwake = false;
         }
         GameObject upFloor = Obj("upFloor1", up);
         upFloor.Add<Rigidbody>(); upFloor.Add<BoxCollider>().isTrigger = true; upFloor.Add<MeshRenderer>();
         upFloor.Add<DestroyUpFloor>();
-        for (int i = 0; i < 5; i++) Obj("LightEnergy" + i, map).Add<BatLightEnergy>();
+        for (int i = 0; i < 5; i++) Obj("LightEnergy" + i, map).Trigger().Add<BatLightEnergy>();
         GameObject start = Obj("StartBat", s);
         StartBat sb = start.Add<StartBat>();
         sb.MoveObject = Obj("Gate", s);
@@ -351,14 +351,14 @@ public class BossFights
         mgr.PlayerTriggers = Obj("PlayerTriggers", s, false);
         mgr.PlayerAttackTrigger = new[] { "Left", "Right" }.Select(n =>
         {
-            BatBoss_PlayerAttackTrigger t = Obj(n, mgr.PlayerTriggers).Add<BatBoss_PlayerAttackTrigger>();
+            BatBoss_PlayerAttackTrigger t = Obj(n, mgr.PlayerTriggers).Trigger().Add<BatBoss_PlayerAttackTrigger>();
             t.OnOffEffect = new[] { Obj("On", t.gameObject, false), Obj("Off", t.gameObject) };
             return t;
         }).ToArray();
         mgr.PlayerAttackData = new[] { P("Beam"), Obj("BeamPos", s), null };
         mgr.bossEndDestoryObject = new GameObject[0];
         mgr.goal = Obj("Goal", s, false);
-        Obj("BossTrigger", s).Add<BatBossTrigger>().bossManager = mgr;
+        Obj("BossTrigger", s).Trigger().Add<BatBossTrigger>().bossManager = mgr;
     }
 
     [Fact]
@@ -430,7 +430,7 @@ public class BossFights
         SmallLight sl = pg.pfObject.Add<SmallLight>();
         sl.pfExplosion = Engine.Prefab("LightExplosion");
 
-        GameObject soul = Obj("LightSoul", s);
+        GameObject soul = Obj("LightSoul", s).Trigger();
         Obj("Glow", Obj("Body", soul)).Add<MeshRenderer>();
         LightSoul ls = soul.Add<LightSoul>();
         ls.spider = spider.transform;
@@ -503,7 +503,7 @@ public class BossFights
         GameObject mgrObj = Obj("BossManager", s);
         G_BossManager mgr = mgrObj.Add<G_BossManager>();
         mgrObj.Add<ConnectStory>().StoryText = new TextAsset("The light came back,2,0,0") { name = "Ending" };
-        mgr.gBossTrigger = Obj("BossTrigger", s).Add<G_BossTrigger>();
+        mgr.gBossTrigger = Obj("BossTrigger", s).Trigger().Add<G_BossTrigger>();
         mgr.gBossTrigger.gBossMgr = mgr;
         mgr.gBossTrigger._wall = Obj("Wall", s, false);
         mgr.endBossPos = Obj("EndBossPos", s);
@@ -635,7 +635,7 @@ public class BossFights
         GameObject fx = Kit.Obj("Effects", tb.generator.pfObject);
         foreach (string n in new[] { "Duration", "Glow", "Ready", "Activate" }) Kit.Obj(n, fx, false);
         tb.generator.pfObject.Add<LightZone>();
-        Obj("BossHpTrigger", s).Add<OnBossHp>().boss = boss;
+        Obj("BossHpTrigger", s).Trigger().Add<OnBossHp>().boss = boss;
     }
 
     static GameObject Child(string name) => Kids(Host.Find(stageName)).LastOrDefault(g => g.name == name);

@@ -64,8 +64,8 @@ namespace Tests
             {
                 lamp = Lamp();
                 box = Obj("Box", tag: "GROUND");
-                open = Obj("OpenSwitch");
-                close = Obj("CloseSwitch");
+                open = Obj("OpenSwitch").Trigger();
+                close = Obj("CloseSwitch").Trigger();
                 open.Add<DoorSwitch>().Mode = DoorSwitch.OpenCloseMode.OPEN;
                 close.Add<DoorSwitch>().Mode = DoorSwitch.OpenCloseMode.CLOSE;
                 door = Obj("Door");
@@ -106,7 +106,7 @@ namespace Tests
                 var spots = new GameObject[6];
                 for (int i = 0; i < 6; i++)
                 {
-                    statues[i] = Obj("StatueSwitch" + i, mgr.gameObject);
+                    statues[i] = Obj("StatueSwitch" + i, mgr.gameObject).Trigger();
                     var s = statues[i].Add<StatueSwitching>();
                     s.pad = Obj("Pad", statues[i], y: -27.94f);
                     s._spotLight = spots[i] = Obj("Spot", statues[i], active: false);
@@ -116,7 +116,7 @@ namespace Tests
                 }
                 for (int i = 0; i < 3; i++)
                 {
-                    answers[i] = Obj("DoorSwitch" + i, mgr.gameObject);
+                    answers[i] = Obj("DoorSwitch" + i, mgr.gameObject).Trigger();
                     var s = answers[i].Add<StatueSwitching>();
                     s.IsStatueSwitch = false;
                     s._doorSwitch = i + 1;            // saved in the prefab
@@ -133,7 +133,7 @@ namespace Tests
                 puzzle.Target = new MatchingColor[4];
                 for (int i = 0; i < 4; i++)
                 {
-                    colours[i] = Obj("Colour" + i, puzzle.gameObject);
+                    colours[i] = Obj("Colour" + i, puzzle.gameObject).Trigger();
                     Obj("Light", colours[i]);
                     puzzle.Target[i] = colours[i].Add<MatchingColor>();
                     puzzle.Target[i].colortype = i % 2 == 0 ? COLORLIST.GREEN : COLORLIST.RED;
@@ -163,6 +163,41 @@ namespace Tests
             Assert.False(colours[0].transform.GetChild(0).gameObject.activeSelf);
             foreach (int i in new[] { 0, 2, 1, 3 }) { Enter(arrow, colours[i]); Run(0.1f); }
             Assert.True(matchSwitch.activeSelf);
+            Assert.DoesNotContain("Exception", play.Output);
+        }
+
+        [Fact]
+        public void ALitGoalClearsOnceTheLampEntersAndGoesWhenTheLightLeaves()
+        {
+            using var play = Empty();
+            GameObject lamp = null, goal = null, shine = null, light = null, lampLight = null;
+            SettingValue.GetData.startStage = 1;
+            Engine.Build(() =>
+            {
+                Obj("GameManager").Add<GameManager>();
+                lamp = Lamp();
+                goal = Obj("Goal").Trigger();
+                var finish = goal.Add<NewStageFihshObject>();
+                finish.LIGHT = goal.Add<Light>();
+                finish.Mesh = goal.Add<MeshRenderer>();
+                finish.Source = goal.Add<AudioSource>();
+                finish.Object = shine = Obj("Shine", goal, active: false);
+                light = Obj("LightBall", tag: "LightObject");
+                lampLight = Obj("LampLight", tag: "TestLight");
+            });
+            Run(0.1f);
+            Enter(light, goal);                       // a thrown light opens the goal for 1.7 s
+            Assert.True(shine.activeSelf);
+            Run(2);
+            Assert.False(shine.activeSelf);
+            Enter(lamp, goal);
+            Assert.True(lamp.GetComponent<LampInfo>().control);
+            Assert.Equal(0, UserData.GetStageClearScore(1));
+            Enter(lampLight, goal);                   // the lamp's own light holds it open
+            Enter(lamp, goal);
+            Assert.False(lamp.GetComponent<LampInfo>().control);
+            Assert.Equal(3, UserData.GetStageClearScore(1));
+            Assert.Single(goal.GetComponents<GoalScript>());
             Assert.DoesNotContain("Exception", play.Output);
         }
     }

@@ -27,6 +27,13 @@ namespace Tests
             return lamp;
         }
 
+        /// <summary>Gives the object a trigger collider, as the prefab does where the script waits for OnTrigger*.</summary>
+        public static GameObject Trigger(this GameObject g)
+        {
+            g.Add<BoxCollider>().isTrigger = true;
+            return g;
+        }
+
         public static void Enter(GameObject a, GameObject b) => Engine.Contact(a, b, "Enter");
         public static void Run(float seconds) => Host.Frames(seconds);
     }

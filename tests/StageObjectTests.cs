@@ -57,7 +57,7 @@ namespace Tests
                 ground = Obj("Ground", tag: "GROUND");
                 screen = Obj("Screen", tag: "GROUND");
                 screen.Add<ScreenLightObject>();
-                light = Obj("LampLight", tag: "LightObject");
+                light = Obj("LampLight", tag: "LightObject").Trigger();
                 for (int i = 0; i < 3; i++)
                 {
                     rocks[i] = Obj("Rock" + i);

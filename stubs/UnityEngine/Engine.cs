@@ -143,13 +143,14 @@ namespace UnityEngine
             return any;
         }
 
-        /// <summary>Delivers a physics contact as the engine would: trigger and collision messages to both objects.</summary>
+        /// <summary>Delivers a physics contact as the engine would, to both objects: trigger messages when either
+        /// collider is a trigger, collision messages otherwise.</summary>
         public static void Contact(GameObject a, GameObject b, string phase)
         {
             Collider ca = a.GetComponent<Collider>() ?? a.AddComponent<BoxCollider>();
             Collider cb = b.GetComponent<Collider>() ?? b.AddComponent<BoxCollider>();
-            Send(a, "OnTrigger" + phase, cb); Send(b, "OnTrigger" + phase, ca);
-            Send(a, "OnCollision" + phase, new Collision(cb)); Send(b, "OnCollision" + phase, new Collision(ca));
+            if (ca.isTrigger || cb.isTrigger) { Send(a, "OnTrigger" + phase, cb); Send(b, "OnTrigger" + phase, ca); }
+            else { Send(a, "OnCollision" + phase, new Collision(cb)); Send(b, "OnCollision" + phase, new Collision(ca)); }
         }
 
         // ---- life cycle -----------------------------------------------------------------------
