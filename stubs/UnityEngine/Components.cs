@@ -340,6 +340,11 @@ namespace UnityEngine
         public bool enableEmission = true;
         public bool playOnAwake = true;
         bool playing;
+        internal bool awoken;
+        /// <summary>Engine: its object became active; one set to play on awake starts.</summary>
+        internal void Awaken() { if (awoken) return; awoken = true; if (playOnAwake) Play(true); }
+        /// <summary>Engine: its object went inactive; it stops and plays on awake again when reactivated.</summary>
+        internal void Asleep() { awoken = false; playing = false; }
         public MainModule main => new MainModule { system = this };
         public EmissionModule emission => new EmissionModule();
         public bool isPlaying => playing;

@@ -90,8 +90,11 @@ namespace UnityEngine
             if (building > 0) return;
             foreach (GameObject g in Objects.ToList())
                 if (g.activeInHierarchy)
+                {
+                    foreach (ParticleSystem p in g.components.OfType<ParticleSystem>()) Wake(p);
                     foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().ToList())
                         if (!b.awoken) Wake(b);
+                }
         }
         internal static Transform TransformOf(Object o) => o is GameObject g ? g.transform : (o as Component)?.transform;
 
@@ -158,6 +161,12 @@ namespace UnityEngine
         internal static void ComponentAdded(Component c)
         {
             if (c is MonoBehaviour b && c.gameObject.activeInHierarchy) Wake(b);
+            else if (c is ParticleSystem p && c.gameObject.activeInHierarchy) Wake(p);
+        }
+
+        static void Wake(ParticleSystem p)
+        {
+            if (building == 0 && p.gameObject.inScene) p.Awaken();
         }
 
         static void Wake(MonoBehaviour b)
@@ -174,6 +183,8 @@ namespace UnityEngine
                 bool reached = true;
                 for (Transform u = t; u != g.transform; u = u.parent) reached &= u.gameObject.activeSelfValue;
                 if (!reached) continue;
+                foreach (ParticleSystem p in t.gameObject.components.OfType<ParticleSystem>())
+                    if (nowActive) Wake(p); else p.Asleep();
                 foreach (MonoBehaviour b in t.gameObject.components.OfType<MonoBehaviour>().ToList())
                 {
                     if (nowActive) Wake(b);
