@@ -156,7 +156,7 @@ public class iTween : MonoBehaviour
         if (p is Vector3[] vs) pts.AddRange(vs);
         else if (p is Transform[] ts) foreach (Transform t in ts) pts.Add(local ? t.localPosition : t.position);
         else return null;
-        if (!args.TryGetValue("movetopath", out object m) || Convert.ToBoolean(m)) pts.Insert(0, from);
+        if ((!args.TryGetValue("movetopath", out object m) || Convert.ToBoolean(m)) && (pts.Count == 0 || pts[0] != from)) pts.Insert(0, from);
         return pts.Count > 0 ? pts.ToArray() : null;
     }
 
