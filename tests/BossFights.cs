@@ -450,6 +450,7 @@ public class BossFights
     public void SpiderBossLosesHpFromSoulsAndSmallLightsAndShowsTheGoalAtZero()
     {
         using var play = Fight(SpiderStage, number: 6);
+        UnityEngine.Random.InitState(1);          // where the small lights spawn, so how long one flies
         Host.Frames(11);
         Assert.True(BarShown);
         Assert.Equal(1, GameObject.Find("GameManager").GetComponent<TextOpenCheck>().NowCount);

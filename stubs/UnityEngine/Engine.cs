@@ -35,7 +35,7 @@ namespace UnityEngine
             FrameCount = 0;
             Time.Reset();
             Input.Reset();
-            Random.InitState(1);
+            Random.Reset();
             PlayerPrefs.Reload();
         }
 

@@ -200,7 +200,9 @@ namespace UnityEngine
 
     public static partial class Random
     {
-        static System.Random rng = new System.Random(1);
+        static System.Random rng = new System.Random();
+        /// <summary>A fresh seed at each start, as the engine does; a known sequence comes from InitState.</summary>
+        internal static void Reset() { rng = new System.Random(); }
         public static void InitState(int seed) { rng = new System.Random(seed); }
         public static int seed { set => InitState(value); }
         /// <summary>Integers: min inclusive, max exclusive (min when max is not above it).</summary>
