@@ -35,7 +35,7 @@ namespace UnityEngine
             FrameCount = 0;
             Time.Reset();
             Input.Reset();
-            Random.InitState(1);
+            Random.Reset();
             PlayerPrefs.Reload();
         }
 
@@ -90,8 +90,11 @@ namespace UnityEngine
             if (building > 0) return;
             foreach (GameObject g in Objects.ToList())
                 if (g.activeInHierarchy)
+                {
+                    foreach (ParticleSystem p in g.components.OfType<ParticleSystem>()) Wake(p);
                     foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().ToList())
                         if (!b.awoken) Wake(b);
+                }
         }
         internal static Transform TransformOf(Object o) => o is GameObject g ? g.transform : (o as Component)?.transform;
 
@@ -143,13 +146,14 @@ namespace UnityEngine
             return any;
         }
 
-        /// <summary>Delivers a physics contact as the engine would: trigger and collision messages to both objects.</summary>
+        /// <summary>Delivers a physics contact as the engine would, to both objects: trigger messages when either
+        /// collider is a trigger, collision messages otherwise.</summary>
         public static void Contact(GameObject a, GameObject b, string phase)
         {
             Collider ca = a.GetComponent<Collider>() ?? a.AddComponent<BoxCollider>();
             Collider cb = b.GetComponent<Collider>() ?? b.AddComponent<BoxCollider>();
-            Send(a, "OnTrigger" + phase, cb); Send(b, "OnTrigger" + phase, ca);
-            Send(a, "OnCollision" + phase, new Collision(cb)); Send(b, "OnCollision" + phase, new Collision(ca));
+            if (ca.isTrigger || cb.isTrigger) { Send(a, "OnTrigger" + phase, cb); Send(b, "OnTrigger" + phase, ca); }
+            else { Send(a, "OnCollision" + phase, new Collision(cb)); Send(b, "OnCollision" + phase, new Collision(ca)); }
         }
 
         // ---- life cycle -----------------------------------------------------------------------
@@ -157,6 +161,12 @@ namespace UnityEngine
         internal static void ComponentAdded(Component c)
         {
             if (c is MonoBehaviour b && c.gameObject.activeInHierarchy) Wake(b);
+            else if (c is ParticleSystem p && c.gameObject.activeInHierarchy) Wake(p);
+        }
+
+        static void Wake(ParticleSystem p)
+        {
+            if (building == 0 && p.gameObject.inScene) p.Awaken();
         }
 
         static void Wake(MonoBehaviour b)
@@ -173,6 +183,8 @@ namespace UnityEngine
                 bool reached = true;
                 for (Transform u = t; u != g.transform; u = u.parent) reached &= u.gameObject.activeSelfValue;
                 if (!reached) continue;
+                foreach (ParticleSystem p in t.gameObject.components.OfType<ParticleSystem>())
+                    if (nowActive) Wake(p); else p.Asleep();
                 foreach (MonoBehaviour b in t.gameObject.components.OfType<MonoBehaviour>().ToList())
                 {
                     if (nowActive) Wake(b);
