@@ -45,8 +45,6 @@ namespace UnityEngine
             scenes[name] = build;
             if (!sceneOrder.Contains(name)) sceneOrder.Add(name);
         }
-        internal static string SceneName(int index) => index >= 0 && index < sceneOrder.Count ? sceneOrder[index] : null;
-        internal static int SceneIndex(string name) => sceneOrder.IndexOf(name);
 
         /// <summary>Builds a scene now: the scene's objects go, those kept with DontDestroyOnLoad stay.</summary>
         public static void LoadSceneNow(string name)
@@ -231,13 +229,6 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Runs frames for that much game time at a time scale of 1.</summary>
-        public static void Run(float seconds)
-        {
-            int frames = (int)Math.Round(seconds / FrameTime);
-            for (int i = 0; i < frames; i++) Step();
-        }
-
         /// <summary>OnApplicationQuit on every behaviour; PlayerPrefs are written, as the engine does on exit.</summary>
         public static void Quit()
         {
@@ -251,7 +242,6 @@ namespace UnityEngine
         internal static void AddInvoke(MonoBehaviour b, string method, float delay, float repeat) =>
             invokes.Add(new InvokeEntry { target = b, method = method, time = Time.time + delay, repeat = repeat });
         internal static void CancelInvoke(MonoBehaviour b, string method) => invokes.RemoveAll(i => i.target == (object)b && (method == null || i.method == method));
-        internal static bool IsInvoking(MonoBehaviour b, string method) => invokes.Any(i => i.target == (object)b && (method == null || i.method == method));
 
         static void RunInvokes()
         {
@@ -301,7 +291,7 @@ namespace UnityEngine
             catch (Exception ex) { Debug.LogException(ex); c.done = true; return; }
             object y = c.routine.Current;
             c.wait = y;
-            c.waitUntil = y is WaitForSeconds w ? Time.time + w.seconds : y is WaitForSecondsRealtime r ? Time.unscaledTime + r.seconds : 0;
+            c.waitUntil = y is WaitForSeconds w ? Time.time + w.seconds : 0;
             if (y is IEnumerator nested) c.wait = StartCoroutine(c.owner, nested, null);
         }
 
@@ -443,9 +433,6 @@ namespace UnityEngine
         public void Reset() { }
     }
     public sealed partial class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
-    public sealed partial class WaitForSecondsRealtime : YieldInstruction { internal float seconds; public WaitForSecondsRealtime(float seconds) { this.seconds = seconds; } }
-    public sealed partial class WaitForEndOfFrame : YieldInstruction { }
-    public sealed partial class WaitForFixedUpdate : YieldInstruction { }
 
     public sealed partial class Coroutine : YieldInstruction
     {
@@ -461,7 +448,6 @@ namespace UnityEngine
             switch (wait)
             {
                 case WaitForSeconds _: return Time.time < waitUntil;
-                case WaitForSecondsRealtime _: return Time.unscaledTime < waitUntil;
                 case Coroutine c: return !c.done;
                 case AsyncOperation op: return !op.isDone;
                 case WWW www: return !www.isDone;
@@ -478,6 +464,5 @@ namespace UnityEngine
         public bool isDone { get; private set; }
         public float progress => isDone ? 1f : 0.9f;
         public bool allowSceneActivation { get; set; } = true;
-        public int priority { get; set; }
     }
 }

@@ -15,16 +15,12 @@ namespace UnityEngine
     {
         public static float timeScale = 1f;
         public static float time { get; private set; }
-        public static float unscaledTime { get; private set; }
         public static float deltaTime => Engine.FrameTime * timeScale;
         public static float unscaledDeltaTime => Engine.FrameTime;
         public static float fixedDeltaTime { get; set; } = Engine.FrameTime;
-        public static float smoothDeltaTime => deltaTime;
-        public static float realtimeSinceStartup => unscaledTime;
-        public static float timeSinceLevelLoad => time;
         public static int frameCount => Engine.FrameCount;
-        internal static void Reset() { timeScale = 1f; time = 0; unscaledTime = 0; }
-        internal static void BeginFrame() { time += deltaTime; unscaledTime += Engine.FrameTime; }
+        internal static void Reset() { timeScale = 1f; time = 0; }
+        internal static void BeginFrame() { time += deltaTime; }
         internal static void EndFrame() { }
     }
 
@@ -35,14 +31,6 @@ namespace UnityEngine
         Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
         LeftShift, RightShift, LeftControl, RightControl, Menu, Mouse0, Mouse1,
     }
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-    public partial struct Touch
-    {
-        public Vector2 position;
-        public Vector2 deltaPosition;
-        public TouchPhase phase;
-        public int fingerId;
-    }
 
     /// <summary>Input for the current frame, set by the host.</summary>
     public static partial class Input
@@ -52,23 +40,14 @@ namespace UnityEngine
         public static Vector3 mousePosition { get; set; }
         /// <summary>The mouse stands for a finger: one touch while button 0 is held.</summary>
         public static int touchCount => mouse[0] ? 1 : 0;
-        public static Touch GetTouch(int i) => default;
-        public static Touch[] touches => new Touch[0];
-        public static bool anyKey => held.Count > 0 || mouse.Any(m => m);
-        public static bool anyKeyDown => down.Count > 0 || mouseDown.Any(m => m);
         static KeyCode Named(string name) => Enum.TryParse(name.Replace(" ", ""), true, out KeyCode k) ? k : KeyCode.None;
         public static bool GetKey(string name) => GetKey(Named(name));
         public static bool GetKeyDown(string name) => GetKeyDown(Named(name));
-        public static bool GetKeyUp(string name) => GetKeyUp(Named(name));
         public static bool GetKey(KeyCode k) => held.Contains(k);
         public static bool GetKeyDown(KeyCode k) => down.Contains(k);
-        public static bool GetKeyUp(KeyCode k) => up.Contains(k);
         public static bool GetMouseButton(int b) => mouse[b];
         public static bool GetMouseButtonDown(int b) => mouseDown[b];
         public static bool GetMouseButtonUp(int b) => mouseUp[b];
-        public static float GetAxis(string name) => 0f;
-        public static float GetAxisRaw(string name) => 0f;
-        public static bool GetButtonDown(string name) => false;
 
         /// <summary>Host: the key is down during the next frame (pressed and released in it).</summary>
         public static void PressKey(KeyCode k) { down.Add(k); held.Add(k); releaseAfterFrame.Add(k); }
@@ -115,26 +94,16 @@ namespace UnityEngine
                 return p;
             }
         }
-        public static string dataPath => persistentDataPath;
         public static RuntimePlatform platform => Env("UNITY_PLATFORM", RuntimePlatform.WindowsEditor);
         public static SystemLanguage systemLanguage => Env("UNITY_LANGUAGE", SystemLanguage.English);
         public static NetworkReachability internetReachability =>
             Environment.GetEnvironmentVariable("UNITY_INTERNET") is string s && (s == "1" || s.Equals("true", StringComparison.OrdinalIgnoreCase))
                 ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;
-        public static bool isMobilePlatform => platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer;
-        public static bool isEditor => platform == RuntimePlatform.WindowsEditor || platform == RuntimePlatform.OSXEditor;
-        public static bool isPlaying => true;
         public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
-        public static string version => "1.0";
-        public static string loadedLevelName => Engine.activeScene;
-        public static int loadedLevel => Engine.SceneIndex(Engine.activeScene);
         public static void OpenURL(string url) => Console.WriteLine("[Application] OpenURL " + url);
         public static void Quit() => Console.WriteLine("[Application] Quit");
         public static void LoadLevel(string name) => Engine.RequestLoad(name);
-        public static void LoadLevel(int index) => Engine.RequestLoad(Engine.SceneName(index));
         public static AsyncOperation LoadLevelAsync(string name) => Engine.RequestLoad(name);
-        public static AsyncOperation LoadLevelAsync(int index) => Engine.RequestLoad(Engine.SceneName(index));
     }
 
     public static partial class Screen
@@ -142,11 +111,8 @@ namespace UnityEngine
         public static int width { get; private set; } = 1280;
         public static int height { get; private set; } = 720;
         public static bool fullScreen { get; set; } = true;
-        public static int sleepTimeout { get; set; }
         public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
     }
-
-    public static partial class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
 
     /// <summary>A key-value file, PlayerPrefs.json under persistentDataPath, written by Save.</summary>
     public static partial class PlayerPrefs
@@ -168,34 +134,16 @@ namespace UnityEngine
         public static void Reload() { values = null; }
         static void Set(string key, object v) => Values[key] = JsonSerializer.SerializeToElement(v);
         public static void SetString(string key, string v) => Set(key, v);
-        public static void SetInt(string key, int v) => Set(key, v);
-        public static void SetFloat(string key, float v) => Set(key, v);
         public static string GetString(string key, string fallback = "") =>
             Values.TryGetValue(key, out JsonElement e) && e.ValueKind == JsonValueKind.String ? e.GetString() : fallback;
-        public static int GetInt(string key, int fallback = 0) =>
-            Values.TryGetValue(key, out JsonElement e) && e.ValueKind == JsonValueKind.Number ? (int)e.GetDouble() : fallback;
-        public static float GetFloat(string key, float fallback = 0f) =>
-            Values.TryGetValue(key, out JsonElement e) && e.ValueKind == JsonValueKind.Number ? (float)e.GetDouble() : fallback;
-        public static bool HasKey(string key) => Values.ContainsKey(key);
-        public static void DeleteKey(string key) => Values.Remove(key);
-        public static void DeleteAll() => Values.Clear();
         public static void Save() => File.WriteAllText(FilePath, JsonSerializer.Serialize(Values));
     }
 
     public static partial class Debug
     {
         public static void Log(object message) => Console.WriteLine(message);
-        public static void Log(object message, Object context) => Log(message);
-        public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
-        public static void LogWarning(object message, Object context) => LogWarning(message);
         public static void LogError(object message) => Console.WriteLine("Error: " + message);
-        public static void LogError(object message, Object context) => LogError(message);
         public static void LogException(Exception e) => Console.WriteLine("Exception: " + e);
-        public static void DrawLine(Vector3 a, Vector3 b) { }
-        public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
-        public static void DrawRay(Vector3 a, Vector3 d) { }
-        public static void DrawRay(Vector3 a, Vector3 d, Color c) { }
-        public static void Break() { }
     }
 
     public static partial class Random
@@ -204,15 +152,10 @@ namespace UnityEngine
         /// <summary>A fresh seed at each start, as the engine does; a known sequence comes from InitState.</summary>
         internal static void Reset() { rng = new System.Random(); }
         public static void InitState(int seed) { rng = new System.Random(seed); }
-        public static int seed { set => InitState(value); }
         /// <summary>Integers: min inclusive, max exclusive (min when max is not above it).</summary>
         public static int Range(int min, int max) => max > min ? rng.Next(min, max) : min;
         /// <summary>Floats: both ends inclusive.</summary>
         public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
-        public static float value => (float)rng.NextDouble();
-        public static Vector3 insideUnitSphere => new Vector3(Range(-1f, 1f), Range(-1f, 1f), Range(-1f, 1f)).normalized * value;
-        public static Vector2 insideUnitCircle => new Vector2(Range(-1f, 1f), Range(-1f, 1f)).normalized * value;
-        public static Quaternion rotation => Quaternion.Euler(Range(0f, 360f), Range(0f, 360f), Range(0f, 360f));
     }
 
     /// <summary>JSON of the public (and [SerializeField]) fields; text that is not such JSON throws ArgumentException, as in the engine.</summary>
@@ -220,7 +163,6 @@ namespace UnityEngine
     {
         static readonly JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true };
         public static string ToJson(object obj) => JsonSerializer.Serialize(obj, obj.GetType(), options);
-        public static string ToJson(object obj, bool pretty) => ToJson(obj);
         public static T FromJson<T>(string json) => (T)FromJson(json, typeof(T));
         public static object FromJson(string json, Type type)
         {
@@ -237,29 +179,11 @@ namespace UnityEngine
         public static Object Load(string path) => assets.TryGetValue(path, out Object o) ? o : null;
         public static T Load<T>(string path) where T : Object => Load(path) as T;
         public static Object Load(string path, Type type) => Load(path);
-        public static T[] LoadAll<T>(string path) where T : Object => assets.Where(a => a.Key.StartsWith(path)).Select(a => a.Value).OfType<T>().ToArray();
-        public static void UnloadUnusedAssets() { }
     }
 
     public static partial class Physics
     {
         public static Vector3 gravity = new Vector3(0, -9.81f, 0);
-        public static bool Raycast(Vector3 origin, Vector3 direction) => false;
-        public static bool Raycast(Vector3 origin, Vector3 direction, float distance) => false;
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance) { hit = default; return false; }
-        public static bool Raycast(Ray ray, out RaycastHit hit) { hit = default; return false; }
-        public static bool Raycast(Ray ray, out RaycastHit hit, float distance) { hit = default; return false; }
-        public static void IgnoreCollision(Collider a, Collider b, bool ignore = true) { }
-        public static void IgnoreLayerCollision(int a, int b, bool ignore = true) { }
-    }
-    public partial struct Ray { public Vector3 origin, direction; public Ray(Vector3 o, Vector3 d) { origin = o; direction = d; } }
-    public partial struct RaycastHit { public Vector3 point; public Vector3 normal; public float distance; public Collider collider; public Transform transform => collider?.transform; }
-    public partial struct LayerMask
-    {
-        public int value;
-        public static int NameToLayer(string n) => 0;
-        public static int GetMask(params string[] names) => 0;
-        public static implicit operator int(LayerMask m) => m.value;
     }
 
     /// <summary>A download; no run reaches the network, so it ends at once with an error.</summary>
@@ -270,8 +194,6 @@ namespace UnityEngine
         public bool isDone => true;
         public string error => "Network is not reachable";
         public string text => "";
-        public byte[] bytes => new byte[0];
-        public float progress => 1f;
         public void Dispose() { }
     }
 }
@@ -280,18 +202,5 @@ namespace UnityEngine.SceneManagement
 {
     public partial struct Scene
     {
-        public string name;
-        public int buildIndex;
-        public bool isLoaded => true;
-    }
-    public enum LoadSceneMode { Single, Additive }
-    public static partial class SceneManager
-    {
-        public static void LoadScene(string name) => Engine.RequestLoad(name);
-        public static void LoadScene(string name, LoadSceneMode mode) => Engine.RequestLoad(name);
-        public static void LoadScene(int index) => Engine.RequestLoad(Engine.SceneName(index));
-        public static AsyncOperation LoadSceneAsync(string name) => Engine.RequestLoad(name);
-        public static AsyncOperation LoadSceneAsync(int index) => Engine.RequestLoad(Engine.SceneName(index));
-        public static Scene GetActiveScene() => new Scene { name = Engine.activeScene, buildIndex = Engine.SceneIndex(Engine.activeScene) };
     }
 }

@@ -12,8 +12,6 @@ namespace Trollpants.CloudOnce
         readonly string name;
         public UnifiedAchievement(string name) { this.name = name; }
 
-        public bool IsUnlocked => unlocked.Contains(name);
-
         public void Unlock()
         {
             if (unlocked.Add(name)) Console.WriteLine("[CloudOnce] Achievement unlocked: " + name);

@@ -28,6 +28,5 @@ namespace GooglePlayGames.BasicApi
     /// <summary>Present so that the callers' using directive resolves; the game builds no configuration.</summary>
     public class PlayGamesClientConfiguration
     {
-        public static readonly PlayGamesClientConfiguration DefaultConfiguration = new PlayGamesClientConfiguration();
     }
 }

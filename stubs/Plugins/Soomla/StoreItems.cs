@@ -11,7 +11,6 @@ namespace Soomla.Store
     /// <summary>What the game hands to SoomlaStore.Initialize: the goods it sells.</summary>
     public interface IStoreAssets
     {
-        int GetVersion();
         VirtualGood[] GetGoods();
     }
 
@@ -73,9 +72,6 @@ namespace Soomla.Store
         public MarketItem MarketItem;
         public PurchaseWithMarket(string productId, double price) : this(new MarketItem(productId, price)) { }
         public PurchaseWithMarket(MarketItem marketItem) { MarketItem = marketItem; }
-
-        public string GetPrice() => MarketItem.Price.ToString("0.00", CultureInfo.InvariantCulture);
-        public bool CanAfford() => true;
 
         /// <summary>No billing service: the purchase is reported cancelled, never paid.</summary>
         public void Buy(string payload)
