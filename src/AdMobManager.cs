@@ -50,7 +50,7 @@ public class AdMobManager : MonoBehaviour {
         string adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
         AdRequest request = new AdRequest.Builder().Build();
         FullBanner = new InterstitialAd(adUnitId);
-        // Reloads after every close, so the next eligible call has an ad ready.
+        // A new ad is loaded after every close, so the next eligible call has an ad ready.
         FullBanner.AdClosed += EventClose;
 
         FullBanner.LoadAd(request);
@@ -93,6 +93,9 @@ public class AdMobManager : MonoBehaviour {
         AdRequest.Builder TestDevice = new AdRequest.Builder();
         AdRequest request = TestDevice.AddTestDevice("SIMULATOR").AddTestDevice("YOUR_TEST_DEVICE_ID").Build();
 
+        // An interstitial is shown once, so the next one is a new ad.
+        FullBanner = new InterstitialAd("YOUR_INTERSTITIAL_AD_UNIT_ID");
+        FullBanner.AdClosed += EventClose;
         FullBanner.LoadAd(request);
     }
 

@@ -20,6 +20,8 @@ public class AdsMgr : MonoBehaviour
 
     public void EventAdClose(object sender, System.EventArgs args)
     {
+        interstitial = new InterstitialAd("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
+        interstitial.AdClosed += EventAdClose;
         interstitial.LoadAd(new AdRequest.Builder().Build());
     }
 

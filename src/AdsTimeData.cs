@@ -19,7 +19,7 @@ public class AdsTimeData : MonoBehaviour
     {
         get
         {
-            if ((UnityEngine.Object) AdsTimeData._userTimedata == (UnityEngine.Object) null)
+            if ((object) AdsTimeData._userTimedata == null)
                 AdsTimeData._userTimedata = new AdsTimeData();
             return AdsTimeData._userTimedata;
         }
@@ -186,7 +186,7 @@ public class AdsTimeData : MonoBehaviour
         // Elapsed minutes, counting a month as 30 days and a year as 365; e.g. 1 day, 2 hours and
         // 5 minutes give 1440 + 120 + 5 = 1565.
         int num1 = Year * 525600 + Moon * 43200 + Day * 1440 + Hour * 60 + Min;
-        if (num1 >= AdsTimeData.NowMin)
+        if (num1 * 60 + Sec >= AdsTimeData.NowMin * 60 + AdsTimeData.NowSec)
         {
             AdsTimeData.NowMin = 0;
             AdsTimeData.NowSec = 0;

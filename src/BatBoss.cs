@@ -159,6 +159,8 @@ public class BatBoss : MonoBehaviour
     // 라이트 에너지 맞았을 때,
     public void HitedLightEnergy()
     {
+        if (nowHp <= 0)
+            return;
         nowHp -= balanceData.hitedLightEnergyDam;
         uiCtrl.BossHpDownSet(balanceData.hitedLightEnergyDam);
 

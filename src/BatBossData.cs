@@ -18,6 +18,7 @@ public class BatBossData : MonoBehaviour
 	public GameObject B_BoomBossEffect;
 	public GameObject B_BossShield;
 	public bool isBoomAttack;
+	public Coroutine boomAttack;
 	private int boomAttackBossDamageCount;
 
 	private UIController uiConTroller;
@@ -77,7 +78,7 @@ public class BatBossData : MonoBehaviour
 
 			if (boomAttackBossDamageCount == 0) {
 				isBoomAttack = false;
-				StopCoroutine (StartAttack6 ());
+				BossMgr.StopCoroutine (boomAttack);
 				StartCoroutine (BossDamaged ());
 				B_BoomBossEffect.SetActive (false);
 				yield return new WaitForSeconds (4f);
@@ -100,7 +101,7 @@ public class BatBossData : MonoBehaviour
 			StopAllCoroutines ();
 			GameObject TempEffect = Instantiate (dieBoss, transform.position, Quaternion.identity) as GameObject;
 			TempEffect.transform.parent = transform.parent.parent;
-			StartCoroutine (BossMgr.BossEnd());
+			BossMgr.StartCoroutine (BossMgr.BossEnd());
 			StopAllCoroutines ();
 			Destroy (gameObject);
 		}

@@ -136,7 +136,7 @@ public class BatBossManager : MonoBehaviour
 		// 3번째 공격
 		else if (i == 3) {
 
-			StartCoroutine (batBoss.StartAttack6 ());
+			batBoss.boomAttack = StartCoroutine (batBoss.StartAttack6 ());
 
 		}
 		// 4번째 공격

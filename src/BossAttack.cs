@@ -64,7 +64,7 @@ public class BossAttack : MonoBehaviour {
                     GameObject dieEffect = (GameObject)Instantiate(lampDieEffect,lamp.transform.position,Quaternion.identity) as GameObject;
                     dieEffect.transform.parent = lamp.transform;
                 }
-                Vector3 explosionOffset = new Vector3(Random.Range(-2,2),Random.Range(-2,2),0);
+                Vector3 explosionOffset = new Vector3(Random.Range(-2,3),Random.Range(-2,3),0);
                 lamp.GetComponent<Rigidbody>().AddExplosionForce(2.5f,lamp.transform.position + explosionOffset,5.5f,1.5f,ForceMode.Impulse);
             }
             timer = 0;

@@ -28,6 +28,7 @@ public class ChageColorObject : MonoBehaviour {
 		{
 			StopCoroutine(NowCoroutine);
 		}
+		StopAllCoroutines();
 	}
 
 	/// <summary>

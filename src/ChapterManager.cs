@@ -111,6 +111,7 @@ public class ChapterManager : MonoBehaviour
         {
             isButton = false;
             RightLeftButton[1].SetActive(false);
+            rockObjcets[0].SetActive(false);
             chapterObjects[1].SetActive(false);
             chapterObjects[2].SetActive(false);
             chapterObjects[3].SetActive(false);

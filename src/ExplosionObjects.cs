@@ -11,7 +11,7 @@ public class ExplosionObjects : MonoBehaviour {
 		tempChild = new GameObject[tempObject.transform.childCount];
 		TempChild();
 	}
-	void CollisionEnter(Collision other){
+	void OnCollisionEnter(Collision other){
 if (other.gameObject.CompareTag("Monster")){
 			if (explosionEffect != null){
 				EffectOn();
@@ -28,6 +28,7 @@ if (other.gameObject.CompareTag("Monster")){
 		if (IsExplosion)
 		{
 			ExplosionStart();
+			IsExplosion = false;
 		}
 	}
 

@@ -27,11 +27,13 @@ public  class FadeInOutImage : MonoBehaviour {
     }
 
     public void StartFadeIn() {       
+        if (MyCoroutine != null) StopCoroutine(MyCoroutine);
         if (MyImage.color.a != 1)
         { MyCoroutine=StartCoroutine(FadeIn()); }       
     }
 
     public void StartFadeOut() {
+        if (MyCoroutine != null) StopCoroutine(MyCoroutine);
         if (MyImage.color.a != 0)
         { MyCoroutine=StartCoroutine(FadeOut()); }
     }

@@ -112,7 +112,7 @@ public class G_BossData : MonoBehaviour {
         {
             if (lamp.GetComponent<LampInfo>().GetDieCheck())
             {
-                yield return 0;
+                yield break;
             }
             StopAllCoroutines();
             bulletGenerator.SetActive(false);
@@ -143,7 +143,7 @@ public class G_BossData : MonoBehaviour {
         else if (EffNum == 2)
         {
             GameObject TempEff = Instantiate(gBossEff[1], gBossEffPos[0].position, gBossEffPos[0].rotation) as GameObject;
-            GameObject TempEff2 = Instantiate(gBossEff[1], gBossEffPos[1].position, gBossEffPos[0].rotation) as GameObject;
+            GameObject TempEff2 = Instantiate(gBossEff[1], gBossEffPos[1].position, gBossEffPos[1].rotation) as GameObject;
             TempEff.transform.parent = gBossEffPos[0];
             TempEff2.transform.parent = gBossEffPos[1];
         }

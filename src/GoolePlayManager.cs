@@ -12,7 +12,7 @@ public struct GoolePlayID
     public static string CH1CLEARALL = "CggInNSo_nMQAhAF";
     public static string CH2CLEARALL = "CggInNSo_nMQAhAG";
     public static string CH3CLEARALL = "CggInNSo_nMQAhAH";
-    public static string CH4CLEARALL = "CggInNSo_nMQAhAH";
+    public static string CH4CLEARALL = "CggInNSo_nMQAhAI";
     public static string LV2 = "CggInNSo_nMQAhAJ";
     public static string LV3 = "CggInNSo_nMQAhAK";
     public static string LV4 = "CggInNSo_nMQAhAL";

@@ -87,6 +87,7 @@ public class HideObjects : MonoBehaviour {
 		GetComponent<Renderer>().material = _base;
 		if (isGradualHide)
 		{
+			StopAllCoroutines();
 			StartCoroutine(HideOff());
 		}
 	}
@@ -105,6 +106,7 @@ public class HideObjects : MonoBehaviour {
 		}
 		if (isGradualHide)
 		{
+			StopAllCoroutines();
 			StartCoroutine(HideOn());
 		}
 		else{

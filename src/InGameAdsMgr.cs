@@ -137,6 +137,8 @@ public class InGameAdsMgr : MonoBehaviour
 
   		AdRequest.Builder builder = new AdRequest.Builder();
   		AdRequest request = builder.Build();
+  		interstitial = new InterstitialAd ("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
+  		interstitial.AdClosed += EventAdClose;
   		interstitial.LoadAd(request);
 	}	
     

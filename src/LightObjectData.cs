@@ -10,9 +10,14 @@ public class LightObjectData : MonoBehaviour
     
     public int lightObjectCount = 0;
 
-    public int[] lightObjectIndex;
+    public int[] lightObjectIndex = new int[12];
     private void Awake()
     {
+        if (_LightObjectData != null && _LightObjectData != this)
+        {
+            Destroy(gameObject);
+            return;
+        }
         _LightObjectData = this;
         DontDestroyOnLoad(this.gameObject);
         lightObjectIndex = new int[12];
@@ -22,7 +27,7 @@ public class LightObjectData : MonoBehaviour
     {
         get
         {
-            if (_LightObjectData == null)
+            if ((object)_LightObjectData == null)
             {
                 _LightObjectData = new LightObjectData();
 

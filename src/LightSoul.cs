@@ -31,10 +31,10 @@ public class LightSoul : MonoBehaviour {
     }
     private void Explosion() {
         Instantiate(pfExplosion,transform.position,Quaternion.identity);
-        renderer.material.SetColor("_TintColor",new Color(1,1,1,alpha));
         CameraController.SetShake(0.35f,0.2f);
         spider.GetComponent<SpiderBoss>().Hited(alpha);
         alpha = 0.1f;
+        renderer.material.SetColor("_TintColor",new Color(1,1,1,alpha));
         Invoke("ResetPos",1);
     }
     private void ResetPos() {

@@ -81,7 +81,7 @@ public class MainTitleManager : MonoBehaviour
                     StartCoroutine(ShopPanelSetActive(false));
                     GetComponent<ShopManager>().Reset();
                 }
-                else if (nowState == MainTitleState.TITLE && controllerSetting)        // 타이틀 씬에서 프리팹 설정 화면이 켜저있을 때 뒤로가기버튼을 누르면 실행
+                else if (nowState == MainTitleState.TITLE && controllerSetting.activeSelf)        // 타이틀 씬에서 프리팹 설정 화면이 켜저있을 때 뒤로가기버튼을 누르면 실행
                 {
                     Invoke("Delay", 0.1f);
                 }
@@ -200,6 +200,7 @@ public class MainTitleManager : MonoBehaviour
 
             while (async.progress < 0.7f)
             {
+                yield return null;
             }
 
             async.allowSceneActivation = false;

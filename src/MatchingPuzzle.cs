@@ -23,7 +23,7 @@ public class MatchingPuzzle : MonoBehaviour {
 	public void NowCountCheck(int _count, int number){
 		ListCheckNumber[count] = number;
 		count++;
-		Debug.Log (ListCheckNumber[number]);
+		Debug.Log (ListCheckNumber[count - 1]);
 		Debug.Log ("c " + count);
 	}
 
@@ -42,6 +42,10 @@ public class MatchingPuzzle : MonoBehaviour {
 			if(Target[ListCheckNumber[0]].colortype != Target[ListCheckNumber[1]].colortype){
 				ReSet();
 			}
+		}
+
+		if (count == 4 && Target[ListCheckNumber[2]].colortype != Target[ListCheckNumber[3]].colortype) {
+			ReSet();
 		}
 
 		if (count == 4) {

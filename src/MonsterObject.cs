@@ -104,10 +104,10 @@ public class MonsterObject : MonoBehaviour
 	{
 		//몬스터의 기본 정보로 되돌려줌
 		MoveToObject.transform.rotation = TempQua;
-		//몬스터가 이동하기 시작
-		MoveObject();
 		//실행될 방향 초기화
 		Dir = 0;
+		//몬스터가 이동하기 시작
+		MoveObject();
 	}
 
 	///////////////////////////////// 여기부터 몬스터와 플레이어 충돌 이동 상관 없음 ////////////////////////

@@ -52,7 +52,7 @@ public class MoveScroll : MonoBehaviour {
         while (i >= 0)
         {
             speed = i;
-            if (i == 1)
+            if (i <= 1)
             {
                 ScrollEffect[0].SetActive(false);
                 ScrollEffect[1].SetActive(false);

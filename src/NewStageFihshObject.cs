@@ -56,7 +56,10 @@ public class NewStageFihshObject : MonoBehaviour {
         Object.SetActive(true);
         LIGHT.enabled = true;
         Mesh.enabled = true;
-        gameObject.AddComponent<GoalScript>();
+        if (gameObject.GetComponent<GoalScript>() == null)
+        {
+            gameObject.AddComponent<GoalScript>();
+        }
         gameObject.GetComponent<GoalScript>().Setting();
     }
 

@@ -17,6 +17,9 @@ public class NoBulbPopUp_Mgr : MonoBehaviour {
 	Vector2 Pos_Home;
 	// Use this for initialization
 	void Start () {
+		Pos_Retry = UnPush_Retry.GetComponent<RectTransform>().localPosition;
+		Pos_Purchase = UnPush_Purchase.GetComponent<RectTransform>().localPosition;
+		Pos_Home = UnPush_Home.GetComponent<RectTransform>().localPosition;
 	}
 	
 	public void ClickDown_Retry()

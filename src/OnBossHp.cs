@@ -4,6 +4,7 @@ public class OnBossHp : MonoBehaviour
 {
     UIController bossUI;
     public GameObject boss;
+    bool isOn;
 
     // Use this for initialization
     void Start()
@@ -14,9 +15,10 @@ public class OnBossHp : MonoBehaviour
 
     void OnTriggerEnter(Collider Coll)
     {
-        if(Coll.CompareTag("Player"))
+        if(Coll.CompareTag("Player") && !isOn)
         {
-            // Every player entry schedules another call 7 s later.
+            // The first player entry starts the boss 7 s later.
+            isOn = true;
             Invoke("OnLifeInterface", 7.0f);
         }
     }

@@ -75,6 +75,7 @@ public class OpenningMgr : MonoBehaviour {
 				async.allowSceneActivation = false;
 				break;
 			}
+			yield return null;
 		}
 
 		// 86 s covers the opening, then 2.2 s of fade before Title is activated.

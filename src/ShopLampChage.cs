@@ -97,7 +97,7 @@ public class ShopLampChage : MonoBehaviour {
 
     public void ClickDown_ApplyButton()
     {
-        if (UserData.GetUserLevel() <= Number)
+        if (UserData.GetUserLevel() < Number)
         {
             return;
         }
@@ -105,7 +105,7 @@ public class ShopLampChage : MonoBehaviour {
     }
     public void ClickUp_ApplyButton()
     {
-        if (UserData.GetUserLevel() <= Number)
+        if (UserData.GetUserLevel() < Number)
         {
             return;
         }
@@ -155,11 +155,11 @@ public class ShopLampChage : MonoBehaviour {
         }
 
 
-        BuyCheck = true;
 
 
         if (UserData.GetUserStar() >= BuyMoney[Number])
         {
+            BuyCheck = true;
             Debug.Log("구매구매");
             Debug.Log(UserData.GetUserLevel());
             StartCoroutine(DownMoney(BuyMoney[Number]));
@@ -258,7 +258,7 @@ public class ShopLampChage : MonoBehaviour {
         {
             LanguageChange();
         }
-        else if (UserData.GetUserLevel() <= Number)
+        else if (UserData.GetUserLevel() < Number)
         {
             Buy.text = "-" + BuyMoney[Number].ToString();
         }

@@ -278,7 +278,9 @@ public class MoveSmallLight : MonoBehaviour {
 				GameObject.Find("Main Camera").GetComponent<CameraController>().SetTarget(Lamp);
 			}
 		}
-		EndObject.EndMoveLight();
+		if (EndObject != null){
+			EndObject.EndMoveLight();
+		}
 		Destroy(gameObject);
 	}
 }
@@ -321,9 +323,9 @@ public class NewStageCam : MonoBehaviour {
 	void Update () {
 	}
 	void Setting( GameObject other){
+		ReturnVector = MainController.transform.position;
+		LampT = other.transform;
 		if (!other.GetComponent<Rigidbody>().isKinematic){
-			ReturnVector = MainController.transform.position;
-			LampT = other.transform;
 			other.GetComponent<Rigidbody>().velocity = new Vector3(0.0f,0.0f,0.0f);
 			other.GetComponent<Rigidbody>().angularVelocity = new Vector3(0.0f,0.0f,0.0f);
 			other.GetComponent<LampInfo>().setControl(false);
@@ -835,12 +837,16 @@ public class SwitchStopItween : MonoBehaviour {
 		for (int i = 0; i < StopItweenObject.Length; i++){
 			iTween.Pause(StopItweenObject[i]);
 		}
-		target.Play("Stage5 Lever1");
+		if (target != null){
+			target.Play("Stage5 Lever1");
+		}
 	}
 	void StartItween() {
 		for (int i = 0; i < StopItweenObject.Length; i++){
 			iTween.Resume(StopItweenObject[i]);
 		}
-		target.Play("Stage5 Lever2");
+		if (target != null){
+			target.Play("Stage5 Lever2");
+		}
 	}
 }

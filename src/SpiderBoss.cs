@@ -193,7 +193,7 @@ public class SpiderBoss : MonoBehaviour {
     /// 타겟 지점에 도착 했을 때 일반공격!
     /// </summary>
     public void BaseAttack() {
-        int AttackAnimType = Random.Range(1,2);
+        int AttackAnimType = Random.Range(1,3);
         System.Text.StringBuilder AttackAnim = new System.Text.StringBuilder();
         AttackAnim.AppendFormat("attack{0}",AttackAnimType);
         ChangeAnimation(AttackAnim.ToString());
@@ -235,7 +235,7 @@ public class SpiderBoss : MonoBehaviour {
         hp = hp - otp;
 
         for(int i=0;i<otp;i++) {
-            BossUI.BossHpDownSet(100 / arachneData.maxHp);
+            BossUI.BossHpDownSet(100f / arachneData.maxHp);
         }
         if(hp <= 0) {
             //보스 체력 0일때 사운드 출력

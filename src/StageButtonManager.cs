@@ -85,6 +85,7 @@ public class StageButtonManager : MonoBehaviour
 		{
 			if (Input.GetMouseButton(0) || Input.GetKey(KeyCode.Escape))
 			{
+				isInGame = false;
 				AdsPanelStageStart();
 			}
 		}

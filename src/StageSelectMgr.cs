@@ -118,9 +118,9 @@ public class StageSelectMgr : MonoBehaviour {
             else if (Input.GetMouseButtonUp(0) && TouchCheck == false)
             {
                 Vector3 temp = Input.mousePosition - TouchPoint;
+                TouchCheck = true;
                 // A drag of 180 pixels or more counts as a swipe. Dragging left moves to the next
-                // chapter. At either end the swipe is ignored and TouchCheck stays false until the
-                // next press.
+                // chapter. At either end the swipe is ignored.
                 if (temp.x <= -180)
                 {
                     if (NowCount == chapterButton.Length - 1)
@@ -137,7 +137,6 @@ public class StageSelectMgr : MonoBehaviour {
                     }
                     MoveLeftButton();
                 }
-                TouchCheck = true;
             }
         }
     }
@@ -429,6 +428,10 @@ public class StageSelectMgr : MonoBehaviour {
 	/// </summary>
 	void ReSetPade(int _dir)
     {
+        if (Temp != null)
+        {
+            StopCoroutine(Temp);
+        }
         if (_dir == 0)
         {
 

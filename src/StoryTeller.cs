@@ -341,7 +341,7 @@ public class StoryTeller : MonoBehaviour
             CloseStoryTeller();
             for (int i = 0; i < ImageList.Length; i++)
             {
-                if (ImageList1[0] != null) ImageList[i].GetComponent<FadeInOutImage>().StartFadeOut();
+                ImageList[i].GetComponent<FadeInOutImage>().StartFadeOut();
             }
             for (int i = 0; i < 2; i++)
             {

@@ -64,8 +64,8 @@ public class Test_4_x : MonoBehaviour
                 yield return new WaitForSeconds(0.8f);
                 if (i == 0)
                 {
-                    // Tile 0 is placed after tile 4, so the array needs at least five tiles.
-                    NewFloor[i].transform.position = new Vector3(NewFloor[i + 4].transform.position.x + 1f, -1f, NewFloor[i + 4].transform.position.z);
+                    // Tile 0 is placed after the last tile.
+                    NewFloor[i].transform.position = new Vector3(NewFloor[NewFloor.Length - 1].transform.position.x + 1f, -1f, NewFloor[NewFloor.Length - 1].transform.position.z);
                     FloorMoveUp(i);
                 }
                 else

@@ -105,7 +105,7 @@ public class TotemManager : MonoBehaviour
         {
             if (Data.Hp < 100) // 보스의 체력이 100보다 낮다면
             {
-                Data.Hp += _Power / 2;
+                Data.Hp = Mathf.Min(Data.Hp + _Power / 2, 100);
                 uiCtrl.BossHpDownSet(-_Power / 2);
             }
         }

@@ -120,7 +120,7 @@ public class UserData : MonoBehaviour
     {
         get
         {
-            if (_userdata == null)
+            if ((object)_userdata == null)
             {
                 _userdata = new UserData();
 

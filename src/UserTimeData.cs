@@ -45,7 +45,7 @@ public class UserTimeData : MonoBehaviour
     {
         get
         {
-            if (_userTimedata == null)
+            if ((object)_userTimedata == null)
             {
                 _userTimedata = new UserTimeData();
             }

@@ -16,6 +16,7 @@ public class WWWManager : MonoBehaviour {
 		if (www.error != null) {
 			Debug.Log("EWQEWQ");
 			// On failure, Mgr.Back is never assigned.
+			www.Dispose();
 			yield break;
 		}
 
@@ -41,5 +42,6 @@ public class WWWManager : MonoBehaviour {
 		// falseは、まだ読み込んでいるアセットは開放しない
 		// trueにするとすべて開放する
 		bundle.Unload(false);
+		www.Dispose();
 	}
 }

@@ -5,6 +5,7 @@ public class stage2ReSetBox : MonoBehaviour {
     public GameObject ReSetBox;
     Vector3 TempVector;
     Vector3[] ReSetBoxVector;
+    Quaternion[] ReSetBoxRotation;
 
     void Start()
     {
@@ -14,18 +15,21 @@ public class stage2ReSetBox : MonoBehaviour {
         // Start positions of every sibling of ReSetBox, indexed by child order; the count and
         // order must not change before a reset.
         ReSetBoxVector = new Vector3[ReSetBox.transform.parent.childCount];
+        ReSetBoxRotation = new Quaternion[ReSetBox.transform.parent.childCount];
 
         for (int count = 0; count < ReSetBox.transform.parent.childCount; ++count)
         {
             ReSetBoxVector[count] = ReSetBox.transform.parent.GetChild(count).GetComponent<Transform>().position;
+            ReSetBoxRotation[count] = ReSetBox.transform.parent.GetChild(count).GetComponent<Transform>().rotation;
         }
     }
     void OnTriggerEnter(Collider collider)
     {
         // Trigger and collision contact with an object named Water both schedule a reset 0.1 s
-        // later.
+        // later; contacts within that time share one reset.
         if (collider.name == "Water")
         {
+            CancelInvoke("ReSetting");
             Invoke("ReSetting", 0.1f);
         }
         
@@ -36,6 +40,7 @@ public class stage2ReSetBox : MonoBehaviour {
 
         if (collider.gameObject.name == "Water")
         {
+            CancelInvoke("ReSetting");
             Invoke("ReSetting", 0.1f);
         }
     }
@@ -45,10 +50,12 @@ public class stage2ReSetBox : MonoBehaviour {
 
         for (int count = 0; count < tempGameObject.transform.childCount; ++count)
         {
-            // Every child needs a Rigidbody; its velocity is zeroed so it does not keep moving
-            // after being placed.
+            // Every child needs a Rigidbody; its velocity and spin are zeroed so it does not keep
+            // moving after being placed.
             tempGameObject.transform.GetChild(count).GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
+            tempGameObject.transform.GetChild(count).GetComponent<Rigidbody>().angularVelocity = new Vector3(0, 0, 0);
             tempGameObject.transform.GetChild(count).GetComponent<Transform>().position = ReSetBoxVector[count];
+            tempGameObject.transform.GetChild(count).GetComponent<Transform>().rotation = ReSetBoxRotation[count];
         }
         RealReSetting();
     }
@@ -61,6 +68,7 @@ public class stage2ReSetBox : MonoBehaviour {
         // end.
         GetComponent<Rigidbody>().useGravity = false;
         GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
+        GetComponent<Rigidbody>().angularVelocity = new Vector3(0, 0, 0);
         GetComponent<Transform>().position = TempVector;
 
         // The new joint reattaches this body to ReSetBox and breaks under force or torque above

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Tests
@@ -27,6 +28,7 @@ namespace Tests
                 Assert.All(at, i => Assert.True(i >= 0));
                 Assert.Equal(at.OrderBy(i => i), at);
                 Assert.True(play.Active("Canvas/TitlePanel") && play.Active("Canvas/SettingUI"));
+                Assert.Equal(0f, play.Get<Image>("OpeningSystem/OpeningUI/StoryImage3").color.a);   // the last image fades out with the captions
             }
             using (var again = new Play(dataPath: data))
             {

@@ -188,6 +188,8 @@ public class BossFights
         Assert.Equal(2.646f, Find("Door").transform.position.y, 3);
         Assert.True(Control);
         Assert.Empty(Find("Balls").transform.Cast<Transform>());
+        Host.Frames(100);                         // the colours stopped with the boss
+        Assert.Equal(0, Find("ColorObject").GetComponent<ChageColorObject>().GetNowColor());
         NoFault(play);
     }
 
@@ -669,6 +671,7 @@ public class BossFights
             Host.Frame();
             Assert.False(zone);
             Assert.Equal(80f - 20 * i, BossBar);
+            if (i == 0) Touch(Find("BossHpTrigger"), Lamp);   // entering again does not start the fight anew
         }
         Assert.NotEqual("die", boss.GetComponent<Animator>().currentState);
         Host.Frames(1.1f);

@@ -150,8 +150,11 @@ namespace Tests
         {
             using var play = StartStage(2, () => UserData.SetLastClearStage(2, 1), online: true);
             UserData.SetUserCoin(-UserData.GetUserCoin());
+            play.Find("Canvas/NoBulbPopUp/RetryButton").transform.localPosition = new Vector3(0, -100, 0);
             play.Do("click GameManager lampDie", "wait 2", "click GameManager Retry", "wait 1");
             Assert.True(play.Active("Canvas/NoBulbPopUp"));
+            play.Do("click Canvas/NoBulbPopUp ClickDown_Retry", "click Canvas/NoBulbPopUp ClickUp_Retry");    // the button springs back to its place
+            Assert.Equal(new Vector3(0, -100, 0), play.Find("Canvas/NoBulbPopUp/RetryButton").transform.localPosition);
             Assert.Equal(0, UserData.GetUserCoin());
             Assert.NotNull(play.Find("Stage2(Clone)"));
 

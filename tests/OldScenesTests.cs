@@ -1,4 +1,5 @@
 using System;
+using Example;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -91,6 +92,11 @@ namespace Tests
                 Assert.False(play.Active(Choose + "/LeftButton"));
                 play.Do("swipe 300 0", "wait 1.5");          // at the first chapter a right drag does nothing
                 Assert.False(play.Active(Choose + "/LeftButton"));
+                Input.SetMouse(0, true, new Vector3(340, 360, 0));      // then a short drag from elsewhere is no swipe
+                Host.Frame();
+                Input.SetMouse(0, false, new Vector3(390, 360, 0));
+                Host.Frames(1.5f);
+                Assert.False(play.Active(Choose + "/LeftButton"));
                 play.Do("swipe -200 0", "wait 1.5", "click " + Choose + " BuyCh");
                 Assert.True(play.Active(Choose + "/BuyEvent/Error_Pannel (1)"));   // chapter 1 not cleared
                 play.Do("swipe -200 0", "wait 1.5");      // the press closes the panel and is no swipe
@@ -141,8 +147,11 @@ namespace Tests
             list.value = "Korean";
             Assert.Equal("Korean", Localization.language);
 
-            play.Do("click SelectStage SetShop true", "wait 0.1",
-                "click 3D_UI/ShopUI NextRight", "click 3D_UI/ShopUI BuyButton", "wait 0.1");
+            play.Do("click SelectStage SetShop true", "wait 0.1");
+            for (int i = 0; i < 5; i++) play.Do("click 3D_UI/ShopUI NextRight");
+            play.Do("click 3D_UI/ShopUI BuyButton");      // 150 stars: too dear, and the next lamp can still be bought
+            for (int i = 0; i < 4; i++) play.Do("click 3D_UI/ShopUI NextLeft");
+            play.Do("click 3D_UI/ShopUI BuyButton", "wait 0.1");
             Assert.Equal(70, UserData.GetUserStar());
             Assert.Equal(1, UserData.GetUserLevel());
             play.Do("click 3D_UI/ShopUI SeleteLamp");

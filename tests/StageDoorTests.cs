@@ -157,6 +157,12 @@ namespace Tests
             Assert.All(colours, c => Assert.False(c.transform.GetChild(0).gameObject.activeSelf));
             Enter(lamp, colours[0]);
             Assert.False(colours[0].transform.GetChild(0).gameObject.activeSelf);
+            MatchingColor last = colours[3].GetComponent<MatchingColor>();
+            last.colortype = COLORLIST.GREEN;         // a first pair that matches and a second that does not
+            foreach (int i in new[] { 0, 2, 1, 3 }) { Enter(LightArrow(), colours[i]); Run(0.1f); }
+            Assert.False(matchSwitch.activeSelf);
+            Assert.All(colours, c => Assert.False(c.transform.GetChild(0).gameObject.activeSelf));
+            last.colortype = COLORLIST.RED;
             foreach (int i in new[] { 0, 2, 1, 3 }) { Enter(LightArrow(), colours[i]); Run(0.1f); }
             Assert.True(matchSwitch.activeSelf);
             Assert.DoesNotContain("Exception", play.Output);

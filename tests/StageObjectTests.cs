@@ -96,5 +96,77 @@ namespace Tests
             Assert.Same(hiddenLook, hidden.GetComponent<Renderer>().material);
             Assert.DoesNotContain("Exception", play.Output);
         }
+
+        [Fact]
+        public void AMonsterSetsOffTheExplosionOnceAndWaterPutsTheBoxesBackAsTheyStood()
+        {
+            using var play = new Play("Main");
+            GameObject barrel = null, piece = null, monster = null, plank = null, box = null, water = null;
+            Engine.Build(() =>
+            {
+                barrel = Obj("Barrel");
+                piece = Obj("Piece", active: false);
+                piece.Add<Rigidbody>();
+                var explosion = barrel.Add<ExplosionObjects>();
+                explosion.tempObject = Obj("Pieces");
+                explosion.explosionEffect = new[] { piece };
+                monster = Obj("Monster", tag: "Monster");
+                GameObject boxes = Obj("Boxes");
+                box = Obj("Box", boxes, x: 2);
+                box.Add<Rigidbody>();
+                plank = Obj("Plank", x: 5);
+                plank.Add<Rigidbody>();
+                plank.Add<stage2ReSetBox>().ReSetBox = box;
+                water = Obj("Water");
+            });
+            Run(0.1f);
+            Enter(monster, barrel);
+            Assert.True(piece.activeSelf);
+            barrel.GetComponent<ExplosionObjects>().IsExplosion = true;
+            Run(0.1f);
+            Vector3 pushed = piece.GetComponent<Rigidbody>().velocity;
+            Assert.True(pushed.y > 0);
+            Run(1);
+            Assert.Equal(pushed, piece.GetComponent<Rigidbody>().velocity);   // one push, not one a frame
+
+            box.transform.position = new Vector3(2, -4, 0);
+            box.transform.rotation = Quaternion.Euler(0, 0, 45);
+            box.GetComponent<Rigidbody>().angularVelocity = new Vector3(0, 0, 3);
+            Enter(plank, water);
+            Run(0.2f);
+            Assert.Equal(new Vector3(2, 0, 0), box.transform.position);
+            Assert.Equal(Quaternion.identity, box.transform.rotation);
+            Assert.Equal(Vector3.zero, box.GetComponent<Rigidbody>().angularVelocity);
+            Assert.DoesNotContain("Exception", play.Output);
+        }
+
+        [Fact]
+        public void ALightCarriedToAPlainTargetGoesAndACameraTourHandsBackALampThatWasHeld()
+        {
+            using var play = new Play("Main");
+            GameObject lamp = GameObject.Find("Lamp"), camera = GameObject.Find("Main Camera"), carrier = null, tour = null;
+            Engine.Build(() =>
+            {
+                carrier = Obj("SmallLight", x: 1);
+                var move = carrier.Add<MoveSmallLight>();
+                move.TagerObject = Obj("Target", x: 3);
+                tour = Obj("CameraTour", x: 2);
+                var cam = tour.Add<NewStageCam>();
+                cam.MoveObject = new[] { Obj("Sight", x: 8) };
+                cam.MoveTime = new[] { 1f };
+            });
+            Run(0.1f);
+            Enter(lamp, carrier);
+            Run(1.5f);
+            Assert.False(carrier);                    // arrived with no spider soul to tell: it is gone
+
+            lamp.GetComponent<Rigidbody>().isKinematic = true;
+            Vector3 start = camera.transform.position;
+            Enter(lamp, tour);
+            Run(4.3f);
+            Assert.Equal(start, camera.transform.position);
+            Assert.True(lamp.GetComponent<LampInfo>().control);
+            Assert.DoesNotContain("Exception", play.Output);
+        }
     }
 }

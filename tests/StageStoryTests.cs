@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using Example;
 using UnityEngine;
@@ -31,7 +32,7 @@ namespace Tests
                 teller.ImageList1 = new GameObject[2];
                 point = Obj("StoryPoint");
                 point.Add<BoxCollider>();
-                point.Add<ConnectStory>().StoryText = new TextAsset("First/line,2,0,0\nSecond,2,1,0\nThird,2,2,0\nFourth,2,0,0");
+                point.Add<ConnectStory>().StoryText = new TextAsset("First/line,2.0,0,0\nSecond,2,1,0\nThird,2,2,0\nFourth,2,0,0");
             });
             int offs = 0;
             StoryTeller.OffStory += () => offs++;
@@ -39,7 +40,10 @@ namespace Tests
             Enter(box, point);
             Run(1);
             Assert.False(StoryTeller.Instanace.IsOpenedStoryTeller());
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");     // a device whose decimal mark is a comma reads the same times
             Enter(lamp, point);
+            CultureInfo.CurrentCulture = culture;
             Run(3);                                   // "Second" is on
             StoryTeller.Instanace.Skip();             // on to "Third"
             StoryTeller.Instanace.Skip();             // too soon after the last skip: ignored

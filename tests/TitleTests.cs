@@ -223,7 +223,9 @@ namespace Tests
             play.Do("swipe -300 0", "wait 1.5");
             Assert.True(play.Active("Canvas/ChapterPanel/Chapter2") && play.Active("Canvas/ChapterPanel/Lock2"));
             Assert.Equal(0.2f, play.Get<RawImage>("Canvas/ChapterPanel/ChapterBackground").color.a);
-            play.Do("click TitleSystem ChapterBuy 2");
+            play.Do("click TitleSystem LeftButton", "wait 1.5");       // back on chapter 1, chapter 2's lock goes
+            Assert.True(play.Active("Canvas/ChapterPanel/Chapter1") && !play.Active("Canvas/ChapterPanel/Lock2"));
+            play.Do("swipe -300 0", "wait 1.5", "click TitleSystem ChapterBuy 2");
             Assert.True(play.Active("Canvas/ErrorPanel/Error0"));
             Assert.Equal("Not enough stars.", Text(play, "Canvas/ErrorPanel/Error0/Text0"));
             play.Do("swipe 0 0", "wait 0.2", "click TitleSystem ChapterBuy 3");

@@ -1,5 +1,6 @@
 // Stand-in for the GoogleMobileAds plug-in: plain ads with no network. Loading succeeds locally; Show
-// prints "[Ads] ..." to stdout, and a shown interstitial is closed at once (AdClosed is raised).
+// prints "[Ads] ..." to stdout, and a shown interstitial is closed at once (AdClosed is raised) and is
+// not loaded again: the next one is a new InterstitialAd.
 using System;
 using System.Collections.Generic;
 
@@ -43,10 +44,11 @@ namespace GoogleMobileAds.Api
     public class InterstitialAd
     {
         readonly string adUnitId;
-        bool loaded;
+        bool loaded, shown;
         public event EventHandler<EventArgs> AdClosed;
         public InterstitialAd(string adUnitId) { this.adUnitId = adUnitId; }
-        public void LoadAd(AdRequest request) { loaded = true; }
+        /// <summary>An interstitial is used once: after it was shown it loads nothing more.</summary>
+        public void LoadAd(AdRequest request) { loaded = !shown; }
         public bool IsLoaded() => loaded;
 
         /// <summary>Shows the loaded ad, which the viewer closes at once.</summary>
@@ -54,6 +56,7 @@ namespace GoogleMobileAds.Api
         {
             if (!loaded) return;
             loaded = false;
+            shown = true;
             Console.WriteLine("[Ads] interstitial " + adUnitId);
             AdClosed?.Invoke(this, EventArgs.Empty);
         }
