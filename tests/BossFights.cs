@@ -144,12 +144,13 @@ public class BossFights
         se.BossManager = boss;
     }
 
-    /// <summary>A spawned ball of that colour, landed on the ground, pushed by the lamp and flown to the boss.</summary>
+    /// <summary>A newly spawned ball of that colour (an older one may go at 9 s), landed on the ground, pushed by the lamp and flown to the boss.</summary>
     static void Shoot(string color)
     {
         GameObject ball = null;
+        var older = Kids(Find("Balls")).ToList();
         Assert.True(Until(() => (ball = Kids(Find("Balls"))
-            .FirstOrDefault(g => g.name == color + "(Clone)" && g.GetComponent<Rigidbody>() != null)) != null, 60));
+            .FirstOrDefault(g => g.name == color + "(Clone)" && g.GetComponent<Rigidbody>() != null && !older.Contains(g))) != null, 60));
         Host.Frames(0.5f);
         Touch(ball, GameObject.Find("Ground"));
         Host.Frame();
