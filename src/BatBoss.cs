@@ -159,7 +159,8 @@ public class BatBoss : MonoBehaviour
     // 라이트 에너지 맞았을 때,
     public void HitedLightEnergy()
     {
-        if (nowHp <= 0)
+        // After death (isStart off, isPhaseDirect on) a hit does nothing.
+        if (!isStart && isPhaseDirect)
             return;
         nowHp -= balanceData.hitedLightEnergyDam;
         uiCtrl.BossHpDownSet(balanceData.hitedLightEnergyDam);
