@@ -135,11 +135,7 @@ public class InGameAdsMgr : MonoBehaviour
 	{
   		print("event ad close!");
 
-  		AdRequest.Builder builder = new AdRequest.Builder();
-  		AdRequest request = builder.Build();
-  		interstitial = new InterstitialAd ("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-  		interstitial.AdClosed += EventAdClose;
-  		interstitial.LoadAd(request);
+  		AdMobInit();
 	}	
     
 	public void ShowInterstitial()
