@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>J1: the title program boots.</summary>
+    /// <summary>The title program boots.</summary>
     public class BootTests
     {
         static int Count(string text, string part) => text.Split(part).Length - 1;

@@ -7,7 +7,7 @@ using Xunit;
 namespace Tests;
 
 /// <summary>
-/// J18-J23: each boss fight built the way its stage prefab holds it, instanced by GameManager
+/// Each boss fight built the way its stage prefab holds it, instanced by GameManager
 /// beside the in-game core (the skins it builds the lamp from, UIController's boss bar, camera,
 /// sound), played by contacts and time.
 /// </summary>
@@ -68,7 +68,7 @@ public class BossFights
         return done();
     }
 
-    // ---- J18 totem boss ------------------------------------------------------------------
+    // ---- totem boss ----------------------------------------------------------------------
 
     static void TotemStage(GameObject s)
     {
@@ -194,7 +194,7 @@ public class BossFights
         NoFault(play);
     }
 
-    // ---- J19 bat boss --------------------------------------------------------------------
+    // ---- bat boss ------------------------------------------------------------------------
 
     static void BatStage(GameObject s)
     {
@@ -297,7 +297,7 @@ public class BossFights
         NoFault(play);
     }
 
-    // ---- J20 second boss -----------------------------------------------------------------
+    // ---- second boss ---------------------------------------------------------------------
 
     /// <summary>The in-game controls the second boss turns off and on.</summary>
     static void Controls(GameObject ui)
@@ -409,7 +409,7 @@ public class BossFights
         NoFault(play);
     }
 
-    // ---- J21 spider boss -----------------------------------------------------------------
+    // ---- spider boss ---------------------------------------------------------------------
 
     static void SpiderStage(GameObject s)
     {
@@ -487,7 +487,7 @@ public class BossFights
         NoFault(play);
     }
 
-    // ---- J22 final boss ------------------------------------------------------------------
+    // ---- final boss ----------------------------------------------------------------------
 
     static void FinalStage(GameObject s)
     {
@@ -622,7 +622,7 @@ public class BossFights
         NoFault(play);
     }
 
-    // ---- J23 light-zone totem boss -------------------------------------------------------
+    // ---- light-zone totem boss -----------------------------------------------------------
 
     static void LightZoneStage(GameObject s)
     {

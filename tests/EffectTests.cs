@@ -5,7 +5,7 @@ using static Tests.StageKit;
 
 namespace Tests
 {
-    /// <summary>J24: effects and small behaviours.</summary>
+    /// <summary>Effects and small behaviours.</summary>
     public class EffectTests
     {
         static GameObject Shuriken(string name, bool onlyDeactivate)

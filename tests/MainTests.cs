@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>J13 (game flow and HUD) and J14 (the lamp), reached from a stage start on the title.</summary>
+    /// <summary>The game flow and HUD, and the lamp, reached from a stage start on the title.</summary>
     public class MainTests
     {
         const string Chapter1 = "Canvas/ChapterPanel/Chapter1";

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The older boot scene (J2), the older NGUI stage select and shop (J12) and the plug-in demos (J25).</summary>
+    /// <summary>The older boot scene, the older NGUI stage select and shop and the plug-in demos.</summary>
     public class OldScenesTests
     {
         const string Choose = "SelectStage/ChooseStage";
@@ -36,7 +36,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J2_LogoCautionAndOpeningThenTitle()
+        public void LogoCautionAndOpeningThenTitle()
         {
             using var play = new Play("Logo");
             play.Do("wait 20");
@@ -53,7 +53,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J2_EscapeSkipsOnlyOnceTheOpeningRuns()
+        public void EscapeSkipsOnlyOnceTheOpeningRuns()
         {
             using var play = new Play("Logo");
             play.Do("wait 6", "key escape", "wait 0.1");
@@ -64,7 +64,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J12_SwipeToChapterTwoAndBuyIt()
+        public void SwipeToChapterTwoAndBuyIt()
         {
             using var play = StageSelectWith(() =>
             {
@@ -84,7 +84,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J12_ShortDragsErrorPanelsAndReopenedChapter()
+        public void ShortDragsErrorPanelsAndReopenedChapter()
         {
             using (var play = new Play("StageSelect"))
             {
@@ -121,7 +121,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J12_AnOpenStageStartsMainAndAClosedOneDoesNothing()
+        public void AnOpenStageStartsMainAndAClosedOneDoesNothing()
         {
             using var play = new Play("StageSelect");
             play.Do("wait 0.5", "click " + Choose + "/Chapter1/Stage3 StageStart", "wait 0.1");
@@ -136,7 +136,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J12_ShopSkinsBulbsLanguageAndOfflineBundle()
+        public void ShopSkinsBulbsLanguageAndOfflineBundle()
         {
             using var play = StageSelectWith(() => UserData.SetUserStar(100));
             Assert.Contains("EWQEWQ", play.Output);   // WWWManager: no bundle offline, the background stays
@@ -174,7 +174,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J25_DemosOnAnySwipeAndLeanTween()
+        public void DemosOnAnySwipeAndLeanTween()
         {
             using (var play = new Play("Demo"))
             {

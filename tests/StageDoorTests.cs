@@ -5,7 +5,7 @@ using static Tests.StageKit;
 
 namespace Tests
 {
-    /// <summary>J16: doors, switches and puzzles, built into the scene "Main" beside the lamp the game builds.</summary>
+    /// <summary>Doors, switches and puzzles, built into the scene "Main" beside the lamp the game builds.</summary>
     public class StageDoorTests
     {
         static GameObject Lamp => GameObject.Find("Lamp");

@@ -5,7 +5,7 @@ using static Tests.StageKit;
 
 namespace Tests
 {
-    /// <summary>J17: moving and hazard objects.</summary>
+    /// <summary>Moving and hazard objects.</summary>
     public class StageObjectTests
     {
         [Fact]

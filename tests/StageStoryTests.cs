@@ -9,7 +9,7 @@ using static Tests.StageKit;
 
 namespace Tests
 {
-    /// <summary>J15: story captions and the stage 1 tutorial.</summary>
+    /// <summary>Story captions and the stage 1 tutorial.</summary>
     public class StageStoryTests
     {
         [Fact]

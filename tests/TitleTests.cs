@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>J3-J11: the title jobs, driven as a player taps the title's buttons.</summary>
+    /// <summary>The title jobs, driven as a player taps the title's buttons.</summary>
     public class TitleTests
     {
         const BindingFlags Any = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
@@ -48,7 +48,7 @@ namespace Tests
             PlayerPrefs.SetString("SaveTimeData", Convert.ToBase64String(stream.ToArray()));
         }
 
-        // ---- J3 ----
+        // ---- player data ----
         [Fact]
         public void PlayerDataIsSavedAtOnceLoadedByTheNextRunAndResetKeepsTheLanguage()
         {
@@ -83,7 +83,7 @@ namespace Tests
             }
         }
 
-        // ---- J4 ----
+        // ---- bulb refill timer ----
         [Fact]
         public void BulbTimerCountsDownAddsABulbWaitsWhenFullAndCreditsTimeAway()
         {
@@ -127,7 +127,7 @@ namespace Tests
                 Assert.Equal(Math.Min(5, minutesAway / 15), UserData.GetUserCoin());
         }
 
-        // ---- J5 ----
+        // ---- ad timer ----
         [Fact]
         public void AdTimerRunsItsThreeMinuteCycleAndIsSavedAsJson()
         {
@@ -171,7 +171,7 @@ namespace Tests
             }
         }
 
-        // ---- J6 ----
+        // ---- settings ----
         [Fact]
         public void SettingsLanguageSoundCreditsQuitPromptAndController()
         {
@@ -208,7 +208,7 @@ namespace Tests
             Assert.Equal(0, UserData.GetUserController());
         }
 
-        // ---- J7 ----
+        // ---- chapters and stages ----
         [Fact]
         public void ChaptersBuyAndLockStagesStartAndEscapeGoesBack()
         {
@@ -264,7 +264,7 @@ namespace Tests
             Assert.Null(play.Find("TitleSystem"));      // the title is gone: "Main" was loaded
         }
 
-        // ---- J8 ----
+        // ---- store ----
         [Fact]
         public void StoreTurnsStarsIntoBulbsAndTheStoreAnswersUnpaid()
         {
@@ -305,7 +305,7 @@ namespace Tests
             Assert.Contains("Achievement unlocked: InApp_01", play.Output);
         }
 
-        // ---- J9 ----
+        // ---- skin shop ----
         [Fact]
         public void SkinShopBrowsesBuysLevelsAndInAppSkins()
         {
@@ -345,7 +345,7 @@ namespace Tests
             Assert.True(play.Active("Canvas/ChapterPanel") && !play.Active("Canvas/ShopPanel"));
         }
 
-        // ---- J10 ----
+        // ---- Google Play and cloud ----
         [Fact]
         public void CloudSaveAndLoadRoundTripAndSignInChecksAchievements()
         {
@@ -378,7 +378,7 @@ namespace Tests
             Assert.True(UserData.GetReviewCheak());
         }
 
-        // ---- J11 ----
+        // ---- ads ----
         [Fact]
         public void InterstitialsAfterAStageEverySecondBannerCallAndThePelritixPopup()
         {
