@@ -8,12 +8,12 @@ public class BlackholeObject : MonoBehaviour {
 	private EllipsoidParticleEmitter CollBoom;
 	private Transform Player;
 	private GameObject gameManager;
-	private GameObject b;
+	private GameObject brighten;
 	// Use this for initialization
 	void Start () {
 		fTime = 0;
 		gameManager = GameObject.Find("GameManager");
-		b = GameObject.Find("Brighten");
+		brighten = GameObject.Find("Brighten");
 	}
 	/// <summary>
 	/// Uses a 0.3 s iTween as a timer: each update calls BlackSizeDown and completion destroys this
@@ -71,7 +71,7 @@ public class BlackholeObject : MonoBehaviour {
 		else if(other.transform.tag == "Player")
 		{
 			other.gameObject.GetComponent<LampMoveManager>().SetJoystick(false);
-			b.SetActive(true);
+			brighten.SetActive(true);
 			Player = other.gameObject.GetComponent<Transform>();
 			PlayerBlack(other.gameObject);
 			
@@ -115,7 +115,7 @@ public class BlackholeObject : MonoBehaviour {
 	{
 		Debug.Log("Eqweqw");
 		DestroyObject(Move);
-		GameObject.Find("Main Camera").GetComponent<CameraController>().SettingTag(b);
+		GameObject.Find("Main Camera").GetComponent<CameraController>().SettingTag(brighten);
 	}
 	private void EndPlayerMove()
 	{
