@@ -3,13 +3,13 @@ using UnityEngine;
 
 public class BasicBullet : MonoBehaviour
 {
-    private Vector3 Vec = new Vector3(0.0f, 0.0f, 0.00005f);
+    private Vector3 Force = new Vector3(0.0f, 0.0f, 0.00005f);
 
     // Use this for initialization
     void Start()
     {
         // A one-time push along world z; nothing keeps it moving afterwards.
-        GetComponent<Rigidbody>().AddForce(Vec);
+        GetComponent<Rigidbody>().AddForce(Force);
     }
 
     void OnCollisionEnter(Collision col)
