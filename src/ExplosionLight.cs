@@ -7,8 +7,7 @@ public class ExplosionLight : MonoBehaviour {
 
     private void OnCollisionEnter(Collision coll) {
         if(!checkExplosion) {
-            GameObject Move = (GameObject)Instantiate(pfLightExplosion,gameObject.transform.position,Quaternion.identity);
-            Destroy(Move,1.0f);
+            Destroy(Instantiate(pfLightExplosion,gameObject.transform.position,Quaternion.identity),1.0f);
             if(coll.gameObject.CompareTag("boss")) {
                 coll.gameObject.SendMessage("Hited",SendMessageOptions.DontRequireReceiver);
                 CameraController.SetShake(0.1f,0.15f);
