@@ -49,20 +49,20 @@ public class CreateDownObject : MonoBehaviour
 					if(!Monster)
 					{
 						//오브젝트 생성
-						GameObject _O = (GameObject) Instantiate(Object, transform.position, Quaternion.identity);
+						Instantiate(Object, transform.position, Quaternion.identity);
 	
 					}
 					//몬스터인경우
 					if(Monster)
 					{
 						//몬스터 원본 생성
-						GameObject Tem = (GameObject) Instantiate(Object);
+						GameObject newMonster = (GameObject) Instantiate(Object);
 						//몬스터 원본의 위치를 현재 위치로 변경
-						Tem.transform.position = transform.position;
+						newMonster.transform.position = transform.position;
 						//180도 회전
-						Tem.transform.Rotate(new Vector3(0, 180, 0));
+						newMonster.transform.Rotate(new Vector3(0, 180, 0));
 						//몬스터 원본을 몬스터 와이브 생성 위치의 자식 개체로 만들어줌
-						Tem.transform.parent = CreateParent;
+						newMonster.transform.parent = CreateParent;
 					}
 				}
 				//초기화
