@@ -138,26 +138,26 @@ public class HoopObject : MonoBehaviour {
 	//이동이 끝나면 실행되는 함수
 	void EndMove()
 	{
-		int _C = Count;
+		int finishedPath = Count;
 		//무빙 카운팅 수 증가
 		Count ++;
 		//0인경우 아래로 내려가는 경우
-		if(_C == 0)
+		if(finishedPath == 0)
 		{
 			DownMoveEnd();
 		}
 		//왼쪽으로 이동
-		else if(_C == 1)
+		else if(finishedPath == 1)
 		{
 			LeftMoveEnd();
 		}
 		//가운데로 이동
-		else if(_C == 2)
+		else if(finishedPath == 2)
 		{
 			MoveHoop();
 		}
 		//가운데로 이동후 마지막 줄에서 정지
-		else if(_C == 3)
+		else if(finishedPath == 3)
 		{
 			Count = 3;
 			MoveHoop();
