@@ -16,13 +16,13 @@ public class MonsterObject : MonoBehaviour
 	//현재 상태
 	private int state;
 	//기본 각도
-	private Quaternion TempQua;
+	private Quaternion StartRotation;
 	//기본 포지션
-	private Vector3 TempVector3;
+	private Vector3 StartPosition;
 	//공격간 홀딩 타임
-	private float tempTime;
+	private float holdTime;
 	//값 저장소
-	private Vector3[] Temp;
+	private Vector3[] MovePoints;
 	private GameObject gameManager;
 
 
@@ -31,11 +31,11 @@ public class MonsterObject : MonoBehaviour
 	{
 		gameManager = GameObject.Find("GameManager");
 		//최기화
-		tempTime = 0f;
+		holdTime = 0f;
 		//기본 각도 저장
-		TempQua = MoveToObject.transform.rotation;
+		StartRotation = MoveToObject.transform.rotation;
 		//기본 경로 저장
-		TempVector3 = MoveToObject.transform.position;
+		StartPosition = MoveToObject.transform.position;
 		//램프 값 초기화
 		Lamp = GameObject.Find("Lamp");
 		//컨트롤 값 초기화		
@@ -43,11 +43,11 @@ public class MonsterObject : MonoBehaviour
 		//실행될 방향 밝생
 		Dir = Random.Range(0,2);
 		//빈값 초기화
-		Temp = new Vector3[2];
+		MovePoints = new Vector3[2];
 		//현재 이동할 오브젝트에 - 이동 범위를 저장 (-위치)
-		Temp[0] = transform.position-MoveVector;
+		MovePoints[0] = transform.position-MoveVector;
 		//현재 이동할 오브젝트에 + 이동 범위를 저장 (+위치)
-		Temp[1] = transform.position+MoveVector;
+		MovePoints[1] = transform.position+MoveVector;
 		
 		//이동 벡터가 0이 아닌경우
 		if(MoveVector != new Vector3(0f,0f,0f))
@@ -66,7 +66,7 @@ public class MonsterObject : MonoBehaviour
 		//Hashtable 을 저장
 		Hashtable _Hash = new Hashtable();
 		//움직임이 완료될때 증가되는 포지션 값을 무엇으로 지정할지 
-		_Hash.Add("position", Temp[Dir]);
+		_Hash.Add("position", MovePoints[Dir]);
 		//이동 방식
 		_Hash.Add("easetype", iTween.EaseType.linear);
 		//이동 실행되는 시간
@@ -85,7 +85,7 @@ public class MonsterObject : MonoBehaviour
 		//Hashtable 을 저장
 		Hashtable _Hash = new Hashtable();
 		//움직임이 완료될때 증가되는 포지션 값을 무엇으로 지정할지 
-		_Hash.Add("position", TempVector3);
+		_Hash.Add("position", StartPosition);
 		//이동 방식
 		_Hash.Add("easetype", iTween.EaseType.linear);
 		//이동 실행되는 시간
@@ -103,7 +103,7 @@ public class MonsterObject : MonoBehaviour
 	void EndRetrunObject()
 	{
 		//몬스터의 기본 정보로 되돌려줌
-		MoveToObject.transform.rotation = TempQua;
+		MoveToObject.transform.rotation = StartRotation;
 		//실행될 방향 초기화
 		Dir = 0;
 		//몬스터가 이동하기 시작
@@ -148,9 +148,9 @@ public class MonsterObject : MonoBehaviour
 			//몬스터가 공격을 하는 순간 이동을 중지
 			StopMove();
 			//시간 측정
-			tempTime += Time.deltaTime;
+			holdTime += Time.deltaTime;
 			//2초가 지났으면
-			if(tempTime >= 2f)
+			if(holdTime >= 2f)
 			{
 				//램프의 생명력을 감소
 				Lamp.GetComponent<LampInfo>().addLight(-AttackPower);
@@ -165,7 +165,7 @@ public class MonsterObject : MonoBehaviour
 					gameManager.SendMessage("lampDie", SendMessageOptions.DontRequireReceiver);
 				}
 				///몬스터 시간 초기화
-				tempTime = 0f;
+				holdTime = 0f;
 			}
 		}
 		//다음 알고리즘을 위한 상태값 지정
