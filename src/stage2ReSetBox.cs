@@ -3,14 +3,14 @@ using UnityEngine;
 public class stage2ReSetBox : MonoBehaviour {
 
     public GameObject ReSetBox;
-    Vector3 TempVector;
+    Vector3 StartPosition;
     Vector3[] ReSetBoxVector;
     Quaternion[] ReSetBoxRotation;
 
     void Start()
     {
         // This object's own start position, restored after the sibling boxes are reset.
-        TempVector = GetComponent<Transform>().position;
+        StartPosition = GetComponent<Transform>().position;
 
         // Start positions of every sibling of ReSetBox, indexed by child order; the count and
         // order must not change before a reset.
@@ -46,16 +46,16 @@ public class stage2ReSetBox : MonoBehaviour {
     }
     void ReSetting()
     {
-        GameObject tempGameObject = (ReSetBox.transform.parent).gameObject;
+        GameObject boxParent = (ReSetBox.transform.parent).gameObject;
 
-        for (int count = 0; count < tempGameObject.transform.childCount; ++count)
+        for (int count = 0; count < boxParent.transform.childCount; ++count)
         {
             // Every child needs a Rigidbody; its velocity and spin are zeroed so it does not keep
             // moving after being placed.
-            tempGameObject.transform.GetChild(count).GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
-            tempGameObject.transform.GetChild(count).GetComponent<Rigidbody>().angularVelocity = new Vector3(0, 0, 0);
-            tempGameObject.transform.GetChild(count).GetComponent<Transform>().position = ReSetBoxVector[count];
-            tempGameObject.transform.GetChild(count).GetComponent<Transform>().rotation = ReSetBoxRotation[count];
+            boxParent.transform.GetChild(count).GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
+            boxParent.transform.GetChild(count).GetComponent<Rigidbody>().angularVelocity = new Vector3(0, 0, 0);
+            boxParent.transform.GetChild(count).GetComponent<Transform>().position = ReSetBoxVector[count];
+            boxParent.transform.GetChild(count).GetComponent<Transform>().rotation = ReSetBoxRotation[count];
         }
         RealReSetting();
     }
@@ -69,7 +69,7 @@ public class stage2ReSetBox : MonoBehaviour {
         GetComponent<Rigidbody>().useGravity = false;
         GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
         GetComponent<Rigidbody>().angularVelocity = new Vector3(0, 0, 0);
-        GetComponent<Transform>().position = TempVector;
+        GetComponent<Transform>().position = StartPosition;
 
         // The new joint reattaches this body to ReSetBox and breaks under force or torque above
         // 15.
