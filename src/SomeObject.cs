@@ -117,7 +117,7 @@ public class SwitchCollMoveObject : MonoBehaviour {
 	public GameObject MoveObject; 
 	public Vector3 MoveVector;
 	public GameObject[] ActiveObject;
-	private Vector3[] TempVector3;
+	private Vector3[] MovePoints;
 	private int NowCount;
 	public float MoveTime = 2.0f;
 	public float AutoTime = 4.0f;
@@ -128,9 +128,9 @@ public class SwitchCollMoveObject : MonoBehaviour {
 	void Start () {
 		MoveIng = false;
 		NowCount = 0;
-		TempVector3 = new Vector3[2];
-		TempVector3[0] = MoveVector;
-		TempVector3[1] = MoveObject.transform.position;
+		MovePoints = new Vector3[2];
+		MovePoints[0] = MoveVector;
+		MovePoints[1] = MoveObject.transform.position;
 	}
 	
 	void Update () {
@@ -153,7 +153,7 @@ public class SwitchCollMoveObject : MonoBehaviour {
 		}
 		MoveIng = true;
 		Hashtable args = new Hashtable();
-        args.Add("position", TempVector3[NowCount]);
+        args.Add("position", MovePoints[NowCount]);
         args.Add("easetype", iTween.EaseType.linear);
         args.Add("time", MoveTime);
         args.Add("oncompletetarget", this.gameObject);
@@ -305,7 +305,7 @@ public class NewStageCam : MonoBehaviour {
 	private CameraController MainController;
 	private bool Check = true;
 	public Light LIGHT;
-	private Vector3[] zValue;
+	private Vector3[] camPositions;
 	private Vector3 ReturnVector;
 	private Transform LampT;
 	private int Number;
@@ -313,9 +313,9 @@ public class NewStageCam : MonoBehaviour {
 	void Start () {
 		MainController = GameObject.Find("Main Camera").GetComponent<CameraController>();
 		Check = true;
-		zValue = new Vector3[MoveObject.Length];
+		camPositions = new Vector3[MoveObject.Length];
 		for (int i = 0; i < MoveObject.Length; i++){
-			zValue[i] = new Vector3(MoveObject[i].transform.position.x,MoveObject[i].transform.position.y + 0.9f,MoveObject[i].transform.position.z - 2.5f); 
+			camPositions[i] = new Vector3(MoveObject[i].transform.position.x,MoveObject[i].transform.position.y + 0.9f,MoveObject[i].transform.position.z - 2.5f); 
 		}
 		
 	}
@@ -361,7 +361,7 @@ public class NewStageCam : MonoBehaviour {
 	}
 	void CMove() {
 		Hashtable args = new Hashtable();
-        args.Add("position", zValue[Number]);
+        args.Add("position", camPositions[Number]);
         args.Add("easetype", iTween.EaseType.linear);
         args.Add("time", MoveTime[Number]);
         args.Add("oncompletetarget", this.gameObject);
@@ -407,14 +407,14 @@ public class NewStageCam : MonoBehaviour {
 	}
 
 	IEnumerator LightDown(Light _light){
-		for(float i=(float)0.0f; i<1.0f; i=i+0.01f){
+		for(float i=0.0f; i<1.0f; i=i+0.01f){
 			_light.intensity = i;
 			yield return 0;
 		}
 	}
 
 	IEnumerator LightUp(Light _light){
-		for(float i=(float)1.0f; i>0.0f; i=i-0.01f){
+		for(float i=1.0f; i>0.0f; i=i-0.01f){
 			_light.intensity = i;
 			yield return 0;
 		}
@@ -712,9 +712,9 @@ public class Stage8DieBox : MonoBehaviour {
 		StartCoroutine(EndBox(GetComponent<Transform>()));
 	}
 
-	IEnumerator EndBox(Transform t){
-		for(float i=t.localScale.x; i>0.0f; i=i-0.02f){
-			t.localScale = new Vector3(i,i,i);
+	IEnumerator EndBox(Transform box){
+		for(float i=box.localScale.x; i>0.0f; i=i-0.02f){
+			box.localScale = new Vector3(i,i,i);
 			yield return 0;
 		}
 		Destroy(gameObject);
@@ -754,8 +754,7 @@ public class Stage8TextOpen : MonoBehaviour {
 		NextText.GetComponent<ConnectStory>().StartStoryTelling();
 	}
 	void Open() {
-		GameObject LampObject = GameObject.Find("Lamp");
-		Instantiate(Eff,LampObject.transform.position,Quaternion.identity);
+		Instantiate(Eff,GameObject.Find("Lamp").transform.position,Quaternion.identity);
 	}
 }
 
