@@ -204,10 +204,10 @@ public class ChapterManager : MonoBehaviour
     public void PlayAnimate()
     {
         ani_chapterBackGround.enabled = true;
-        string str = "Ch";
-        str += nowChapterCount.ToString();
+        string stateName = "Ch";
+        stateName += nowChapterCount.ToString();
         ani_chapterBackGround.SetInteger("Now", nowChapterCount - 1);
-        ani_chapterBackGround.Play(str);
+        ani_chapterBackGround.Play(stateName);
         Invoke("swipeOnDelay", 0.1f);
     }
 
