@@ -3,12 +3,12 @@ using UnityEngine;
 public class FPSDisplay : MonoBehaviour {
 
 	float deltaTime = 0.0f;
-	float i;
-	float j;
+	float screenWidth;
+	float screenHeight;
 
 	void Awake (){
-		i = UnityEngine.Screen.width;
-		j = UnityEngine.Screen.height;
+		screenWidth = UnityEngine.Screen.width;
+		screenHeight = UnityEngine.Screen.height;
 		Application.targetFrameRate = 60;
 	}
 
@@ -16,7 +16,7 @@ public class FPSDisplay : MonoBehaviour {
 		//9:16 16:9 비율 맞추기
 		if(UnityEngine.Screen.width*9 == UnityEngine.Screen.height*16)
 		{
-			if (i >= 1280 && j >= 720) {
+			if (screenWidth >= 1280 && screenHeight >= 720) {
 				Screen.SetResolution(1280, 720, true);
 			}
 			else{
@@ -26,7 +26,7 @@ public class FPSDisplay : MonoBehaviour {
 		//3:4 4:3 비율 맞추기
 		else if(UnityEngine.Screen.width*3 == UnityEngine.Screen.height*4)
 		{
-			if (i >= 1280 && j >= 960) {
+			if (screenWidth >= 1280 && screenHeight >= 960) {
 				Screen.SetResolution(1280, 960, true);
 			}
 			else{
