@@ -45,7 +45,7 @@ public class StageSelectMgr : MonoBehaviour {
 	bool TestCh;
 
 	/// <summary>
-	/// Move lock: false from the start of a chapter move until aa runs 1.1 s later.
+	/// Move lock: false from the start of a chapter move until EndMove runs 1.1 s later.
 	/// </summary>
 	bool test = true;
 	bool TouchCheck = true;
@@ -117,11 +117,11 @@ public class StageSelectMgr : MonoBehaviour {
             //스테이지 이동 로직
             else if (Input.GetMouseButtonUp(0) && TouchCheck == false)
             {
-                Vector3 temp = Input.mousePosition - TouchPoint;
+                Vector3 drag = Input.mousePosition - TouchPoint;
                 TouchCheck = true;
                 // A drag of 180 pixels or more counts as a swipe. Dragging left moves to the next
                 // chapter. At either end the swipe is ignored.
-                if (temp.x <= -180)
+                if (drag.x <= -180)
                 {
                     if (NowCount == chapterButton.Length - 1)
                     {
@@ -129,7 +129,7 @@ public class StageSelectMgr : MonoBehaviour {
                     }
                     MoveRightButton();
                 }
-                else if (temp.x >= 180)
+                else if (drag.x >= 180)
                 {
                     if (NowCount == 0)
                     {
@@ -302,7 +302,7 @@ public class StageSelectMgr : MonoBehaviour {
 				BuyEvent.transform.FindChild("Lock4").gameObject.SetActive(false);
 			}
 
-			aa();
+			EndMove();
 		}
 	}
 
@@ -378,7 +378,7 @@ public class StageSelectMgr : MonoBehaviour {
 			return;
 		}
 
-		// Colliders stay off until aa runs after the move.
+		// Colliders stay off until EndMove runs after the move.
 		for(int i = 0;i<HideINObject.Length;i++){
 			HideINObject[i].GetComponent<BoxCollider>().enabled = false;
 		}
@@ -494,7 +494,7 @@ public class StageSelectMgr : MonoBehaviour {
         SettinOk(NowCount);
 
         chapterButton[NowCount].GetComponent<StageSeleteButton>().RetrunNext();
-        aa();
+        EndMove();
 
 
     }
@@ -544,7 +544,7 @@ public class StageSelectMgr : MonoBehaviour {
         SettinOk(NowCount);
 
         chapterButton[NowCount].GetComponent<StageSeleteButton>().RetrunNext();
-		aa();
+		EndMove();
 
 	}
 
@@ -574,7 +574,7 @@ public class StageSelectMgr : MonoBehaviour {
 	/// Ends a move: colliders and the move lock are released, and the arrow on a chapter-list end
 	/// is hidden.
 	/// </summary>
-	void aa()
+	void EndMove()
 	{
 		for(int i = 0;i<HideINObject.Length;i++){
 			HideINObject[i].GetComponent<BoxCollider>().enabled = true;
@@ -690,8 +690,7 @@ public class StageSelectMgr : MonoBehaviour {
             // exactly 0.3 because the float steps drift.
             for (float i = 1; i > 0.3f; i = i - 0.01f)
             {
-                Color Temp = new Vector4(i, i, i, 1f);
-                _image.color = Temp;
+                _image.color = new Vector4(i, i, i, 1f);
                 yield return null;
             }
             _image.color = new Vector4(0.3f, 0.3f, 0.3f, 1f);
@@ -704,8 +703,7 @@ public class StageSelectMgr : MonoBehaviour {
             // Same as OffPade in reverse, snapping to exactly 1 at the end.
             for (float i = 0.3f; i < 1; i = i + 0.01f)
             {
-                Color Temp = new Vector4(i, i, i, 1f);
-                _image.color = Temp;
+                _image.color = new Vector4(i, i, i, 1f);
                 yield return null;
             }
             _image.color = new Vector4(1f, 1f, 1f, 1f);
