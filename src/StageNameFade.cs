@@ -53,25 +53,25 @@ public class StageNameFade : MonoBehaviour {
             StartCoroutine(ReButton(StageNameLabel, 0.3f));
         }
     }
-    IEnumerator ClearButton(UILabel sprite, float _max)
+    IEnumerator ClearButton(UILabel label, float _max)
     {
         for (float i = _max; i > 0; i -=0.05f)
         {
-            Color color = new Vector4(sprite.color.r, sprite.color.g, sprite.color.b, i);
-            sprite.color = color;
+            Color color = new Vector4(label.color.r, label.color.g, label.color.b, i);
+            label.color = color;
             yield return null;
         }
-        sprite.color = new Vector4(sprite.color.r, sprite.color.g, sprite.color.b, 0);
+        label.color = new Vector4(label.color.r, label.color.g, label.color.b, 0);
         
     }
-    IEnumerator ReButton(UILabel sprite, float _max)
+    IEnumerator ReButton(UILabel label, float _max)
     {
         for (float i = 0; i < _max; i += 0.05f)
         {
-            Color color = new Vector4(sprite.color.r, sprite.color.g, sprite.color.b, i);
-            sprite.color = color;
+            Color color = new Vector4(label.color.r, label.color.g, label.color.b, i);
+            label.color = color;
             yield return null;
         }
-        sprite.color = new Vector4(sprite.color.r, sprite.color.g, sprite.color.b, _max);
+        label.color = new Vector4(label.color.r, label.color.g, label.color.b, _max);
     }
 }
