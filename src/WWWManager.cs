@@ -24,18 +24,18 @@ public class WWWManager : MonoBehaviour {
 		AssetBundle bundle = www.assetBundle;
 
 		// アセットバンドル内のアセットを取得する
-		Object[] T = bundle.LoadAllAssets<UnityEngine.Object>();
+		Object[] assets = bundle.LoadAllAssets<UnityEngine.Object>();
 		// The cast throws unless the first asset is a GameObject.
-		GameObject Temp = (GameObject) Instantiate(T[0]);
-		Temp.name = "RawImage";
-		Temp.transform.SetParent(GameObject.Find("Canvas(StageSelect)").transform);
+		GameObject background = (GameObject) Instantiate(assets[0]);
+		background.name = "RawImage";
+		background.transform.SetParent(GameObject.Find("Canvas(StageSelect)").transform);
 		// Parenting keeps world transforms, so scale and rotation are reset afterwards.
-		Temp.GetComponent<RectTransform>().localScale = new Vector3(1,1,1);
-		Temp.GetComponent<RectTransform>().localRotation = Quaternion.identity;
-		Temp.GetComponent<RectTransform>().offsetMax= new Vector2(7,24);
-		Temp.GetComponent<RectTransform>().offsetMin = new Vector2(7,24);
-		Temp.SetActive(false);
-		Mgr.Back = Temp;
+		background.GetComponent<RectTransform>().localScale = new Vector3(1,1,1);
+		background.GetComponent<RectTransform>().localRotation = Quaternion.identity;
+		background.GetComponent<RectTransform>().offsetMax= new Vector2(7,24);
+		background.GetComponent<RectTransform>().offsetMin = new Vector2(7,24);
+		background.SetActive(false);
+		Mgr.Back = background;
 
 
 		// ロードしアセットを開放する
