@@ -41,7 +41,7 @@ public class ShopLampChage : MonoBehaviour {
     public GameObject Noing;
 
     private int Number;
-    private int TempNumber;
+    private int ShownNumber;
     //구매확인
     private bool BuyCheck;
 
@@ -68,13 +68,13 @@ public class ShopLampChage : MonoBehaviour {
 
         ReBuy();
 
-        if (Item[TempNumber].activeSelf)
+        if (Item[ShownNumber].activeSelf)
         {
-            Item[TempNumber].SetActive(false);
+            Item[ShownNumber].SetActive(false);
         }
-        if (itemHp[TempNumber].activeSelf)
+        if (itemHp[ShownNumber].activeSelf)
         {
-            itemHp[TempNumber].SetActive(false);
+            itemHp[ShownNumber].SetActive(false);
         }
         Item[Number].SetActive(true);
         itemHp[Number].SetActive(true);
@@ -82,7 +82,7 @@ public class ShopLampChage : MonoBehaviour {
         {
             Item[i].GetComponent<ShopLampMove>().StartLamp();
         }
-        TempNumber = UserData.GetUserLevelSelected();
+        ShownNumber = UserData.GetUserLevelSelected();
         LampLifeCount.text = "x " + (Item[Number].GetComponent<ShopLampMove>().playerLifeCount).ToString();
     }
 	// Update is called once per frame
@@ -207,10 +207,10 @@ public class ShopLampChage : MonoBehaviour {
         itemHp[Number].SetActive(true);
        
         Item[Number].GetComponent<ShopLampMove>().ReSetting();
-        itemHp[TempNumber].SetActive(false);
-        Item[TempNumber].SetActive(false);
+        itemHp[ShownNumber].SetActive(false);
+        Item[ShownNumber].SetActive(false);
        
-        TempNumber = Number;
+        ShownNumber = Number;
         LampLifeCount.text = "x " + (Item[Number].GetComponent<ShopLampMove>().playerLifeCount).ToString();
         NewSoundMgr.instance.PlaySingle(pagingButtonSound);
         Debug.Log(Number);
@@ -230,10 +230,10 @@ public class ShopLampChage : MonoBehaviour {
         itemHp[Number].SetActive(true);
         
         Item[Number].GetComponent<ShopLampMove>().ReSetting();
-        itemHp[TempNumber].SetActive(false);
-        Item[TempNumber].SetActive(false);
+        itemHp[ShownNumber].SetActive(false);
+        Item[ShownNumber].SetActive(false);
       
-        TempNumber = Number;
+        ShownNumber = Number;
         LampLifeCount.text = "x " + (Item[Number].GetComponent<ShopLampMove>().playerLifeCount).ToString();
         NewSoundMgr.instance.PlaySingle(pagingButtonSound);
         Debug.Log(Number);
