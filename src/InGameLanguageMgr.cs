@@ -21,10 +21,10 @@ public class InGameLanguageMgr : MonoBehaviour {
 	}
 
     public void LanguagemgrChange(){
-        if(UserData.GetUserLanguage() == 0)EnglishStart();
-        else if(UserData.GetUserLanguage() == 1)KoreaStart();
-        else if(UserData.GetUserLanguage() == 2)ChineseSimplified();
-        else if(UserData.GetUserLanguage() == 3)ChineseTraditional();
+        if(UserData.GetUserLanguage() == (int)UserData.Language.AMERICAN)EnglishStart();
+        else if(UserData.GetUserLanguage() == (int)UserData.Language.KOREAN)KoreaStart();
+        else if(UserData.GetUserLanguage() == (int)UserData.Language.ChineseSimplified)ChineseSimplified();
+        else if(UserData.GetUserLanguage() == (int)UserData.Language.ChineseTraditional)ChineseTraditional();
 	}
     void EnglishStart(){
 		pause_PauseUI[0].text = "P A U S E";
