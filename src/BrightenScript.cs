@@ -12,8 +12,8 @@ public class BrightenScript : MonoBehaviour
 	{
 		GameObject gm = GameObject.Find("GameManager");
 		if (gm != null) mgr = gm.GetComponent<BrightenMgr>();
-		GameObject l = GameObject.Find("Lamp");
-		if (l != null) lamp = l.transform;
+		GameObject lampObject = GameObject.Find("Lamp");
+		if (lampObject != null) lamp = lampObject.transform;
 	}
 
 	void Update()
