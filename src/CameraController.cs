@@ -64,9 +64,9 @@ public class CameraController : MonoBehaviour
 	}
 
 	//따라갈 대상
-	public void SetTarget(Transform t)
+	public void SetTarget(Transform newTarget)
 	{
-		target = t;
+		target = newTarget;
 	}
 
 	//true : 따라가기 멈춤 (카메라를 직접 움직이는 연출), false : 다시 따라감
