@@ -7,9 +7,9 @@ public class LampCharChage : MonoBehaviour
 	public static LampCharChage LampCharOption;
 
 	//주어진 순서에 따른 데이터
-	public GameObject GetEff(int _Get)
+	public GameObject GetEff(int _index)
 	{
-		return Char[UserData.GetUserLevelSelected()].Object[_Get];
+		return Char[UserData.GetUserLevelSelected()].Object[_index];
 	}
 
 	//캐릭터 이벤트 데이터
