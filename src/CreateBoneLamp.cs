@@ -7,27 +7,27 @@ public class CreateBoneLamp : MonoBehaviour
 	//오브젝트
 	[HideInInspector]
 	public GameObject BonLamp;
-	private GameObject Temp;
+	private GameObject LampCopy;
 	private GameObject Br;
 
 	//생성
 	public void Create()
 	{
 		//사본을 생성해줌
-		if(Temp == null)
+		if(LampCopy == null)
 		{
 			//객체 생성
-			Temp = (GameObject) Instantiate(BonLamp, new Vector3(0f,0f,0f), Quaternion.identity);
+			LampCopy = (GameObject) Instantiate(BonLamp, new Vector3(0f,0f,0f), Quaternion.identity);
 			//부모설정
-			Temp.transform.parent = this.transform;
+			LampCopy.transform.parent = this.transform;
 			//이름 저장
-			string[] _parse = Temp.name.Split('(');
+			string[] _parse = LampCopy.name.Split('(');
 			//변경
-			Temp.transform.localPosition = new Vector3(0f,0f,0f);
-			Temp.transform.localScale = new Vector3(5f,5f,5f);
-			Temp.transform.localRotation = Quaternion.identity;
+			LampCopy.transform.localPosition = new Vector3(0f,0f,0f);
+			LampCopy.transform.localScale = new Vector3(5f,5f,5f);
+			LampCopy.transform.localRotation = Quaternion.identity;
 			//이름 변경
-			Temp.name = _parse [0];
+			LampCopy.name = _parse [0];
 		}
 	}
 	
@@ -35,10 +35,10 @@ public class CreateBoneLamp : MonoBehaviour
 	public void Delete()
 	{
 		//사본을 지워줌
-		if(Temp != null)
+		if(LampCopy != null)
 		{
-			DestroyObject(Temp);
-			Temp = null;
+			DestroyObject(LampCopy);
+			LampCopy = null;
 			Create();
 		}
 	}
