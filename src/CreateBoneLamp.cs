@@ -53,8 +53,7 @@ public class CreateBoneLamp : MonoBehaviour
 			//객체 생성
 			Br = (GameObject) Instantiate(LampCharChage.GetData.GetEff(1));
 			//이름 변경
-			string[] _parse = Br.name.Split('(');
-			Br.name = _parse [0];
+			Br.name = Br.name.Split('(')[0];
 		}
 	}
 	

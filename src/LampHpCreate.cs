@@ -42,7 +42,6 @@ public class LampHpCreate : MonoBehaviour
 			return;
 		}
 		GameObject hp = (GameObject)Instantiate(LampHp, transform.position, Quaternion.identity);
-		string[] _parse = hp.name.Split('(');
-		hp.name = _parse[0];
+		hp.name = hp.name.Split('(')[0];
 	}
 }
