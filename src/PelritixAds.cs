@@ -8,10 +8,6 @@ public class PelritixAds : MonoBehaviour
     public GameObject PelritixAdsObject;
     public float adsStartProbability = 30;
 
-    public PelritixAds()
-    {
-    }
-
     /// <summary>
     /// Random.Range(0, 100) yields 0 to 99, so adsStartProbability 30 shows the popup on about 30
     /// of every 100 calls.
