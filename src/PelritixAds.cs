@@ -14,8 +14,7 @@ public class PelritixAds : MonoBehaviour
     /// </summary>
     public void PelritixAdsStart()
     {
-        int num = Random.Range(0, 100);
-        if (num < this.adsStartProbability)
+        if (Random.Range(0, 100) < this.adsStartProbability)
         {
             this.PelritixAdsSetActive(true);
         }
