@@ -67,31 +67,31 @@ public class Stage1JumpT : MonoBehaviour {
         MoveManager.TJump(true);
     }
 
-    IEnumerator JumpOn(UILabel sprite)
+    IEnumerator JumpOn(UILabel label)
     {
         if (Jump.activeSelf)
         {
             for (float i = 0.5f; i <= 1; i += 0.01f)
             {
                 Color color = new Vector4(1, 1, 1, i);
-                sprite.color = color;
+                label.color = color;
                 yield return null;
             }
-            StartCoroutine(JumpOff(sprite));
+            StartCoroutine(JumpOff(label));
         }
 
     }
-    IEnumerator JumpOff(UILabel sprite)
+    IEnumerator JumpOff(UILabel label)
     {
         if (Jump.activeSelf)
         {
             for (float i = 1; i >= 0.5f; i -= 0.01f)
             {
                 Color color = new Vector4(1, 1, 1, i);
-                sprite.color = color;
+                label.color = color;
                 yield return null;
             }
-            StartCoroutine(JumpOn(sprite));
+            StartCoroutine(JumpOn(label));
         }
 
     }
