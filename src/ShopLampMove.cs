@@ -158,8 +158,8 @@ public class ShopLampMove : MonoBehaviour {
 		}
 		void EndBullet()
 		{
-				GameObject HUcart = (GameObject)Instantiate(ObjectHit, new Vector3(-5.3f, 0, transform.position.z), Quaternion.identity);
-				DestroyObject(HUcart, 1.4f);
+				GameObject hitEffect = (GameObject)Instantiate(ObjectHit, new Vector3(-5.3f, 0, transform.position.z), Quaternion.identity);
+				DestroyObject(hitEffect, 1.4f);
 		}
 		void Jump()
 		{
