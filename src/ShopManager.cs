@@ -301,27 +301,27 @@ public class ShopManager : MonoBehaviour
 		yield return 0;
 	}
 
-	void SkinITemSetActive(int count)
+	void SkinITemSetActive(int moveType)
 	{
 		skinItemEff[nowCount].SetActive(true);
 		skinItem[nowCount].SetActive(true);
 
 		itemMoveStart = true;
 		
-		if (count == 0)
+		if (moveType == 0)
 		{		
 			for (int i = 0; i < skinItem.Length; i++)
 			{
 				skinItem[i].GetComponent<ShopLampMove>().StartLamp();
 			}
 		}
-		else if (count == 1)
+		else if (moveType == 1)
 		{
 			skinItem[nowCount].GetComponent<ShopLampMove>().ReSetting();
 			skinItemEff[nowCount - 1].SetActive(false);
 			skinItem[nowCount - 1].SetActive(false);
 		}
-		else if (count == 2)
+		else if (moveType == 2)
 		{
 			skinItem[nowCount].GetComponent<ShopLampMove>().ReSetting();
 			skinItemEff[nowCount + 1].SetActive(false);
