@@ -2,7 +2,4 @@ using UnityEngine;
 
 public class LampLifeManager  : MonoBehaviour
 {
-    public LampLifeManager()
-    {
-    }
 }
