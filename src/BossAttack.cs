@@ -61,7 +61,7 @@ public class BossAttack : MonoBehaviour {
                     UpdateHpBar(damage);
                 lamp.GetComponent<Rigidbody>().velocity = new Vector3(0,0,0);
                 if(lampDieEffect != null) {
-                    GameObject dieEffect = (GameObject)Instantiate(lampDieEffect,lamp.transform.position,Quaternion.identity) as GameObject;
+                    GameObject dieEffect = (GameObject)Instantiate(lampDieEffect,lamp.transform.position,Quaternion.identity);
                     dieEffect.transform.parent = lamp.transform;
                 }
                 Vector3 explosionOffset = new Vector3(Random.Range(-2,3),Random.Range(-2,3),0);
