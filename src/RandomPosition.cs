@@ -26,9 +26,7 @@ public class RandomPosition : MonoBehaviour
     public Vector3 GetRandomPos()
     {
         SetOffset();
-        Vector3 randomPos = new Vector3(Random.Range(-Xoffset, Xoffset), Random.Range(-Yoffset, Yoffset), Random.Range(-Zoffset, Zoffset)) + tran.position;
-
-        return randomPos;
+        return new Vector3(Random.Range(-Xoffset, Xoffset), Random.Range(-Yoffset, Yoffset), Random.Range(-Zoffset, Zoffset)) + tran.position;
 
     }
     void SetOffset()

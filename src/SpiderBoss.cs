@@ -167,8 +167,7 @@ public class SpiderBoss : MonoBehaviour {
                 ThrowWebs();
                 break;
             case SpiderPattern.Random:
-                SpiderPattern Pattern = (SpiderPattern)Random.Range(0,2);
-                GetOrder(Pattern);
+                GetOrder((SpiderPattern)Random.Range(0,2));
                 break;
         }
     }
@@ -207,8 +206,7 @@ public class SpiderBoss : MonoBehaviour {
     /// 보스가 랜덤으로 이동
     /// </summary>
     public void BackToMovePoints() {
-        int random = Random.Range(0,MovePoints.Length);
-        MoveSpider(MovePoints[random].position,50.0f,false,false);
+        MoveSpider(MovePoints[Random.Range(0,MovePoints.Length)].position,50.0f,false,false);
     }
     public void BackToMovePoints(int index) {
         MoveSpider(MovePoints[index].position,50.0f,false,false);

@@ -57,9 +57,8 @@ public class TotemBoss : MonoBehaviour
     {
         Vector3 myPos = transform.position;
         Vector3 lampPos = lamp.transform.position;
-        Vector3 tempVec = (lampPos - myPos).normalized;
 
-        if (tempVec.x > 0)
+        if ((lampPos - myPos).normalized.x > 0)
         {
             anim.SetTrigger("moveRight");
         }
@@ -124,7 +123,7 @@ public class TotemBoss : MonoBehaviour
         myRig.isKinematic = false;
         anim.SetTrigger("die");
         // Integer Range excludes the max: x is -4 to 3, y is -2 to 1 and z is -2 to 0.
-        Vector3 randomVec = new Vector3((float)Random.Range(-4, 4), (float)Random.Range(-2, 2), (float)Random.Range(-2, 1));
+        Vector3 randomVec = new Vector3(Random.Range(-4, 4), Random.Range(-2, 2), Random.Range(-2, 1));
         myRig.AddExplosionForce(7.0f, transform.position + randomVec, 6.5f, 1.5f, ForceMode.VelocityChange);
 
     }
