@@ -213,7 +213,7 @@ public class SpiderBoss : MonoBehaviour {
     }
 
     //플레이어가 보스를 공격한다면
-    public void Hited(float D) {
+    public void Hited(float damage) {
         //보스 화남 사운드 출력
         NewSoundMgr.instance.PlayBossSound(SpiderBossSoundList[3]);
         StopSpider();
@@ -227,12 +227,12 @@ public class SpiderBoss : MonoBehaviour {
 
         rig.AddForceAtPosition(new Vector3(0,0,4),transform.position,ForceMode.VelocityChange);
 
-        int otp = (int)(D * 10);
+        int lostHp = (int)(damage * 10);
         Debug.Log(hp);
-        Debug.Log(otp);
-        hp = hp - otp;
+        Debug.Log(lostHp);
+        hp = hp - lostHp;
 
-        for(int i=0;i<otp;i++) {
+        for(int i=0;i<lostHp;i++) {
             BossUI.BossHpDownSet(100f / arachneData.maxHp);
         }
         if(hp <= 0) {
@@ -285,9 +285,9 @@ public class SpiderBoss : MonoBehaviour {
 
         for(int i = 0;i < count;i++) {
             LootAtLamp();
-            GameObject Move = (GameObject)Instantiate(pfWeb,transform.position,Quaternion.identity);
-            Move.transform.parent = transform.parent;
-            Move.transform.GetChild(0).GetComponent<Web>().MoveTo(webRange.GetRandomPos());
+            GameObject web = (GameObject)Instantiate(pfWeb,transform.position,Quaternion.identity);
+            web.transform.parent = transform.parent;
+            web.transform.GetChild(0).GetComponent<Web>().MoveTo(webRange.GetRandomPos());
             yield return new WaitForSeconds(0.6f / count);
         }
     }
@@ -352,8 +352,8 @@ public class SpiderBoss : MonoBehaviour {
     }
     private void CreateAttackEff() {
         lastAttackPos.y = -9.9f;
-        GameObject Move = (GameObject)Instantiate(pfAttackEff,lastAttackPos,Quaternion.identity);
-        Move.transform.parent = gameObject.transform.parent;
+        GameObject attackEff = (GameObject)Instantiate(pfAttackEff,lastAttackPos,Quaternion.identity);
+        attackEff.transform.parent = gameObject.transform.parent;
     }
     private void AngryAction() {
         LootAtLamp();
