@@ -46,16 +46,16 @@ public class SpiderReplector : MonoBehaviour {
 
         iTween.MoveTo(MoveObject,Move);
     }
-    void SizeDown(EllipsoidParticleEmitter Move) {
+    void SizeDown(EllipsoidParticleEmitter emitter) {
 
         if(fTime > 0.1f) //이펙트 줄어드는 속도 조절
         {
-            if(Move.maxSize > 0) {
-                Move.maxSize -= SizeDownPower;
+            if(emitter.maxSize > 0) {
+                emitter.maxSize -= SizeDownPower;
             }
 
-            if(Move.minSize > 0) {
-                Move.minSize -= SizeDownPower;
+            if(emitter.minSize > 0) {
+                emitter.minSize -= SizeDownPower;
             }
 
             fTime = 0;
@@ -63,8 +63,8 @@ public class SpiderReplector : MonoBehaviour {
 
         fTime += Time.deltaTime;
     }
-    void EndDisapear(GameObject Move) {
+    void EndDisapear(GameObject lightArrow) {
         GameObject EndExplosion = (GameObject)Instantiate(pfStrongLightArrow,gameObject.transform.position,Quaternion.identity);
-        DestroyObject(Move);
+        DestroyObject(lightArrow);
     }
 }
