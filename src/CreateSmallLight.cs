@@ -7,8 +7,8 @@ public class CreateSmallLight : MonoBehaviour {
         Invoke("Create",3);
     }
     void Create() {
-        GameObject Move = (GameObject)Instantiate(smallLight,transform.position,Quaternion.identity);
-        Move.transform.parent = GameObject.Find("Stage6(Clone)").transform;
+        GameObject newLight = (GameObject)Instantiate(smallLight,transform.position,Quaternion.identity);
+        newLight.transform.parent = GameObject.Find("Stage6(Clone)").transform;
         Destroy(gameObject);
     }
 }

@@ -11,7 +11,7 @@ public class SmallLight : MonoBehaviour {
     private Vector3 lightSoulPos;
     private Rigidbody rig;
     private bool activate;
-    private float TempTime = 0.0f;
+    private float aliveTime = 0.0f;
 
     public void Start() {
         rig = GetComponent<Rigidbody>();
@@ -19,8 +19,8 @@ public class SmallLight : MonoBehaviour {
 
     private void Update() {
         if(activate == false) {
-            TempTime += Time.deltaTime;
-            if(TempTime >= DesotryTime) {
+            aliveTime += Time.deltaTime;
+            if(aliveTime >= DesotryTime) {
                 //이거 3.5초 지나면 사라짐
                 DestroyObject(this.gameObject);
             }
@@ -51,7 +51,7 @@ public class SmallLight : MonoBehaviour {
         iTween.MoveTo(gameObject,Move);
     }
     private void End() {
-        GameObject Move = (GameObject)Instantiate(pfExplosion,transform.position,Quaternion.identity);
+        GameObject explosion = (GameObject)Instantiate(pfExplosion,transform.position,Quaternion.identity);
         CameraController.SetShake(0.35f,0.2f);
         StageData.Instance.GetObject("SpiderBoss").GetComponent<SpiderBoss>().Hited(0.1f);
         Destroy(gameObject);
