@@ -4,13 +4,13 @@ using System.Collections;
 public class LightFadeInOut : MonoBehaviour 
 {
 	public float MaxIn = 8;
-	private Light TempLight;
+	private Light fadeLight;
 	// Use this for initialization
 	
 	void Start() 
 	{
 		//라이트 불러오기
-		TempLight = GetComponent<Light>();
+		fadeLight = GetComponent<Light>();
 		//라이트 코루틴 실행
 		StartCoroutine(LightFade());
 	}
@@ -25,7 +25,7 @@ public class LightFadeInOut : MonoBehaviour
 	{
 		for(float i=0 ; i<MaxIn ; i+=0.2f)
 		{
-			TempLight.intensity = i;
+			fadeLight.intensity = i;
 			yield return 0;
 		}
 		//시간이 다되면 다음 코루틴 실행
@@ -40,9 +40,9 @@ public class LightFadeInOut : MonoBehaviour
 	//라이트 페이드 아웃
 	IEnumerator LightOut()
 	{
-		for(float i=TempLight.intensity ; i>0 ; i-=0.2f)
+		for(float i=fadeLight.intensity ; i>0 ; i-=0.2f)
 		{
-			TempLight.intensity = i;
+			fadeLight.intensity = i;
 			yield return 0;
 		}
 	}

@@ -13,12 +13,12 @@ public class RebuildMeshOnWake : MonoBehaviour {
 	/// Depth-first over the whole hierarchy, so every nested pb_Object gets Verify called, not just
 	/// the root's.
 	/// </summary>
-	void ReconstructMeshRecursive(Transform t)
+	void ReconstructMeshRecursive(Transform parent)
 	{
-		if (t.GetComponent<pb_Object>())
-			t.GetComponent<pb_Object>().Verify();
+		if (parent.GetComponent<pb_Object>())
+			parent.GetComponent<pb_Object>().Verify();
 
-		foreach (Transform trans in t) {
+		foreach (Transform trans in parent) {
 			ReconstructMeshRecursive(trans);
 		}
 	}
