@@ -109,8 +109,8 @@ public class G_BossBackData : MonoBehaviour {
         GetComponent<Animator>().SetBool("Defend", false);
         BossCloneCreate();
         yield return new WaitForSeconds(0.5f);
-        GameObject temp = Instantiate(cloneCreateEff[1], transform.FindChild("EffPos").position, Quaternion.identity) as GameObject;
-        temp.transform.parent = transform.FindChild("EffPos");
+        GameObject createEff = Instantiate(cloneCreateEff[1], transform.FindChild("EffPos").position, Quaternion.identity) as GameObject;
+        createEff.transform.parent = transform.FindChild("EffPos");
     }
 
     void BossCloneCreate()  // 분신 생성

@@ -96,8 +96,8 @@ public class G_BossData : MonoBehaviour {
 
     public IEnumerator BossDamaged(GameObject effPos)
     {
-        GameObject temp = Instantiate(bossDamageEff, effPos.transform.position, Quaternion.identity) as GameObject;
-        temp.transform.parent = effPos.transform;
+        GameObject damageEff = Instantiate(bossDamageEff, effPos.transform.position, Quaternion.identity) as GameObject;
+        damageEff.transform.parent = effPos.transform;
         gBossHp -= gBossDamageHP;
         bossHpUI.BossHpDownSet(gBossDamageHP);
         StartCoroutine(BossHPCheck());
@@ -116,8 +116,8 @@ public class G_BossData : MonoBehaviour {
             }
             StopAllCoroutines();
             bulletGenerator.SetActive(false);
-            GameObject temp = Instantiate(dieBoss, gameObject.transform.position, gameObject.transform.rotation) as GameObject;
-            temp.transform.parent = transform.parent;
+            GameObject deadBoss = Instantiate(dieBoss, gameObject.transform.position, gameObject.transform.rotation) as GameObject;
+            deadBoss.transform.parent = transform.parent;
             StartCoroutine(gBossMgr.BossDie());
         }
         yield return 0;
@@ -187,9 +187,9 @@ public class G_BossData : MonoBehaviour {
         yield return 0;
     }
 
-    IEnumerator Attack1EffCreate(int num)
+    IEnumerator Attack1EffCreate(int jumpNum)
     {
-        if (num == 1)
+        if (jumpNum == 1)
         {
             GameObject TempEff1 = Instantiate(attackData1[0], new Vector3(floorsPos.transform.GetChild(0).position.x, floorsPos.transform.GetChild(0).position.y + 4, floorsPos.transform.GetChild(0).position.z), floorsPos.transform.GetChild(0).rotation) as GameObject;
             TempEff1.transform.parent = transform.GetChild(0);
@@ -205,7 +205,7 @@ public class G_BossData : MonoBehaviour {
             yield return new WaitForSeconds(5f);
             Destroy(TempEff3);
         }
-        else if (num == 2)
+        else if (jumpNum == 2)
         {
             GameObject TempEff1 = Instantiate(attackData1[4], new Vector3(floorsPos.transform.GetChild(6).position.x, floorsPos.transform.GetChild(6).position.y + 4, floorsPos.transform.GetChild(6).position.z), floorsPos.transform.GetChild(6).rotation) as GameObject;
             TempEff1.transform.parent = transform.GetChild(6);
@@ -237,45 +237,45 @@ public class G_BossData : MonoBehaviour {
 
     IEnumerator Attack2Create()
     {
-        GameObject temp0 = Instantiate(attack2StartEff, attack2CreatePos.transform.position, Quaternion.identity) as GameObject;
-        GameObject temp1 = Instantiate(attackData2[0], attack2CreatePos.transform.position, Quaternion.identity) as GameObject;
-        GameObject temp2 = Instantiate(attackData2[0], attack2CreatePos.transform.position, Quaternion.identity) as GameObject;
-        temp1.transform.parent = transform;
-        temp2.transform.parent = transform;
+        GameObject startEff = Instantiate(attack2StartEff, attack2CreatePos.transform.position, Quaternion.identity) as GameObject;
+        GameObject attackObject1 = Instantiate(attackData2[0], attack2CreatePos.transform.position, Quaternion.identity) as GameObject;
+        GameObject attackObject2 = Instantiate(attackData2[0], attack2CreatePos.transform.position, Quaternion.identity) as GameObject;
+        attackObject1.transform.parent = transform;
+        attackObject2.transform.parent = transform;
         yield return new WaitForSeconds(0.1f);
-        iTween.MoveTo(temp1, iTween.Hash("position", attack2EndPos1.position, "speed", 4f, "easetype", iTween.EaseType.easeOutQuad));
-        iTween.MoveTo(temp2, iTween.Hash("position", attack2EndPos2.position, "speed", 4f, "easetype", iTween.EaseType.easeOutQuad));
+        iTween.MoveTo(attackObject1, iTween.Hash("position", attack2EndPos1.position, "speed", 4f, "easetype", iTween.EaseType.easeOutQuad));
+        iTween.MoveTo(attackObject2, iTween.Hash("position", attack2EndPos2.position, "speed", 4f, "easetype", iTween.EaseType.easeOutQuad));
         yield return new WaitForSeconds(1f);
-        Destroy(temp0);
-        StartCoroutine(Attack2Start(temp1, temp2));
+        Destroy(startEff);
+        StartCoroutine(Attack2Start(attackObject1, attackObject2));
     }
 
-    IEnumerator Attack2Start(GameObject temp1, GameObject temp2)
+    IEnumerator Attack2Start(GameObject attackObject1, GameObject attackObject2)
     {
         yield return new WaitForSeconds(1f);
-        temp1.GetComponent<AudioSource>().Play();
-        AttackObject2MoveStart(temp1, 1, "x", -1, 4f, 0.15f, 0);
-        AttackObject2MoveStart(temp1, 2, "x", -2, 4, 0.15f, 0);
-        AttackObject2MoveStart(temp1, 3, "x", -3, 4, 0.15f, 0);
-        AttackObject2MoveStart(temp2, 1, "x", 1, 4, 0.15f, 0);
-        AttackObject2MoveStart(temp2, 2, "x", 2, 4, 0.15f, 0);
-        AttackObject2MoveStart(temp2, 3, "x", 3, 4, 0.15f, 0);
+        attackObject1.GetComponent<AudioSource>().Play();
+        AttackObject2MoveStart(attackObject1, 1, "x", -1, 4f, 0.15f, 0);
+        AttackObject2MoveStart(attackObject1, 2, "x", -2, 4, 0.15f, 0);
+        AttackObject2MoveStart(attackObject1, 3, "x", -3, 4, 0.15f, 0);
+        AttackObject2MoveStart(attackObject2, 1, "x", 1, 4, 0.15f, 0);
+        AttackObject2MoveStart(attackObject2, 2, "x", 2, 4, 0.15f, 0);
+        AttackObject2MoveStart(attackObject2, 3, "x", 3, 4, 0.15f, 0);
         yield return new WaitForSeconds(1f);
         iTween.MoveBy(gameObject, iTween.Hash("y", 1.61f, "speed", 2f, "easetype", iTween.EaseType.easeOutQuad));
-        AttackObject2MoveStart(temp1, 3, "y", 3, 2, 0.15f, 0);
-        AttackObject2MoveStart(temp2, 3, "y", 3, 2, 0.15f, 0);
+        AttackObject2MoveStart(attackObject1, 3, "y", 3, 2, 0.15f, 0);
+        AttackObject2MoveStart(attackObject2, 3, "y", 3, 2, 0.15f, 0);
         yield return new WaitForSeconds(0.3f);
-        AttackObject2MoveStart(temp1, 2, "y", 3, 2, 0.15f, 0);
-        AttackObject2MoveStart(temp2, 2, "y", 3, 2, 0.15f, 0);
+        AttackObject2MoveStart(attackObject1, 2, "y", 3, 2, 0.15f, 0);
+        AttackObject2MoveStart(attackObject2, 2, "y", 3, 2, 0.15f, 0);
         yield return new WaitForSeconds(0.3f);
-        AttackObject2MoveStart(temp1, 1, "y", 3, 2, 0.15f, 0);
-        AttackObject2MoveStart(temp2, 1, "y", 3, 2, 0.15f, 0);
+        AttackObject2MoveStart(attackObject1, 1, "y", 3, 2, 0.15f, 0);
+        AttackObject2MoveStart(attackObject2, 1, "y", 3, 2, 0.15f, 0);
         yield return new WaitForSeconds(0.3f);
-        AttackObject2MoveStart(temp1, 0, "y", 3, 2, 0.15f, 0);
-        AttackObject2MoveStart(temp2, 0, "y", 3, 2, 0.15f, 0);
+        AttackObject2MoveStart(attackObject1, 0, "y", 3, 2, 0.15f, 0);
+        AttackObject2MoveStart(attackObject2, 0, "y", 3, 2, 0.15f, 0);
         yield return new WaitForSeconds(1f);
-        Destroy(temp1.gameObject);
-        Destroy(temp2.gameObject);
+        Destroy(attackObject1.gameObject);
+        Destroy(attackObject2.gameObject);
         GameObject tempEff = Instantiate(bulletEff, bulletGenerator.transform.position, Quaternion.identity) as GameObject;
         tempEff.transform.parent = bulletGenerator.transform;
         NewSoundMgr.instance.PlayEfxLoop(bulletSound);
@@ -316,17 +316,17 @@ public class G_BossData : MonoBehaviour {
         yield return 0;
     }
 
-    void AttackObject2MoveStart(GameObject attackOb, int objectNum, string moveType, float movePosX, float moveSpeed, float particleSize, int easetype)
+    void AttackObject2MoveStart(GameObject attackOb, int objectNum, string moveType, float moveAmount, float moveSpeed, float particleSize, int easetype)
     {
         attackOb.transform.GetChild(objectNum).GetComponent<ParticleRenderer>().maxParticleSize = particleSize;
         Hashtable hash = new Hashtable();
         if (moveType == "x")
         {
-            hash.Add("x", movePosX);
+            hash.Add("x", moveAmount);
         }
         else if (moveType == "y")
         {
-            hash.Add("y", movePosX);
+            hash.Add("y", moveAmount);
         }
         hash.Add("speed", moveSpeed);
         if (easetype == 0)
