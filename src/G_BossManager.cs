@@ -18,7 +18,7 @@ public class G_BossManager : MonoBehaviour
     public G_BossData gBossData;
     private UIController bossHpUI;
     private int randomAttackNum = 1;
-    private int randomAttackNum2 = 1;
+    private int randomBackAttackNum = 1;
     #endregion
     public bool Check = false;
     public bool Ending = false;
@@ -147,16 +147,16 @@ public class G_BossManager : MonoBehaviour
         }
         else if(StateNum == 2)
         {
-            Debug.Log("뒤쪽 랜덤 패턴 : " + randomAttackNum2);
-            if (randomAttackNum2 == 1)
+            Debug.Log("뒤쪽 랜덤 패턴 : " + randomBackAttackNum);
+            if (randomBackAttackNum == 1)
             {
-                StartCoroutine(gBossData.BackBoss(randomAttackNum2));
-                randomAttackNum2 = 2;
+                StartCoroutine(gBossData.BackBoss(randomBackAttackNum));
+                randomBackAttackNum = 2;
             }
-            else if (randomAttackNum2 == 2)
+            else if (randomBackAttackNum == 2)
             {
-                StartCoroutine(gBossData.BackBoss(randomAttackNum2));
-                randomAttackNum2 = 1;
+                StartCoroutine(gBossData.BackBoss(randomBackAttackNum));
+                randomBackAttackNum = 1;
             }
         }
         yield return 0;
