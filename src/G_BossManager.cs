@@ -204,7 +204,7 @@ public class G_BossManager : MonoBehaviour
         GameObject.Find("PauseButton").SetActive(false);
         NewSoundMgr.instance.PlayEfxLoop(null);
         NewSoundMgr.instance.PlayBgm(null);
-        NewSoundMgr.instance.PlayBossSound((AudioClip)null);
+        NewSoundMgr.instance.PlayBossSound(null);
         bossHpUI.BossHpEnd();
         StartCoroutine(EndingStart());
         yield return 0;
