@@ -278,7 +278,7 @@ public class SettingPanelManager : MonoBehaviour {
     {
         if (type == 0)
         {
-            UserData.SetUserLanguage(0);
+            UserData.SetUserLanguage((int)UserData.Language.AMERICAN);
             languageMgr.LanguagemgrChange();
 
             languageEvent[0].transform.GetChild(0).gameObject.SetActive(true);
@@ -288,7 +288,7 @@ public class SettingPanelManager : MonoBehaviour {
         }
         else if (type == 1)
         {
-            UserData.SetUserLanguage(1);
+            UserData.SetUserLanguage((int)UserData.Language.KOREAN);
             languageMgr.LanguagemgrChange();
 
             languageEvent[0].transform.GetChild(0).gameObject.SetActive(false);
@@ -298,7 +298,7 @@ public class SettingPanelManager : MonoBehaviour {
         }
         else if (type == 2)
         {
-            UserData.SetUserLanguage(2);
+            UserData.SetUserLanguage((int)UserData.Language.ChineseSimplified);
             languageMgr.LanguagemgrChange();
 
             languageEvent[0].transform.GetChild(0).gameObject.SetActive(false);
@@ -308,7 +308,7 @@ public class SettingPanelManager : MonoBehaviour {
         }
         else if (type == 3)
         {
-            UserData.SetUserLanguage(3);
+            UserData.SetUserLanguage((int)UserData.Language.ChineseTraditional);
             languageMgr.LanguagemgrChange();
 
             languageEvent[0].transform.GetChild(0).gameObject.SetActive(false);

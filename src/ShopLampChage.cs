@@ -270,22 +270,22 @@ public class ShopLampChage : MonoBehaviour {
 
     void LanguageChange()
     {
-        if (UserData.GetUserLanguage() == 0)
+        if (UserData.GetUserLanguage() == (int)UserData.Language.AMERICAN)
         {
             Buy.text = "Own";
             Buy.fontSize = 45;
         }
-        else if (UserData.GetUserLanguage() == 1)
+        else if (UserData.GetUserLanguage() == (int)UserData.Language.KOREAN)
         {
             Buy.text = "소유";
             Buy.fontSize = 45;
         }
-        else if (UserData.GetUserLanguage() == 2)
+        else if (UserData.GetUserLanguage() == (int)UserData.Language.ChineseSimplified)
         {
             Buy.text = "擁有";
             Buy.fontSize = 45;
         }
-        else if (UserData.GetUserLanguage() == 3)
+        else if (UserData.GetUserLanguage() == (int)UserData.Language.ChineseTraditional)
         {
             Buy.text = "ตัวเอง";
             Buy.fontSize = 35;

@@ -572,19 +572,19 @@ public class ShopManager : MonoBehaviour
 	{
 		if (nowCount > UserData.GetUserLevel()+1)
 		{ 
-			if (UserData.GetUserLanguage() == 0)
+			if (UserData.GetUserLanguage() == (int)UserData.Language.AMERICAN)
 			{
 				skinLevelCheck.text = "Lv" + (nowCount).ToString() + " Need";
 			}
-			else if (UserData.GetUserLanguage() == 1)
+			else if (UserData.GetUserLanguage() == (int)UserData.Language.KOREAN)
 			{
 				skinLevelCheck.text = "Lv" + (nowCount).ToString() + " 스킨 필요";
 			}
-			else if (UserData.GetUserLanguage() == 2)
+			else if (UserData.GetUserLanguage() == (int)UserData.Language.ChineseSimplified)
 			{
 				skinLevelCheck.text = "Lv" + (nowCount).ToString() + " 需要皮肤";
 			}
-			else if (UserData.GetUserLanguage() == 3)
+			else if (UserData.GetUserLanguage() == (int)UserData.Language.ChineseTraditional)
 			{
 				skinLevelCheck.text = "Lv" + (nowCount).ToString() + " 需要皮膚";
 			}
@@ -598,19 +598,19 @@ public class ShopManager : MonoBehaviour
 	#region 사용,사용중 텍스트
 	void Use_Text(Text _text)
 	{
-		if (UserData.GetUserLanguage() == 0)
+		if (UserData.GetUserLanguage() == (int)UserData.Language.AMERICAN)
 		{
 			_text.text = "Use";
 		}
-		else if (UserData.GetUserLanguage() == 1)
+		else if (UserData.GetUserLanguage() == (int)UserData.Language.KOREAN)
 		{
 			_text.text = "사용";
 		}
-		else if (UserData.GetUserLanguage() == 2)
+		else if (UserData.GetUserLanguage() == (int)UserData.Language.ChineseSimplified)
 		{
 			_text.text = "使用";
 		}
-		else if (UserData.GetUserLanguage() == 3)
+		else if (UserData.GetUserLanguage() == (int)UserData.Language.ChineseTraditional)
 		{
 			_text.text = "使用";
 		}
@@ -618,19 +618,19 @@ public class ShopManager : MonoBehaviour
 
 	void Using_Text(Text _text)
 	{
-		if (UserData.GetUserLanguage() == 0)
+		if (UserData.GetUserLanguage() == (int)UserData.Language.AMERICAN)
 		{
 			_text.text = "Using";
 		}
-		else if (UserData.GetUserLanguage() == 1)
+		else if (UserData.GetUserLanguage() == (int)UserData.Language.KOREAN)
 		{
 			_text.text = "사용중";
 		}
-		else if (UserData.GetUserLanguage() == 2)
+		else if (UserData.GetUserLanguage() == (int)UserData.Language.ChineseSimplified)
 		{
 			_text.text = "使用中";
 		}
-		else if (UserData.GetUserLanguage() == 3)
+		else if (UserData.GetUserLanguage() == (int)UserData.Language.ChineseTraditional)
 		{
 			_text.text = "使用中";
 		}

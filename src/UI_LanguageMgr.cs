@@ -39,19 +39,19 @@ public class UI_LanguageMgr : MonoBehaviour
     /// </summary>
     public void LanguagemgrChange()
     {
-        if (UserData.GetUserLanguage() == 0)
+        if (UserData.GetUserLanguage() == (int)UserData.Language.AMERICAN)
         {
             EnglishStart();
         }
-        else if (UserData.GetUserLanguage() == 1)
+        else if (UserData.GetUserLanguage() == (int)UserData.Language.KOREAN)
         {
             KoreaStart();
         }
-        else if (UserData.GetUserLanguage() == 2)
+        else if (UserData.GetUserLanguage() == (int)UserData.Language.ChineseSimplified)
         {
             ChineseSimplified();
         }
-        else if (UserData.GetUserLanguage() == 3)
+        else if (UserData.GetUserLanguage() == (int)UserData.Language.ChineseTraditional)
         {
             ChineseTraditional();
         }
