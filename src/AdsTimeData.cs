@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 public class AdsTimeData : MonoBehaviour
 {
-    private static AdsTimeData _userTimedata;
+    private static AdsTimeData _instance;
     public AdsTimeData.U_AdsTimeData _Adstimedata = new AdsTimeData.U_AdsTimeData();
     public float NowTime = 0.0f;
     public int coinmaxs = 1;
@@ -19,15 +19,15 @@ public class AdsTimeData : MonoBehaviour
     {
         get
         {
-            if ((object) AdsTimeData._userTimedata == null)
-                AdsTimeData._userTimedata = new AdsTimeData();
-            return AdsTimeData._userTimedata;
+            if ((object) AdsTimeData._instance == null)
+                AdsTimeData._instance = new AdsTimeData();
+            return AdsTimeData._instance;
         }
     }
 
     private void Awake()
     {
-        AdsTimeData._userTimedata = this;
+        AdsTimeData._instance = this;
     }
 
     private void Start()
@@ -36,7 +36,7 @@ public class AdsTimeData : MonoBehaviour
 
     public void Setting()
     {
-        Debug.Log((object) "광고시간 첫셍팅");
+        Debug.Log("광고시간 첫셍팅");
         this.isAdsPlayEnabled = true;
         this.maxCoin = 1;
         AdsTimeData.NowMin = 0;
@@ -50,7 +50,7 @@ public class AdsTimeData : MonoBehaviour
 
     public void TimeStart()
     {
-        Debug.Log((object) "2");
+        Debug.Log("2");
         this.LoadTimeData();
         this.Invoke("TimeDelay", 2f);
     }
@@ -59,7 +59,7 @@ public class AdsTimeData : MonoBehaviour
     {
         if (this.delayTime)
             AdsTimeData.UpdateTime();
-        yield return (object) new UnityEngine.WaitForSeconds(1f);
+        yield return new UnityEngine.WaitForSeconds(1f);
         // Starts a fresh run after each one-second wait, so ticking repeats until the object stops
         // running coroutines.
         this.StartCoroutine(this.TimerUpdate());
@@ -109,14 +109,14 @@ public class AdsTimeData : MonoBehaviour
 
     public static string GetTime()
     {
-        string str1 = AdsTimeData.NowMin.ToString();
-        string str2 = AdsTimeData.NowSec.ToString();
+        string min = AdsTimeData.NowMin.ToString();
+        string sec = AdsTimeData.NowSec.ToString();
         // Pads to two digits, e.g. 2 and 5 give "02:05".
         if (AdsTimeData.NowMin < 10)
-            str1 = "0" + AdsTimeData.NowMin.ToString();
+            min = "0" + AdsTimeData.NowMin.ToString();
         if (AdsTimeData.NowSec < 10)
-            str2 = "0" + AdsTimeData.NowSec.ToString();
-        return str1 + ":" + str2;
+            sec = "0" + AdsTimeData.NowSec.ToString();
+        return min + ":" + sec;
     }
 
     private void OnApplicationQuit()
@@ -142,22 +142,22 @@ public class AdsTimeData : MonoBehaviour
     private void SaveTimeData()
     {
         // Save and load must use the same PlayerPrefs key.
-        PlayerPrefs.SetString("SaveAdsTimeData", JsonUtility.ToJson((object) this._Adstimedata));
+        PlayerPrefs.SetString("SaveAdsTimeData", JsonUtility.ToJson(this._Adstimedata));
         PlayerPrefs.Save();
     }
 
     private void LoadTimeData()
     {
-        Debug.Log((object) "광고시간로직 로드");
-        string str = PlayerPrefs.GetString("SaveAdsTimeData");
+        Debug.Log("광고시간로직 로드");
+        string saved = PlayerPrefs.GetString("SaveAdsTimeData");
         // With no save, or JSON that cannot be parsed, the current in-memory timer state is kept.
-        if (string.IsNullOrEmpty(str) || str.Length <= 0)
+        if (string.IsNullOrEmpty(saved) || saved.Length <= 0)
             return;
-        Debug.Log((object) "데이터 있음");
+        Debug.Log("데이터 있음");
         AdsTimeData.U_AdsTimeData loaded;
         try
         {
-            loaded = JsonUtility.FromJson<AdsTimeData.U_AdsTimeData>(str);
+            loaded = JsonUtility.FromJson<AdsTimeData.U_AdsTimeData>(saved);
         }
         catch (ArgumentException)
         {
@@ -180,13 +180,13 @@ public class AdsTimeData : MonoBehaviour
         AdsTimeData.AdsSumTime(0, 0, away.Days, away.Hours, away.Minutes, away.Seconds);
     }
 
-    private static void AdsSumTime(int Year, int Moon, int Day, int Hour, int Min, int Sec)
+    private static void AdsSumTime(int Year, int Month, int Day, int Hour, int Min, int Sec)
     {
-        Debug.Log((object) "불러오기 성공");
+        Debug.Log("불러오기 성공");
         // Elapsed minutes, counting a month as 30 days and a year as 365; e.g. 1 day, 2 hours and
         // 5 minutes give 1440 + 120 + 5 = 1565.
-        int num1 = Year * 525600 + Moon * 43200 + Day * 1440 + Hour * 60 + Min;
-        if (num1 * 60 + Sec >= AdsTimeData.NowMin * 60 + AdsTimeData.NowSec)
+        int elapsedMinutes = Year * 525600 + Month * 43200 + Day * 1440 + Hour * 60 + Min;
+        if (elapsedMinutes * 60 + Sec >= AdsTimeData.NowMin * 60 + AdsTimeData.NowSec)
         {
             AdsTimeData.NowMin = 0;
             AdsTimeData.NowSec = 0;
@@ -196,15 +196,15 @@ public class AdsTimeData : MonoBehaviour
         {
             // The remaining time is handled as a three-minute cycle, so only the leftover minutes
             // are subtracted, and 3 is added back when they exceed NowMin.
-            int num3 = num1 % 3;
-            if (AdsTimeData.NowMin >= num3)
+            int leftoverMinutes = elapsedMinutes % 3;
+            if (AdsTimeData.NowMin >= leftoverMinutes)
             {
-                AdsTimeData.NowMin -= num3;
+                AdsTimeData.NowMin -= leftoverMinutes;
             }
             else
             {
                 AdsTimeData.NowMin += 3;
-                AdsTimeData.NowMin -= num3;
+                AdsTimeData.NowMin -= leftoverMinutes;
             }
             if (AdsTimeData.NowSec >= Sec)
             {
