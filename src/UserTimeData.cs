@@ -177,14 +177,14 @@ public class UserTimeData : MonoBehaviour
     }
     void LoadTimeData()
     {
-        string temp = PlayerPrefs.GetString("SaveTimeData");
-        if (!string.IsNullOrEmpty(temp))
+        string saved = PlayerPrefs.GetString("SaveTimeData");
+        if (!string.IsNullOrEmpty(saved))
         {
-            if (temp.Length > 0)
+            if (saved.Length > 0)
             {
                 var formatter = new BinaryFormatter();
                 formatter.Binder = new UserData.SaveDataBinder(typeof(U_TimeData));
-                var dataStream = new MemoryStream(System.Convert.FromBase64String(temp));
+                var dataStream = new MemoryStream(System.Convert.FromBase64String(saved));
 
                 _timedata = (U_TimeData)formatter.Deserialize(dataStream);
                 NowMin = _timedata.saveNowMin;
@@ -207,24 +207,24 @@ public class UserTimeData : MonoBehaviour
     /// a year as 365. Example: 40 minutes away gives 2 bulbs, and the remaining 10 minutes take a
     /// 12-minute countdown down to 2.
     /// </summary>
-    static void SumTime(int Year,int Moon,int Day, int Hour,int Min, int Sec)
+    static void SumTime(int Year,int Month,int Day, int Hour,int Min, int Sec)
     {
 
-        if (UserData.GetUserCoin() >= 5)
+        if (UserData.GetUserCoin() >= maxCoin)
         {
             return;
         }
 
-        int ASD = 0;
-        ASD += (Year * 365 * 24 * 60);
-        ASD += (Moon * 30 * 24 * 60);
-        ASD += (Day * 24 * 60);
-        ASD += (Hour * 60);
-        ASD += Min;
+        int elapsedMinutes = 0;
+        elapsedMinutes += (Year * 365 * 24 * 60);
+        elapsedMinutes += (Month * 30 * 24 * 60);
+        elapsedMinutes += (Day * 24 * 60);
+        elapsedMinutes += (Hour * 60);
+        elapsedMinutes += Min;
 
-        int temp = ASD / 15;
+        int fullCycles = elapsedMinutes / 15;
 
-        for(int i = 0; i < temp; i++)
+        for(int i = 0; i < fullCycles; i++)
         {
             if(UserData.GetUserCoin() >= maxCoin)
             {
@@ -233,11 +233,11 @@ public class UserTimeData : MonoBehaviour
             UserData.SetUserCoin(1);
         }
 
-        int temp2 = ASD % 15;
+        int leftoverMinutes = elapsedMinutes % 15;
 
-        if (NowMin >= temp2)
+        if (NowMin >= leftoverMinutes)
         {
-            NowMin -= temp2;
+            NowMin -= leftoverMinutes;
         }
         else
         {
@@ -245,7 +245,7 @@ public class UserTimeData : MonoBehaviour
             // Borrows a full 15-minute cycle, which completes one more bulb: a 6-minute countdown
             // minus 10 gives 11 minutes and one extra bulb.
             NowMin += 15;
-            NowMin -= temp2;
+            NowMin -= leftoverMinutes;
             if (maxCoin > UserData.GetUserCoin())
             {
                 UserData.SetUserCoin(1);
