@@ -106,8 +106,7 @@ public class ConnectStory : MonoBehaviour {
 
             Nodedata.TextString = elements[0];
             Nodedata.WaitTime = float.Parse(elements[1], System.Globalization.CultureInfo.InvariantCulture);
-            int send = int.Parse(elements[3]);
-            Nodedata.SendType = send;
+            Nodedata.SendType = int.Parse(elements[3]);
 
             Text.Add(Nodedata);
         }
