@@ -25,8 +25,8 @@ public class OpeningManager : MonoBehaviour {
     {
         if(OnUserData)
         {
-            GameObject obj = Instantiate(userData);
-            obj.name = "UserData";
+            GameObject userDataObject = Instantiate(userData);
+            userDataObject.name = "UserData";
             OnUserData = false;
         }
        
