@@ -20,7 +20,7 @@ public class LoadingTipRandom : MonoBehaviour
         // Codes 0 to 3 select English, Korean, Simplified and Traditional Chinese. Any other code
         // leaves the table as it was: null entries on the first call, or the previous language's
         // tips after that.
-        if (UserData.GetUserLanguage() == 0)
+        if (UserData.GetUserLanguage() == (int)UserData.Language.AMERICAN)
         {
             LoadingString_Text[0] = "Lamp has a life so consider carefully before you touch.";
             LoadingString_Text[1] = "Light up the surrounding area skillfully to solve the puzzle.";
@@ -29,7 +29,7 @@ public class LoadingTipRandom : MonoBehaviour
             LoadingString_Text[4] = "Get 1 free Bulb every 15 minutes, Buy more Bulbs from the shop.";
             LoadingString_Text[5] = "Shine a light on all of the hidden objects in the stage to receive a high reward.";
         }
-        else if (UserData.GetUserLanguage() == 1)
+        else if (UserData.GetUserLanguage() == (int)UserData.Language.KOREAN)
         {
             LoadingString_Text[0] = "LAMP는 생명력을 가지고 있으므로 무분별한 터치는 주의하여야 합니다.";
             LoadingString_Text[1] = "Stage에는 Hide Object들이 존재합니다. 퍼즐을 해결하기 위해선 주위를 잘 밝히세요.";
@@ -38,7 +38,7 @@ public class LoadingTipRandom : MonoBehaviour
             LoadingString_Text[4] = "전구는 15분마다 지급받을 수 있으며, 상점을 통해 추가로 구입할 수 있습니다.";
             LoadingString_Text[5] = "스테이지의 Light Object를 모두 밝혀야 높은 보상을 지급받을 수 있습니다.";
         }
-        else if (UserData.GetUserLanguage() == 2)
+        else if (UserData.GetUserLanguage() == (int)UserData.Language.ChineseSimplified)
         {
             LoadingString_Text[0] = "LAMP拥有生命力的时候,注意不要轻易地触摸";
             LoadingString_Text[1] = "关卡中有隐藏秘密,想要看到的话请注意照亮周围环境";
@@ -47,7 +47,7 @@ public class LoadingTipRandom : MonoBehaviour
             LoadingString_Text[4] = "每15分钟可以获得1个灯泡,也可以在商店中额外购买";
             LoadingString_Text[5] = "点亮关卡中所有的隐藏物品可以获得更高的奖励";
         }
-        else if (UserData.GetUserLanguage() == 3)
+        else if (UserData.GetUserLanguage() == (int)UserData.Language.ChineseTraditional)
         {
             LoadingString_Text[0] = "LAMP擁有生命力，所以要注意不要輕易觸摸。";
             LoadingString_Text[1] = "關卡中有隱藏秘密,想要看到的話請注意照亮周圍環境";
