@@ -59,7 +59,7 @@ public class MainTitleManager : MonoBehaviour
         {
             if(!isStoreUIPanel && !getStarPanel.activeSelf && !adsErrorPanel.activeSelf)
             {
-                if (nowState == MainTitleState.CHAPTER && IsErrorPanel() && !PelritixAds.activeSelf)      //챔터씬에서 뒤로가기 버튼 누르면 실현
+                if (nowState == MainTitleState.CHAPTER && IsErrorPanelHidden() && !PelritixAds.activeSelf)      //챔터씬에서 뒤로가기 버튼 누르면 실현
                 {
                     this.backButtonDelay = false;
                     this.Invoke("BackButtonDelay", 1.0f);
@@ -74,7 +74,7 @@ public class MainTitleManager : MonoBehaviour
 
                     StartCoroutine(ChpterPanelSetActive(false));
                 }
-                else if (nowState == MainTitleState.SHOP && IsErrorPanel())          //상점씬에서 뒤로가기 버튼 누르면 실행
+                else if (nowState == MainTitleState.SHOP && IsErrorPanelHidden())          //상점씬에서 뒤로가기 버튼 누르면 실행
                 {
                     this.backButtonDelay = false;
                     this.Invoke("BackButtonDelay", 1.0f);
@@ -89,7 +89,7 @@ public class MainTitleManager : MonoBehaviour
         }
     }
 
-    private bool IsErrorPanel()
+    private bool IsErrorPanelHidden()
     {
         return !errorPanel.GetChild(0).gameObject.activeSelf && !errorPanel.GetChild(1).gameObject.activeSelf &&
                !errorPanel.GetChild(2).gameObject.activeSelf && !errorPanel.GetChild(3).gameObject.activeSelf;
