@@ -176,19 +176,19 @@ public class StoryTeller : MonoBehaviour
         {
             SkipObject.SetActive(true);
         }
-        string causetString = string.Empty;
+        string convertedString = string.Empty;
         for (int i = 0; i < str.Length; i++)
         {
             if (str[i] == '/')
             {
-                causetString += "\n";
+                convertedString += "\n";
             }
             else
             {
-                causetString += str[i];
+                convertedString += str[i];
             }
         }
-        return causetString;
+        return convertedString;
     }
 
     void SetEnable()
