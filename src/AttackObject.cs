@@ -106,7 +106,7 @@ public class AttackObject : MonoBehaviour {
 		// The boss is hit only when the flight completes. A ball stopped by DestryEnd never deals
 		// damage.
 		Mnager.BossAttack(AttackPower, Type);
-		var go = Instantiate(BoomEff,transform.position,Quaternion.identity);
+		Instantiate(BoomEff,transform.position,Quaternion.identity);
 		DestroyObject(gameObject);
 	}
 }
