@@ -30,7 +30,7 @@ public class BatBoss : MonoBehaviour
 
     public GameObject AttackManager;
 
-    float TempTime = 0f;
+    float ElapsedTime = 0f;
     float CreateTime = 3f;
 
     bool AttackCheck = false;
@@ -48,8 +48,8 @@ public class BatBoss : MonoBehaviour
         // it by this name.
         if (GameObject.Find("AttackObject") == null)
         {
-            var temp = (GameObject)(Instantiate(AttackManager));
-            temp.transform.name = "AttackObject";
+            var attackRoot = (GameObject)(Instantiate(AttackManager));
+            attackRoot.transform.name = "AttackObject";
         }
 
         ReSetting();
@@ -206,7 +206,7 @@ public class BatBoss : MonoBehaviour
 
                     // Every CreateTime seconds, Count attacks are spawned. Count grows by one per
                     // volley up to 5, and the next interval is 6 to 10 s.
-                    if (TempTime >= CreateTime)
+                    if (ElapsedTime >= CreateTime)
                     {
                         float xPos = UnityEngine.Random.Range(1.0f, 2.2f);
                         for (int i = 0; i < Count;i++)
@@ -214,23 +214,23 @@ public class BatBoss : MonoBehaviour
                             // xPos grows cumulatively. Starting at 1.5 with Count 3, the offsets
                             // are 1.5, 2.5 and 4.5.
                             xPos += i;
-                            GameObject temp = (GameObject)Instantiate(Attack);
-                            temp.transform.parent = GameObject.Find("AttackObject").transform;
+                            GameObject attack = (GameObject)Instantiate(Attack);
+                            attack.transform.parent = GameObject.Find("AttackObject").transform;
                             
-                            temp.transform.position = new Vector3(transform.position.x + xPos, transform.position.y + 0.5f, transform.position.z);
-                            temp.transform.rotation = Quaternion.identity;
+                            attack.transform.position = new Vector3(transform.position.x + xPos, transform.position.y + 0.5f, transform.position.z);
+                            attack.transform.rotation = Quaternion.identity;
                         }
                         if(Count<5)
                         {
                             Count++;
                         }
-                        TempTime = 0f;
+                        ElapsedTime = 0f;
                         
                         CreateTime = UnityEngine.Random.Range(6.0f, 10.0f);
                     }
                     else
                     {
-                        TempTime += Time.deltaTime;
+                        ElapsedTime += Time.deltaTime;
                     }
                     break;
             }
