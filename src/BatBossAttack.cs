@@ -18,7 +18,7 @@ public class BatBossAttack : MonoBehaviour
 
     Vector3 MoveVector;
 
-    GameObject Temp;
+    GameObject Marker;
 
     float MoveTime = 0.0f;
     // Use this for initialization
@@ -32,11 +32,11 @@ public class BatBossAttack : MonoBehaviour
         }
 
         MoveVector = new Vector3(transform.position.x, Lamp.transform.position.y - 1.0f, Lamp.transform.position.z);
-        Temp = (GameObject)Instantiate(Locations);
-        Temp.transform.parent = GameObject.Find("AttackObject").transform;
+        Marker = (GameObject)Instantiate(Locations);
+        Marker.transform.parent = GameObject.Find("AttackObject").transform;
 
-        Temp.transform.position = new Vector3(transform.position.x, Lamp.transform.position.y, Lamp.transform.position.z);
-        Temp.transform.rotation = Quaternion.identity;
+        Marker.transform.position = new Vector3(transform.position.x, Lamp.transform.position.y, Lamp.transform.position.z);
+        Marker.transform.rotation = Quaternion.identity;
 
         transform.LookAt(MoveVector);
 
@@ -50,7 +50,7 @@ public class BatBossAttack : MonoBehaviour
     void MoveObject()
     {
         // The marker is removed as the movement starts.
-        DestroyObject(Temp);
+        DestroyObject(Marker);
 
         Hashtable hash = new Hashtable();
 
