@@ -35,23 +35,22 @@ public class TotemManager : MonoBehaviour
     IEnumerator CreateAttackObject() // 공격하는 오브젝트를 생성해줌
     {
         float CraeteTime = Random.Range(AttackData.MinCreateTime, AttackData.MaxCreateTime); // 다음 생성하는 시간을 랜덤으로 가져옴
-        int Temp1 = Random.Range(0, NowCreateNumber + 1); // 랜덤으로 생성하는 종류를 정해줌
-        GameObject Temp = Instantiate<GameObject>(AttackData.CreateObject[Temp1]); // 가져올 생성하는 종류를 생성
-        Temp.transform.position = new Vector3(Random.Range(AttackData.MinCreateX, AttackData.MaxCreateX), Lamp.transform.position.y + 1.0f, Lamp.transform.position.z); // 랜덤으로 X위치를 받아와 생성해줌
-        Temp.transform.rotation = Quaternion.identity; // 공의 회전 값을 초기화
-        Temp.transform.parent = CreateParent.transform; // parent 폴더에 넣어줌
+        int typeIndex = Random.Range(0, NowCreateNumber + 1); // 랜덤으로 생성하는 종류를 정해줌
+        GameObject ball = Instantiate<GameObject>(AttackData.CreateObject[typeIndex]); // 가져올 생성하는 종류를 생성
+        ball.transform.position = new Vector3(Random.Range(AttackData.MinCreateX, AttackData.MaxCreateX), Lamp.transform.position.y + 1.0f, Lamp.transform.position.z); // 랜덤으로 X위치를 받아와 생성해줌
+        ball.transform.rotation = Quaternion.identity; // 공의 회전 값을 초기화
+        ball.transform.parent = CreateParent.transform; // parent 폴더에 넣어줌
         yield return new WaitForSeconds(CraeteTime);
         CraeteCorotine = StartCoroutine(CreateAttackObject());
     }
 
     IEnumerator RotionBoss(float TotelTime, GameObject _object)
     {
-        float TimeTemp = TotelTime / 120;
-        float Y = 180.0f;
-        for (float i = Y; i <= 180.0f + 360.0f; i += 3)
+        float stepTime = TotelTime / 120;
+        for (float i = 180.0f; i <= 180.0f + 360.0f; i += 3)
         {
             _object.transform.rotation = Quaternion.Euler(_object.transform.rotation.eulerAngles.x, i, _object.transform.rotation.eulerAngles.z);
-            yield return new WaitForSeconds(TimeTemp);
+            yield return new WaitForSeconds(stepTime);
         }
     }
 
