@@ -57,25 +57,25 @@ public class MidTotem : MonoBehaviour
             Motion = 1; // 1 이면 붉어진 공이 나옴
         }
         MotionCheck();
-        GameObject Temp = Instantiate(AttackEff, new Vector3(MidAttackPoint.transform.position.x, MidAttackPoint.transform.position.y, MidAttackPoint.transform.position.z), Quaternion.identity) as GameObject;
-        Temp.transform.parent = GameObject.Find("CreateBossAttack").transform;
-        ChageColor = StartCoroutine(SizeUpFloatTime(Temp, DelayTime));
+        GameObject effect = Instantiate(AttackEff, new Vector3(MidAttackPoint.transform.position.x, MidAttackPoint.transform.position.y, MidAttackPoint.transform.position.z), Quaternion.identity) as GameObject;
+        effect.transform.parent = GameObject.Find("CreateBossAttack").transform;
+        ChageColor = StartCoroutine(SizeUpFloatTime(effect, DelayTime));
 
         yield return new WaitForSeconds(CraeteTime - 1);  // CraeteTime - 1 초 대기
         Coro = StartCoroutine(OnStartMotion());
     }
 
-    IEnumerator SizeUpFloatTime(GameObject Temp, float Time)
+    IEnumerator SizeUpFloatTime(GameObject effect, float Time)
     {
-        float TempTime = Time / 100;
-        Color newColors = Temp.GetComponent<ParticleSystem>().startColor;
+        float stepTime = Time / 100;
+        Color newColors = effect.GetComponent<ParticleSystem>().startColor;
         for (float i = 0; i < 1; i += 0.01f)
         {
             newColors = new Color(newColors.r, newColors.g, newColors.b, i);
-            Temp.GetComponent<ParticleSystem>().startColor = newColors;
-            yield return new WaitForSeconds(TempTime);
+            effect.GetComponent<ParticleSystem>().startColor = newColors;
+            yield return new WaitForSeconds(stepTime);
         }
-        Temp.GetComponent<MidTotemAttackEffMotion>().StartMotion(Motion, Lamp.position);
+        effect.GetComponent<MidTotemAttackEffMotion>().StartMotion(Motion, Lamp.position);
         ChageColor = null;
     }
 }
