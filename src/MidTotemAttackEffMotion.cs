@@ -76,29 +76,29 @@ public class MidTotemAttackEffMotion : MonoBehaviour
         CraeteBoom();
     }
 
-    IEnumerator SizeDownFloatTime(GameObject Temp)
+    IEnumerator SizeDownFloatTime(GameObject effect)
     {
-        Color newColors = Temp.GetComponent<ParticleSystem>().startColor;
+        Color newColors = effect.GetComponent<ParticleSystem>().startColor;
         for (float i = 1; i > 0; i -= 0.05f)
         {
             newColors = new Color(newColors.r, newColors.g, newColors.b, i);
-            Temp.GetComponent<ParticleSystem>().startColor = newColors;
+            effect.GetComponent<ParticleSystem>().startColor = newColors;
             yield return new WaitForSeconds(0.01f);
         }
         ChageColor1 = null;
         CraetePlane();
     }
 
-    IEnumerator SizeUpFloatTime(GameObject Temp)
+    IEnumerator SizeUpFloatTime(GameObject effect)
     {
-        EllipsoidParticleEmitter TempEmlitter = Temp.GetComponent<EllipsoidParticleEmitter>();
-        float TempSize = TempEmlitter.minSize;
-        float Tempfliat = DelayTime / 300;
-        for (float i = TempSize; i < TempSize + 0.3f; i += 0.01f)
+        EllipsoidParticleEmitter emitter = effect.GetComponent<EllipsoidParticleEmitter>();
+        float startSize = emitter.minSize;
+        float stepTime = DelayTime / 300;
+        for (float i = startSize; i < startSize + 0.3f; i += 0.01f)
         {
-            TempEmlitter.minSize = i;
-            TempEmlitter.maxSize = i;
-            yield return new WaitForSeconds(Tempfliat);
+            emitter.minSize = i;
+            emitter.maxSize = i;
+            yield return new WaitForSeconds(stepTime);
         }
         ChageColor1 = null;
         CraeteBoom();
